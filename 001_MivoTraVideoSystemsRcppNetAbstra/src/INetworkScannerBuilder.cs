@@ -1,0 +1,7 @@
+namespace MivoTra.VideoSystems.RcppNet.Abstractions
+{
+    public interface INetworkScannerBuilder
+    {
+        INetworkScanner Build();
+    }
+}

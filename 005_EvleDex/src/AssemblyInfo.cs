@@ -1,0 +1,753 @@
+using System;
+using System.Collections;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+using System.Threading;
+
+[assembly: AssemblyTitle("EvleDex")]
+[assembly: AssemblyVersion("1.1.12.0")]
+namespace EvleDex
+{
+	internal sealed partial class _ISearchSessionEvents_EventProvider : _ISearchSessionEvents_Event, IDisposable
+	{
+		private WeakReference m_wkConnectionPointContainer;
+
+		private ArrayList m_aEventSinkHelpers;
+
+		private IConnectionPoint m_ConnectionPoint;
+
+		private void Init()
+		{
+			IConnectionPoint result = null;
+			Guid riid = new Guid("87E551D6-DD11-499B-B7F4-B38DA22B2FDE");
+			((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref riid, out result);
+			m_ConnectionPoint = result;
+			m_aEventSinkHelpers = new ArrayList();
+		}
+
+		public void add_Progress(_ISearchSessionEvents_ProgressEventHandler A_1)
+		{
+			Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint == null)
+				{
+					Init();
+				}
+				_ISearchSessionEvents_SinkHelper obj = new _ISearchSessionEvents_SinkHelper();
+				int pdwCookie = 0;
+				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
+				obj.m_dwCookie = pdwCookie;
+				obj.m_ProgressDelegate = A_1;
+				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
+		}
+
+		public void remove_Progress(_ISearchSessionEvents_ProgressEventHandler A_1)
+		{
+			Monitor.Enter(this);
+			try
+			{
+				if (m_aEventSinkHelpers != null)
+				{
+					int count = m_aEventSinkHelpers.Count;
+					for (int num = 0; num <= count - 1; num = checked(num + 1))
+					{
+						_ISearchSessionEvents_SinkHelper obj = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[num];
+						if (obj.m_ProgressDelegate != null && obj.m_ProgressDelegate.Equals(A_1))
+						{
+							m_aEventSinkHelpers.RemoveAt(num);
+							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							if (count > 1)
+							{
+								break;
+							}
+							Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(m_ConnectionPoint));
+							m_ConnectionPoint = null;
+							m_aEventSinkHelpers = null;
+							break;
+						}
+					}
+				}
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
+		}
+
+		public void add_ResultAvailable(_ISearchSessionEvents_ResultAvailableEventHandler A_1)
+		{
+			Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint == null)
+				{
+					Init();
+				}
+				_ISearchSessionEvents_SinkHelper obj = new _ISearchSessionEvents_SinkHelper();
+				int pdwCookie = 0;
+				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
+				obj.m_dwCookie = pdwCookie;
+				obj.m_ResultAvailableDelegate = A_1;
+				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
+		}
+
+		public void remove_ResultAvailable(_ISearchSessionEvents_ResultAvailableEventHandler A_1)
+		{
+			Monitor.Enter(this);
+			try
+			{
+				if (m_aEventSinkHelpers != null)
+				{
+					int count = m_aEventSinkHelpers.Count;
+					for (int num = 0; num <= count - 1; num = checked(num + 1))
+					{
+						_ISearchSessionEvents_SinkHelper obj = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[num];
+						if (obj.m_ResultAvailableDelegate != null && obj.m_ResultAvailableDelegate.Equals(A_1))
+						{
+							m_aEventSinkHelpers.RemoveAt(num);
+							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							if (count > 1)
+							{
+								break;
+							}
+							Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(m_ConnectionPoint));
+							m_ConnectionPoint = null;
+							m_aEventSinkHelpers = null;
+							break;
+						}
+					}
+				}
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
+		}
+
+		public void add_TimelineAvailable(_ISearchSessionEvents_TimelineAvailableEventHandler A_1)
+		{
+			Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint == null)
+				{
+					Init();
+				}
+				_ISearchSessionEvents_SinkHelper obj = new _ISearchSessionEvents_SinkHelper();
+				int pdwCookie = 0;
+				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
+				obj.m_dwCookie = pdwCookie;
+				obj.m_TimelineAvailableDelegate = A_1;
+				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
+		}
+
+		public void remove_TimelineAvailable(_ISearchSessionEvents_TimelineAvailableEventHandler A_1)
+		{
+			Monitor.Enter(this);
+			try
+			{
+				if (m_aEventSinkHelpers != null)
+				{
+					int count = m_aEventSinkHelpers.Count;
+					for (int num = 0; num <= count - 1; num = checked(num + 1))
+					{
+						_ISearchSessionEvents_SinkHelper obj = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[num];
+						if (obj.m_TimelineAvailableDelegate != null && obj.m_TimelineAvailableDelegate.Equals(A_1))
+						{
+							m_aEventSinkHelpers.RemoveAt(num);
+							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							if (count > 1)
+							{
+								break;
+							}
+							Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(m_ConnectionPoint));
+							m_ConnectionPoint = null;
+							m_aEventSinkHelpers = null;
+							break;
+						}
+					}
+				}
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
+		}
+
+		public void add_TrackAvailable(_ISearchSessionEvents_TrackAvailableEventHandler A_1)
+		{
+			Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint == null)
+				{
+					Init();
+				}
+				_ISearchSessionEvents_SinkHelper obj = new _ISearchSessionEvents_SinkHelper();
+				int pdwCookie = 0;
+				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
+				obj.m_dwCookie = pdwCookie;
+				obj.m_TrackAvailableDelegate = A_1;
+				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
+		}
+
+		public void remove_TrackAvailable(_ISearchSessionEvents_TrackAvailableEventHandler A_1)
+		{
+			Monitor.Enter(this);
+			try
+			{
+				if (m_aEventSinkHelpers != null)
+				{
+					int count = m_aEventSinkHelpers.Count;
+					for (int num = 0; num <= count - 1; num = checked(num + 1))
+					{
+						_ISearchSessionEvents_SinkHelper obj = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[num];
+						if (obj.m_TrackAvailableDelegate != null && obj.m_TrackAvailableDelegate.Equals(A_1))
+						{
+							m_aEventSinkHelpers.RemoveAt(num);
+							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							if (count > 1)
+							{
+								break;
+							}
+							Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(m_ConnectionPoint));
+							m_ConnectionPoint = null;
+							m_aEventSinkHelpers = null;
+							break;
+						}
+					}
+				}
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
+		}
+
+		public void add_VcaConfigResultAvailable(_ISearchSessionEvents_VcaConfigResultAvailableEventHandler A_1)
+		{
+			Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint == null)
+				{
+					Init();
+				}
+				_ISearchSessionEvents_SinkHelper obj = new _ISearchSessionEvents_SinkHelper();
+				int pdwCookie = 0;
+				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
+				obj.m_dwCookie = pdwCookie;
+				obj.m_VcaConfigResultAvailableDelegate = A_1;
+				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
+		}
+
+		public void remove_VcaConfigResultAvailable(_ISearchSessionEvents_VcaConfigResultAvailableEventHandler A_1)
+		{
+			Monitor.Enter(this);
+			try
+			{
+				if (m_aEventSinkHelpers != null)
+				{
+					int count = m_aEventSinkHelpers.Count;
+					for (int num = 0; num <= count - 1; num = checked(num + 1))
+					{
+						_ISearchSessionEvents_SinkHelper obj = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[num];
+						if (obj.m_VcaConfigResultAvailableDelegate != null && obj.m_VcaConfigResultAvailableDelegate.Equals(A_1))
+						{
+							m_aEventSinkHelpers.RemoveAt(num);
+							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							if (count > 1)
+							{
+								break;
+							}
+							Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(m_ConnectionPoint));
+							m_ConnectionPoint = null;
+							m_aEventSinkHelpers = null;
+							break;
+						}
+					}
+				}
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
+		}
+
+		public void add_DataSizeResultAvailable(_ISearchSessionEvents_DataSizeResultAvailableEventHandler A_1)
+		{
+			Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint == null)
+				{
+					Init();
+				}
+				_ISearchSessionEvents_SinkHelper obj = new _ISearchSessionEvents_SinkHelper();
+				int pdwCookie = 0;
+				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
+				obj.m_dwCookie = pdwCookie;
+				obj.m_DataSizeResultAvailableDelegate = A_1;
+				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
+		}
+
+		public void remove_DataSizeResultAvailable(_ISearchSessionEvents_DataSizeResultAvailableEventHandler A_1)
+		{
+			Monitor.Enter(this);
+			try
+			{
+				if (m_aEventSinkHelpers != null)
+				{
+					int count = m_aEventSinkHelpers.Count;
+					for (int num = 0; num <= count - 1; num = checked(num + 1))
+					{
+						_ISearchSessionEvents_SinkHelper obj = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[num];
+						if (obj.m_DataSizeResultAvailableDelegate != null && obj.m_DataSizeResultAvailableDelegate.Equals(A_1))
+						{
+							m_aEventSinkHelpers.RemoveAt(num);
+							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							if (count > 1)
+							{
+								break;
+							}
+							Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(m_ConnectionPoint));
+							m_ConnectionPoint = null;
+							m_aEventSinkHelpers = null;
+							break;
+						}
+					}
+				}
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
+		}
+
+		public _ISearchSessionEvents_EventProvider(object A_1)
+		{
+			checked
+			{
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(A_1));
+			}
+		}
+
+		public void Dispose()
+		{
+			Finalize();
+			GC.SuppressFinalize(this);
+		}
+	}
+}
+namespace EvleDex
+{
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ClassInterface(ClassInterfaceType.None)]
+	public sealed class _IRelaysEvents_SinkHelper : _IRelaysEvents
+	{
+		public int m_dwCookie;
+
+		internal _IRelaysEvents_SinkHelper()
+		{
+			m_dwCookie = 0;
+		}
+	}
+}
+namespace EvleDex
+{
+	internal sealed partial class _IRelaysEvents_EventProvider : _IRelaysEvents_Event, IDisposable
+	{
+		private WeakReference m_wkConnectionPointContainer;
+
+		private ArrayList m_aEventSinkHelpers;
+
+		private IConnectionPoint m_ConnectionPoint;
+
+		private void Init()
+		{
+			IConnectionPoint result = null;
+			Guid riid = new Guid("8A08750D-E4E4-42FF-BEF0-B212F72239EE");
+			((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref riid, out result);
+			m_ConnectionPoint = result;
+			m_aEventSinkHelpers = new ArrayList();
+		}
+
+		public _IRelaysEvents_EventProvider(object A_1)
+		{
+			checked
+			{
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(A_1));
+			}
+		}
+
+		public void Dispose()
+		{
+			Finalize();
+			GC.SuppressFinalize(this);
+		}
+	}
+}
+namespace EvleDex
+{
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ClassInterface(ClassInterfaceType.None)]
+	public sealed class _IAlarmInputEvents_SinkHelper : _IAlarmInputEvents
+	{
+		public _IAlarmInputEvents_StateChangedEventHandler m_StateChangedDelegate;
+
+		public int m_dwCookie;
+
+		public void StateChanged(IAlarmInput A_1, bool A_2)
+		{
+			if (m_StateChangedDelegate != null)
+			{
+				m_StateChangedDelegate(A_1, A_2);
+			}
+		}
+
+		internal _IAlarmInputEvents_SinkHelper()
+		{
+			m_dwCookie = 0;
+			m_StateChangedDelegate = null;
+		}
+	}
+}
+namespace EvleDex
+{
+	internal sealed partial class _IAlarmInputEvents_EventProvider : _IAlarmInputEvents_Event, IDisposable
+	{
+		private WeakReference m_wkConnectionPointContainer;
+
+		private ArrayList m_aEventSinkHelpers;
+
+		private IConnectionPoint m_ConnectionPoint;
+
+		private void Init()
+		{
+			IConnectionPoint result = null;
+			Guid riid = new Guid("28CAFFE7-C950-45D7-B103-66534DDBB19B");
+			((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref riid, out result);
+			m_ConnectionPoint = result;
+			m_aEventSinkHelpers = new ArrayList();
+		}
+
+		public void add_StateChanged(_IAlarmInputEvents_StateChangedEventHandler A_1)
+		{
+			Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint == null)
+				{
+					Init();
+				}
+				_IAlarmInputEvents_SinkHelper obj = new _IAlarmInputEvents_SinkHelper();
+				int pdwCookie = 0;
+				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
+				obj.m_dwCookie = pdwCookie;
+				obj.m_StateChangedDelegate = A_1;
+				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
+		}
+
+		public void remove_StateChanged(_IAlarmInputEvents_StateChangedEventHandler A_1)
+		{
+			Monitor.Enter(this);
+			try
+			{
+				if (m_aEventSinkHelpers != null)
+				{
+					int count = m_aEventSinkHelpers.Count;
+					for (int num = 0; num <= count - 1; num = checked(num + 1))
+					{
+						_IAlarmInputEvents_SinkHelper obj = (_IAlarmInputEvents_SinkHelper)m_aEventSinkHelpers[num];
+						if (obj.m_StateChangedDelegate != null && obj.m_StateChangedDelegate.Equals(A_1))
+						{
+							m_aEventSinkHelpers.RemoveAt(num);
+							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							if (count > 1)
+							{
+								break;
+							}
+							Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(m_ConnectionPoint));
+							m_ConnectionPoint = null;
+							m_aEventSinkHelpers = null;
+							break;
+						}
+					}
+				}
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
+		}
+
+		public _IAlarmInputEvents_EventProvider(object A_1)
+		{
+			checked
+			{
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(A_1));
+			}
+		}
+
+		public void Dispose()
+		{
+			Finalize();
+			GC.SuppressFinalize(this);
+		}
+	}
+}
+namespace EvleDex
+{
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ClassInterface(ClassInterfaceType.None)]
+	public sealed class _IAlarmInputsEvents_SinkHelper : _IAlarmInputsEvents
+	{
+		public int m_dwCookie;
+
+		internal _IAlarmInputsEvents_SinkHelper()
+		{
+			m_dwCookie = 0;
+		}
+	}
+}
+namespace EvleDex
+{
+	internal sealed partial class _IAlarmInputsEvents_EventProvider : _IAlarmInputsEvents_Event, IDisposable
+	{
+		private WeakReference m_wkConnectionPointContainer;
+
+		private ArrayList m_aEventSinkHelpers;
+
+		private IConnectionPoint m_ConnectionPoint;
+
+		private void Init()
+		{
+			IConnectionPoint result = null;
+			Guid riid = new Guid("D44F8D92-FC53-47B6-AB8A-45D434C149DD");
+			((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref riid, out result);
+			m_ConnectionPoint = result;
+			m_aEventSinkHelpers = new ArrayList();
+		}
+
+		public _IAlarmInputsEvents_EventProvider(object A_1)
+		{
+			checked
+			{
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(A_1));
+			}
+		}
+
+		public void Dispose()
+		{
+			Finalize();
+			GC.SuppressFinalize(this);
+		}
+	}
+}
+namespace EvleDex
+{
+	[ClassInterface(ClassInterfaceType.None)]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	public sealed class _IAuxCommandsEvents_SinkHelper : _IAuxCommandsEvents
+	{
+		public int m_dwCookie;
+
+		internal _IAuxCommandsEvents_SinkHelper()
+		{
+			m_dwCookie = 0;
+		}
+	}
+}
+namespace EvleDex
+{
+	internal sealed partial class _IAuxCommandsEvents_EventProvider : _IAuxCommandsEvents_Event, IDisposable
+	{
+		private WeakReference m_wkConnectionPointContainer;
+
+		private ArrayList m_aEventSinkHelpers;
+
+		private IConnectionPoint m_ConnectionPoint;
+
+		private void Init()
+		{
+			IConnectionPoint result = null;
+			Guid riid = new Guid("DB4365AB-26E8-42D8-B6AE-754F210DA072");
+			((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref riid, out result);
+			m_ConnectionPoint = result;
+			m_aEventSinkHelpers = new ArrayList();
+		}
+
+		public _IAuxCommandsEvents_EventProvider(object A_1)
+		{
+			checked
+			{
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(A_1));
+			}
+		}
+
+		public void Dispose()
+		{
+			Finalize();
+			GC.SuppressFinalize(this);
+		}
+	}
+}
+namespace EvleDex
+{
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ClassInterface(ClassInterfaceType.None)]
+	public sealed class _INameValuePairsEvents_SinkHelper : _INameValuePairsEvents
+	{
+		public int m_dwCookie;
+
+		internal _INameValuePairsEvents_SinkHelper()
+		{
+			m_dwCookie = 0;
+		}
+	}
+}
+namespace EvleDex
+{
+	internal sealed partial class _INameValuePairsEvents_EventProvider : _INameValuePairsEvents_Event, IDisposable
+	{
+		private WeakReference m_wkConnectionPointContainer;
+
+		private ArrayList m_aEventSinkHelpers;
+
+		private IConnectionPoint m_ConnectionPoint;
+
+		private void Init()
+		{
+			IConnectionPoint result = null;
+			Guid riid = new Guid("25401089-B948-4ABD-999E-010DDAB42F8F");
+			((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref riid, out result);
+			m_ConnectionPoint = result;
+			m_aEventSinkHelpers = new ArrayList();
+		}
+
+		public _INameValuePairsEvents_EventProvider(object A_1)
+		{
+			checked
+			{
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(A_1));
+			}
+		}
+
+		public void Dispose()
+		{
+			Finalize();
+			GC.SuppressFinalize(this);
+		}
+	}
+}
+namespace EvleDex
+{
+	[ClassInterface(ClassInterfaceType.None)]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	public sealed class _INameValuePairEvents_SinkHelper : _INameValuePairEvents
+	{
+		public int m_dwCookie;
+
+		internal _INameValuePairEvents_SinkHelper()
+		{
+			m_dwCookie = 0;
+		}
+	}
+}
+namespace EvleDex
+{
+	internal sealed partial class _INameValuePairEvents_EventProvider : _INameValuePairEvents_Event, IDisposable
+	{
+		private WeakReference m_wkConnectionPointContainer;
+
+		private ArrayList m_aEventSinkHelpers;
+
+		private IConnectionPoint m_ConnectionPoint;
+
+		private void Init()
+		{
+			IConnectionPoint result = null;
+			Guid riid = new Guid("5AB03E00-E25B-46F7-A883-1E7171CC7ACF");
+			((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref riid, out result);
+			m_ConnectionPoint = result;
+			m_aEventSinkHelpers = new ArrayList();
+		}
+
+		public _INameValuePairEvents_EventProvider(object A_1)
+		{
+			checked
+			{
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(A_1));
+			}
+		}
+
+		public void Dispose()
+		{
+			Finalize();
+			GC.SuppressFinalize(this);
+		}
+	}
+}
+namespace EvleDex
+{
+	[ClassInterface(ClassInterfaceType.None)]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	public sealed class _IDeviceConnectorEvents_SinkHelper : _IDeviceConnectorEvents
+	{
+		public _IDeviceConnectorEvents_ConnectResultEventHandler m_ConnectResultDelegate;
+
+		public int m_dwCookie;
+
+		public void ConnectResult(ConnectResultEnum A_1, string A_2, IDeviceProxy A_3)
+		{
+			if (m_ConnectResultDelegate != null)
+			{
+				m_ConnectResultDelegate(A_1, A_2, A_3);
+			}
+		}
+
+		internal _IDeviceConnectorEvents_SinkHelper()
+		{
+			m_dwCookie = 0;
+			m_ConnectResultDelegate = null;
+		}
+	}
+}

@@ -1,0 +1,34 @@
+namespace EvleDex {
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+    
+    
+    /// <summary>
+    /// Events of this class are raised through the source interface named in ComSourceInterfaces,
+    /// reached via _IVideoInputEvents_Event.
+    /// </summary>
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
+    [ClassInterface(ClassInterfaceType.None)]
+    [Guid("2BDE1F42-BE13-49FB-8575-5957D3A12096")]
+    [ComImport()]
+    [ComSourceInterfaces("EvleDex._IVideoInputEvents\0\0")]
+    public class BVIPVideoInputClass : IVideoInput, BVIPVideoInput, _IVideoInputEvents_Event {
+        
+        [DispId(6)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern bool GetSignalState();
+        
+        [DispId(7)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern bool GetMotionState();
+        
+        [DispId(8)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern bool GetAlarmState();
+        
+        [DispId(9)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        public virtual extern IDataStream CreateStream();
+    }
+}

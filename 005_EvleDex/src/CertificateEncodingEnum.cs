@@ -1,0 +1,13 @@
+namespace EvleDex {
+    
+    
+    /// <summary>
+    /// Numeric values must match the type library.
+    /// </summary>
+    public enum CertificateEncodingEnum {
+        
+        ceeUnknown = 0,
+        
+        ceeX509_ASN = 1,
+    }
+}

@@ -1,0 +1,35 @@
+namespace EvleDex {
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+    
+    
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
+    [ComImport()]
+    [Guid("254BD68F-534E-4DF8-AE86-88737A69EEA5")]
+    [ClassInterface(ClassInterfaceType.None)]
+    [ComSourceInterfaces("EvleDex._IDeviceFinderEvents\0\0")]
+    public class DeviceFinderClass : IDeviceFinder2, DeviceFinder, _IDeviceFinderEvents_Event {
+        
+        /// <summary>
+        /// Timeout defaults to 0 when omitted.
+        /// </summary>
+        [DispId(1)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void StartDetect([In()] int Timeout = 0);
+        
+        [DispId(2)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void StopDetect();
+        
+        /// <summary>
+        /// ProgID filters are added one at a time and cleared together by ClearProgIDFilter.
+        /// </summary>
+        [DispId(7)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void AddProgIDFilter([MarshalAs(UnmanagedType.BStr), In()] string ProgID);
+        
+        [DispId(8)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void ClearProgIDFilter();
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+namespace EvleDex
+{
+	/// <summary>
+	/// Runtime-callable wrapper for the COM class with this GUID. Creating it with new asks COM to
+	/// create the object, so the type library must be registered.
+	/// </summary>
+	[ClassInterface(ClassInterfaceType.None)]
+	[Guid("3ACB35FE-24BD-4EA8-A017-C98BBB4F59F5")]
+	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
+	[ComImport]
+	public class OpenMetaFrameEncoderClass : IOpenMetaFrameEncoder, OpenMetaFrameEncoder
+	{
+		/// <summary>
+		/// The body lives in the COM object. The stream is passed as a COM interface pointer.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void Encode([In] [MarshalAs(UnmanagedType.Interface)] IWriteableStream pStream);
+	}
+}

@@ -1,0 +1,11 @@
+namespace EvleDex
+{
+	/// <summary>
+	/// Implicit values 0 and 1.
+	/// </summary>
+	public enum StreamDirectionEnum
+	{
+		sdeGet,
+		sdePut
+	}
+}

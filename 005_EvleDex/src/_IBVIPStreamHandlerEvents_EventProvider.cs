@@ -1,0 +1,866 @@
+namespace EvleDex {
+    using System;
+    using System.Reflection;
+    using System.Runtime.InteropServices;
+    using System.Runtime.InteropServices.ComTypes;
+    using System.Collections;
+    using System.Security.Permissions;
+
+    internal sealed partial class _IBVIPStreamHandlerEvents_EventProvider : _IBVIPStreamHandlerEvents_Event, IDisposable {
+
+        /// <summary>
+        /// Keeps a weak reference to the native container so that this provider does not by itself
+        /// keep the container alive. Init needs the target to still exist.
+        /// </summary>
+        private System.WeakReference m_wkConnectionPointContainer;
+        /// <summary>
+        /// Holds one sink helper per subscription across all event kinds. It is null before the
+        /// first add and after the last removal.
+        /// </summary>
+        private System.Collections.ArrayList m_aEventSinkHelpers;
+        /// <summary>
+        /// Null means no sink is advised. It is set by Init and cleared when the last helper is
+        /// removed.
+        /// </summary>
+        private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint = null;
+
+        private void Init()
+        {
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
+
+            // The interface identifier is built from raw bytes and must match the outgoing event
+            // interface the native component exposes. If it differs, FindConnectionPoint fails and
+            // no handler can be attached.
+            Guid g = new Guid(new Byte[] { 131, 127, 168, 21, 198, 243, 171, 78, 165, 162, 133, 15, 183, 156, 185, 84 });
+            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref g, out pCP);
+            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+
+            // A new list is created on every Init. The last removal sets the list to null together
+            // with the connection point, so the next add starts from an empty list.
+            m_aEventSinkHelpers = new System.Collections.ArrayList();
+        }
+
+        public void add_StreamConnectionStateChanged2(_IBVIPStreamHandlerEvents_StreamConnectionStateChanged2EventHandler handler)
+        {
+            // All add and remove calls lock the same instance. This keeps the lazy Init, the list
+            // and the connection point consistent when subscriptions change from several threads.
+            lock(this)
+            {
+                // The connection point is looked up lazily on the first subscription. It is null
+                // again after the last handler is removed, which makes Init run once more on the
+                // next add.
+                if (m_ConnectionPoint == null)
+                    Init();
+
+                _IBVIPStreamHandlerEvents_SinkHelper helper = new _IBVIPStreamHandlerEvents_SinkHelper();
+                int cookie = 0;
+                // Every subscription gets its own sink and its own cookie. The native side
+                // therefore calls back once per sink for each event, and each sink forwards only
+                // to the single delegate stored on it.
+                m_ConnectionPoint.Advise(helper, out cookie);
+                // The cookie is the only handle Unadvise accepts, so it must be kept on the helper
+                // that was advised.
+                helper.m_dwCookie = cookie;
+                helper.m_StreamConnectionStateChanged2Delegate = handler;
+
+                // The helper is added to the list only after Advise succeeds. If Advise throws,
+                // nothing is recorded, and there is nothing to remove later.
+                m_aEventSinkHelpers.Add(helper);
+            }
+        }
+        
+        public void remove_StreamConnectionStateChanged2(_IBVIPStreamHandlerEvents_StreamConnectionStateChanged2EventHandler handler)
+        {
+            lock(this)
+            {
+                // A null list means either no handler was ever added or the last one has already
+                // been removed. Removing in either state does nothing, and so does removing a
+                // handler that was never added.
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
+                        // Only helpers created for this event carry this delegate; helpers for
+                        // other events have it null and are skipped. Equals compares the delegates
+                        // by value, so a new delegate built from the same target and method also
+                        // matches.
+                        if ((helper.m_StreamConnectionStateChanged2Delegate != null) && (helper.m_StreamConnectionStateChanged2Delegate.Equals(handler) == true))
+                        {
+                            // The helper is taken out of the list before Unadvise. If Unadvise
+                            // throws, the list no longer references the helper, but the native
+                            // side may still hold its cookie.
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+
+                            // cnt was read before RemoveAt, so cnt == 1 means the removed helper
+                            // was the last one. The connection point is released only when no sink
+                            // remains advised on it.
+                            if (cnt == 1)
+                            {
+                                // Releasing the connection point and clearing both fields returns
+                                // the provider to its starting state. The next add then runs Init
+                                // again and looks up a fresh connection point.
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+
+                            // Stopping after the first match keeps the loop bound valid, because
+                            // cnt is stale once RemoveAt has run. It also means a handler added
+                            // twice must be removed twice, since each add made its own sink.
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+        public void add_SessionIdChanged2(_IBVIPStreamHandlerEvents_SessionIdChanged2EventHandler handler)
+        {
+            lock(this)
+            {
+                // This follows the same lazy setup as the first event. The connection point is
+                // shared by every event kind in this provider.
+                if (m_ConnectionPoint == null)
+                    Init();
+
+                _IBVIPStreamHandlerEvents_SinkHelper helper = new _IBVIPStreamHandlerEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                // Only this event's delegate is set on the new helper, so its other delegate
+                // fields stay null. The remove methods rely on those null fields to skip it.
+                helper.m_SessionIdChanged2Delegate = handler;
+
+                m_aEventSinkHelpers.Add(helper);
+            }
+        }
+        
+        public void remove_SessionIdChanged2(_IBVIPStreamHandlerEvents_SessionIdChanged2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
+                        if ((helper.m_SessionIdChanged2Delegate != null) && (helper.m_SessionIdChanged2Delegate.Equals(handler) == true))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+
+                            // As with every event, release happens only when this helper was the
+                            // last in the list, whatever event kinds the others were for.
+                            if (cnt == 1)
+                            {
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+        public void add_PlaybackTimeChanged2(_IBVIPStreamHandlerEvents_PlaybackTimeChanged2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null)
+                    Init();
+
+                _IBVIPStreamHandlerEvents_SinkHelper helper = new _IBVIPStreamHandlerEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                // Each subscription to this event adds one more advised sink on the shared
+                // connection point.
+                helper.m_PlaybackTimeChanged2Delegate = handler;
+
+                m_aEventSinkHelpers.Add(helper);
+            }
+        }
+        
+        public void remove_PlaybackTimeChanged2(_IBVIPStreamHandlerEvents_PlaybackTimeChanged2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
+                        if ((helper.m_PlaybackTimeChanged2Delegate != null) && (helper.m_PlaybackTimeChanged2Delegate.Equals(handler) == true))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+
+                            // The count covers helpers for all events, so removing the last
+                            // playback handler keeps the connection point alive while other
+                            // handlers remain.
+                            if (cnt == 1)
+                            {
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+        public void add_StreamRecordingStopped2(_IBVIPStreamHandlerEvents_StreamRecordingStopped2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null)
+                    Init();
+
+                _IBVIPStreamHandlerEvents_SinkHelper helper = new _IBVIPStreamHandlerEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_StreamRecordingStopped2Delegate = handler;
+
+                m_aEventSinkHelpers.Add(helper);
+            }
+        }
+        
+        public void remove_StreamRecordingStopped2(_IBVIPStreamHandlerEvents_StreamRecordingStopped2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
+                        if ((helper.m_StreamRecordingStopped2Delegate != null) && (helper.m_StreamRecordingStopped2Delegate.Equals(handler) == true))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+
+                            // Reaching one helper releases the shared connection point for every
+                            // event kind at once.
+                            if (cnt == 1)
+                            {
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+        public void add_StreamRecordingProgressChanged2(_IBVIPStreamHandlerEvents_StreamRecordingProgressChanged2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null)
+                    Init();
+
+                _IBVIPStreamHandlerEvents_SinkHelper helper = new _IBVIPStreamHandlerEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_StreamRecordingProgressChanged2Delegate = handler;
+
+                m_aEventSinkHelpers.Add(helper);
+            }
+        }
+        
+        public void remove_StreamRecordingProgressChanged2(_IBVIPStreamHandlerEvents_StreamRecordingProgressChanged2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
+                        if ((helper.m_StreamRecordingProgressChanged2Delegate != null) && (helper.m_StreamRecordingProgressChanged2Delegate.Equals(handler) == true))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+
+                            // The same last-helper rule applies here. The list and the connection
+                            // point are always cleared together.
+                            if (cnt == 1)
+                            {
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+        public void add_NewMediaFileCreated2(_IBVIPStreamHandlerEvents_NewMediaFileCreated2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null)
+                    Init();
+
+                _IBVIPStreamHandlerEvents_SinkHelper helper = new _IBVIPStreamHandlerEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_NewMediaFileCreated2Delegate = handler;
+
+                m_aEventSinkHelpers.Add(helper);
+            }
+        }
+        
+        public void remove_NewMediaFileCreated2(_IBVIPStreamHandlerEvents_NewMediaFileCreated2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
+                        if ((helper.m_NewMediaFileCreated2Delegate != null) && (helper.m_NewMediaFileCreated2Delegate.Equals(handler) == true))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+
+                            // This releases the shared connection point only when no subscription
+                            // of any kind is left.
+                            if (cnt == 1)
+                            {
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+        public void add_SliceEndReached2(_IBVIPStreamHandlerEvents_SliceEndReached2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null)
+                    Init();
+
+                _IBVIPStreamHandlerEvents_SinkHelper helper = new _IBVIPStreamHandlerEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_SliceEndReached2Delegate = handler;
+
+                m_aEventSinkHelpers.Add(helper);
+            }
+        }
+        
+        public void remove_SliceEndReached2(_IBVIPStreamHandlerEvents_SliceEndReached2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
+                        if ((helper.m_SliceEndReached2Delegate != null) && (helper.m_SliceEndReached2Delegate.Equals(handler) == true))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+
+                            // When cnt was 1, the list is now empty, so the connection point is
+                            // released and both fields are nulled.
+                            if (cnt == 1)
+                            {
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+        public void add_SearchResultAvailable2(_IBVIPStreamHandlerEvents_SearchResultAvailable2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null)
+                    Init();
+
+                _IBVIPStreamHandlerEvents_SinkHelper helper = new _IBVIPStreamHandlerEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_SearchResultAvailable2Delegate = handler;
+
+                m_aEventSinkHelpers.Add(helper);
+            }
+        }
+        
+        public void remove_SearchResultAvailable2(_IBVIPStreamHandlerEvents_SearchResultAvailable2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
+                        if ((helper.m_SearchResultAvailable2Delegate != null) && (helper.m_SearchResultAvailable2Delegate.Equals(handler) == true))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+
+                            // The same last-helper rule applies here, and the next add of any
+                            // event will run Init again.
+                            if (cnt == 1)
+                            {
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+        public void add_SearchProgressChanged2(_IBVIPStreamHandlerEvents_SearchProgressChanged2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null)
+                    Init();
+
+                _IBVIPStreamHandlerEvents_SinkHelper helper = new _IBVIPStreamHandlerEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_SearchProgressChanged2Delegate = handler;
+
+                m_aEventSinkHelpers.Add(helper);
+            }
+        }
+        
+        public void remove_SearchProgressChanged2(_IBVIPStreamHandlerEvents_SearchProgressChanged2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
+                        if ((helper.m_SearchProgressChanged2Delegate != null) && (helper.m_SearchProgressChanged2Delegate.Equals(handler) == true))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+
+                            // The connection point is released only if this search progress helper
+                            // was the sole remaining subscription.
+                            if (cnt == 1)
+                            {
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+        public void add_VcaConfigStateChanged2(_IBVIPStreamHandlerEvents_VcaConfigStateChanged2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null)
+                    Init();
+
+                _IBVIPStreamHandlerEvents_SinkHelper helper = new _IBVIPStreamHandlerEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_VcaConfigStateChanged2Delegate = handler;
+
+                m_aEventSinkHelpers.Add(helper);
+            }
+        }
+        
+        public void remove_VcaConfigStateChanged2(_IBVIPStreamHandlerEvents_VcaConfigStateChanged2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
+                        if ((helper.m_VcaConfigStateChanged2Delegate != null) && (helper.m_VcaConfigStateChanged2Delegate.Equals(handler) == true))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+
+                            // Here too, release happens only when the removed helper was the last
+                            // in the shared list.
+                            if (cnt == 1)
+                            {
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+        public void add_VideoFrameSEITimeChanged2(_IBVIPStreamHandlerEvents_VideoFrameSEITimeChanged2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null)
+                    Init();
+
+                _IBVIPStreamHandlerEvents_SinkHelper helper = new _IBVIPStreamHandlerEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_VideoFrameSEITimeChanged2Delegate = handler;
+
+                m_aEventSinkHelpers.Add(helper);
+            }
+        }
+        
+        public void remove_VideoFrameSEITimeChanged2(_IBVIPStreamHandlerEvents_VideoFrameSEITimeChanged2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
+                        if ((helper.m_VideoFrameSEITimeChanged2Delegate != null) && (helper.m_VideoFrameSEITimeChanged2Delegate.Equals(handler) == true))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+
+                            // The shared connection point is released only when this helper leaves
+                            // the list empty.
+                            if (cnt == 1)
+                            {
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+        public void add_ViewTypeChanged2(_IBVIPStreamHandlerEvents_ViewTypeChanged2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null)
+                    Init();
+
+                _IBVIPStreamHandlerEvents_SinkHelper helper = new _IBVIPStreamHandlerEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_ViewTypeChanged2Delegate = handler;
+
+                m_aEventSinkHelpers.Add(helper);
+            }
+        }
+        
+        public void remove_ViewTypeChanged2(_IBVIPStreamHandlerEvents_ViewTypeChanged2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
+                        if ((helper.m_ViewTypeChanged2Delegate != null) && (helper.m_ViewTypeChanged2Delegate.Equals(handler) == true))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+
+                            // The last removal of any event kind tears down the shared connection
+                            // point.
+                            if (cnt == 1)
+                            {
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+        public void add_FirstFrameReceived2(_IBVIPStreamHandlerEvents_FirstFrameReceived2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null)
+                    Init();
+
+                _IBVIPStreamHandlerEvents_SinkHelper helper = new _IBVIPStreamHandlerEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_FirstFrameReceived2Delegate = handler;
+
+                m_aEventSinkHelpers.Add(helper);
+            }
+        }
+        
+        public void remove_FirstFrameReceived2(_IBVIPStreamHandlerEvents_FirstFrameReceived2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
+                        if ((helper.m_FirstFrameReceived2Delegate != null) && (helper.m_FirstFrameReceived2Delegate.Equals(handler) == true))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+
+                            // This follows the same rule: the count read before removal decides
+                            // whether to release.
+                            if (cnt == 1)
+                            {
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+        public void add_MouseAction2(_IBVIPStreamHandlerEvents_MouseAction2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null)
+                    Init();
+
+                _IBVIPStreamHandlerEvents_SinkHelper helper = new _IBVIPStreamHandlerEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_MouseAction2Delegate = handler;
+
+                m_aEventSinkHelpers.Add(helper);
+            }
+        }
+        
+        public void remove_MouseAction2(_IBVIPStreamHandlerEvents_MouseAction2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
+                        if ((helper.m_MouseAction2Delegate != null) && (helper.m_MouseAction2Delegate.Equals(handler) == true))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+
+                            // Only the removal of the final remaining helper releases the
+                            // connection point and clears the list.
+                            if (cnt == 1)
+                            {
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+        public void add_VideoStatusChanged2(_IBVIPStreamHandlerEvents_VideoStatusChanged2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null)
+                    Init();
+
+                _IBVIPStreamHandlerEvents_SinkHelper helper = new _IBVIPStreamHandlerEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_VideoStatusChanged2Delegate = handler;
+
+                m_aEventSinkHelpers.Add(helper);
+            }
+        }
+        
+        public void remove_VideoStatusChanged2(_IBVIPStreamHandlerEvents_VideoStatusChanged2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
+                        if ((helper.m_VideoStatusChanged2Delegate != null) && (helper.m_VideoStatusChanged2Delegate.Equals(handler) == true))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+
+                            // As elsewhere, release depends on the total count of helpers, not on
+                            // the count for this event.
+                            if (cnt == 1)
+                            {
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+        public void add_FileNameChanged2(_IBVIPStreamHandlerEvents_FileNameChanged2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null)
+                    Init();
+
+                _IBVIPStreamHandlerEvents_SinkHelper helper = new _IBVIPStreamHandlerEvents_SinkHelper();
+                int cookie = 0;
+                m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_FileNameChanged2Delegate = handler;
+
+                m_aEventSinkHelpers.Add(helper);
+            }
+        }
+        
+        public void remove_FileNameChanged2(_IBVIPStreamHandlerEvents_FileNameChanged2EventHandler handler)
+        {
+            lock(this)
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    int cnt = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < cnt; i++)
+                    {
+                        _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
+                        if ((helper.m_FileNameChanged2Delegate != null) && (helper.m_FileNameChanged2Delegate.Equals(handler) == true))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(i);
+                            m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+
+                            // When this helper was the last in the list, the provider returns to
+                            // its starting state.
+                            if (cnt == 1)
+                            {
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Casting here makes construction fail at once if the object does not support connection
+        /// points. Only a weak reference to it is kept afterwards.
+        /// </summary>
+        public _IBVIPStreamHandlerEvents_EventProvider(Object container)
+        {
+            // The second argument false means the reference stops tracking the target once it is
+            // finalized, not after resurrection.
+            m_wkConnectionPointContainer = new WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) container, false);
+        }
+
+        public void Dispose()
+        {
+            // The finalizer is called through reflection because it is not public.
+            // SuppressFinalize follows so the runtime does not run it a second time.
+            typeof(object).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+using System.Collections;
+
+namespace EvleDex
+{
+	/// <summary>
+	/// Sink that only carries the advise cookie; no data size handlers are forwarded.
+	/// </summary>
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ClassInterface(ClassInterfaceType.None)]
+	public sealed class _IDataSizeResultEvents_SinkHelper : _IDataSizeResultEvents
+	{
+		public int m_dwCookie;
+
+		internal _IDataSizeResultEvents_SinkHelper()
+		{
+			m_dwCookie = 0;
+		}
+	}
+
+	internal sealed partial class _IDataSizeResultEvents_EventProvider : _IDataSizeResultEvents_Event, IDisposable
+	{
+		private WeakReference m_wkConnectionPointContainer;
+
+		private ArrayList m_aEventSinkHelpers;
+
+		private IConnectionPoint m_ConnectionPoint;
+
+		/// <summary>
+		/// Finds the connection point and creates an empty sink list; nothing here calls it.
+		/// </summary>
+		private void Init()
+		{
+			IConnectionPoint ret = null;
+			Guid riid = new Guid(new byte[16] { 20, 68, 16, 59, 221, 155, 182, 74, 179, 50, 83, 246, 109, 187, 172, 198 });
+			((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref riid, out ret);
+			m_ConnectionPoint = ret;
+			m_aEventSinkHelpers = new ArrayList();
+		}
+
+		/// <summary>
+		/// Keeps a weak reference only; the cast throws if the argument is not a connection point
+		/// container.
+		/// </summary>
+		public _IDataSizeResultEvents_EventProvider(object A_1)
+		{
+			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1);
+		}
+
+		/// <summary>
+		/// Finalization runs eagerly, then the GC finalizer is suppressed.
+		/// </summary>
+		public void Dispose()
+		{
+			Finalize();
+			GC.SuppressFinalize(this);
+		}
+	}
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+using System.Collections;
+
+namespace EvleDex
+{
+	/// <summary>
+	/// Sink holding only the advise cookie; no Time64 event handlers are forwarded.
+	/// </summary>
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ClassInterface(ClassInterfaceType.None)]
+	public sealed class _ITime64Events_SinkHelper : _ITime64Events
+	{
+		public int m_dwCookie;
+
+		internal _ITime64Events_SinkHelper()
+		{
+			m_dwCookie = 0;
+		}
+	}
+
+	internal sealed partial class _ITime64Events_EventProvider : _ITime64Events_Event, IDisposable
+	{
+		private WeakReference m_wkConnectionPointContainer;
+
+		private ArrayList m_aEventSinkHelpers;
+
+		private IConnectionPoint m_ConnectionPoint;
+
+		/// <summary>
+		/// Connection lookup only; nothing here advises sinks on it.
+		/// </summary>
+		private void Init()
+		{
+			IConnectionPoint ret = null;
+			Guid riid = new Guid(new byte[16] { 18, 86, 223, 94, 173, 147, 156, 68, 128, 131, 17, 5, 76, 113, 31, 54 });
+			((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref riid, out ret);
+			m_ConnectionPoint = ret;
+			m_aEventSinkHelpers = new ArrayList();
+		}
+
+		/// <summary>
+		/// The weak reference avoids keeping the native container alive through this provider.
+		/// </summary>
+		public _ITime64Events_EventProvider(object A_1)
+		{
+			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1);
+		}
+
+		/// <summary>
+		/// Runs finalization now and suppresses the GC finalizer afterward.
+		/// </summary>
+		public void Dispose()
+		{
+			Finalize();
+			GC.SuppressFinalize(this);
+		}
+	}
+}

@@ -1,0 +1,60 @@
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+using System.Collections;
+using System;
+
+namespace EvleDex
+{
+	/// <summary>
+	/// Sink with no delegates; it only holds the cookie, since no handlers are forwarded here.
+	/// </summary>
+	[ClassInterface(ClassInterfaceType.None)]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	public sealed class _ITimelineRowInfoEvents_SinkHelper : _ITimelineRowInfoEvents
+	{
+		public int m_dwCookie;
+
+		internal _ITimelineRowInfoEvents_SinkHelper()
+		{
+			m_dwCookie = 0;
+		}
+	}
+
+	internal sealed partial class _ITimelineRowInfoEvents_EventProvider : _ITimelineRowInfoEvents_Event, IDisposable
+	{
+		private WeakReference m_wkConnectionPointContainer;
+
+		private ArrayList m_aEventSinkHelpers;
+
+		private IConnectionPoint m_ConnectionPoint;
+
+		/// <summary>
+		/// Only connection lookup is defined; no add or remove method here calls it.
+		/// </summary>
+		private void Init()
+		{
+			IConnectionPoint ret = null;
+			Guid riid = new Guid(new byte[16] { 255, 161, 19, 11, 8, 6, 230, 69, 136, 252, 169, 127, 191, 69, 28, 168 });
+			((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref riid, out ret);
+			m_ConnectionPoint = ret;
+			m_aEventSinkHelpers = new ArrayList();
+		}
+
+		/// <summary>
+		/// Stores the container weakly, so this provider does not keep the native object alive.
+		/// </summary>
+		public _ITimelineRowInfoEvents_EventProvider(object A_1)
+		{
+			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1);
+		}
+
+		/// <summary>
+		/// Runs finalization logic now, then suppresses the GC finalizer.
+		/// </summary>
+		public void Dispose()
+		{
+			Finalize();
+			GC.SuppressFinalize(this);
+		}
+	}
+}
