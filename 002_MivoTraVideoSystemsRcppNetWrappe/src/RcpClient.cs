@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Net;
 using System.Runtime.InteropServices;
 using MivoTra.VideoSystems.RcppNet.Abstractions;
 
@@ -16,10 +18,107 @@ namespace MivoTra.VideoSystems.RcppNet.Wrapper
         {
         }
 
+		public RcpClient(string url) : this(url, null, 0, 0)
+		{
+		}
+
+		public RcpClient(string url, uint sessionId, ushort num) : this(url, null, sessionId, num)
+		{
+		}
+
+		/// <summary>
+		/// The URL and credentials are marshalled as ANSI for the native constructor and freed right
+		/// after it. Nothing connects until the first request.
+		/// </summary>
+		public unsafe RcpClient(string url, NetworkCredential credentials, uint sessionId, ushort num)
+		{
+			IntPtr pUrl = Marshal.StringToHGlobalAnsi(url);
+			IntPtr pUser = Marshal.StringToHGlobalAnsi(credentials?.UserName);
+			IntPtr pPassword = Marshal.StringToHGlobalAnsi(credentials?.Password);
+			this.setClient(RCPLibNativeMethods.RcpClient_RcpClient((IntPtr)RCPLibNativeMethods.new__1p_v((UIntPtr)sizeof(rcpplus.RcpClient)),
+				(sbyte*)pUrl, (sbyte*)pUser, (sbyte*)pPassword, sessionId, num));
+			Marshal.FreeHGlobal(pUrl);
+			Marshal.FreeHGlobal(pUser);
+			Marshal.FreeHGlobal(pPassword);
+		}
+
+		public unsafe RcpClient(RcpClient source, uint sessionId, ushort num)
+		{
+			this.setClient(RCPLibNativeMethods.RcpClient_RcpClient((IntPtr)RCPLibNativeMethods.new__1p_v((UIntPtr)sizeof(rcpplus.RcpClient)),
+				source.pClient, sessionId, num));
+			GC.KeepAlive(source);
+		}
+
+		~RcpClient()
+		{
+			this.__DtorImpl();
+		}
+
         private void __DtorImpl()
         {
             __EncDstrImpl();
         }
+
+		/// <summary>
+		/// Runs the native destructor and frees the client; pClient is cleared, so a second call
+		/// does nothing.
+		/// </summary>
+		private unsafe void __EncDstrImpl()
+		{
+			rcpplus.RcpClient* tmp = this.pClient;
+			if (tmp != null)
+			{
+				RCPLibNativeMethods.RcpClient_RcpClient_destructor(tmp);
+				RCPLibNativeMethods.delete__1p_v((IntPtr)tmp, (UIntPtr)sizeof(rcpplus.RcpClient));
+			}
+			this.pClient = null;
+		}
+
+		/// <summary>
+		/// The native library calls back through this pointer with the key from
+		/// RcpSystem.pushCallback; the payload stream is borrowed for the call.
+		/// </summary>
+		internal static readonly unsafe rcpplus.ResponseCallback s_onResponse = OnResponse;
+		internal static readonly long s_responseHandler = (long)Marshal.GetFunctionPointerForDelegate(s_onResponse);
+
+		private static unsafe void OnResponse(IntPtr key, uint opCode, byte action, int status, int transactionId,
+			ushort clientId, ushort num, uint sessionId, rcpplus.RcpInputStream* payload)
+		{
+			ResponseHandler cb = null;
+			object obj = null;
+			RcpSystem.popCallback(key, ref cb, ref obj, false);
+			if (cb != null)
+			{
+				cb(obj, new RcpHeader((OpCode)opCode, (MessageAction)action, (MessageStatus)status, transactionId, clientId, num, sessionId),
+					new RcpInputStream(payload));
+			}
+		}
+
+		public virtual void registerMessageCallback(ResponseHandler callback, object callbackPtr)
+		{
+			this.registerMessageCallback(callback, callbackPtr, null);
+		}
+
+		public virtual void registerMessageCallback(ResponseHandler callback, object callbackPtr, OpCode[] messages)
+		{
+			this.subscribeMessageCallback(callback, callbackPtr, messages);
+		}
+
+		/// <summary>
+		/// The returned id is the callback's key, kept until unsubscribeMessageCallback. No
+		/// messages, or null, subscribes to every command.
+		/// </summary>
+		public unsafe virtual long subscribeMessageCallback(ResponseHandler callback, object callbackPtr, OpCode[] messages)
+		{
+			uint[] codes = Array.ConvertAll(messages ?? new OpCode[0], m => (uint)m);
+			long key = (long)RcpSystem.pushCallback(callback, callbackPtr, true);
+			fixed (uint* pCodes = codes)
+			{
+				MarshalInterop_subscribeMessageCallback.subscribeMessageCallback(this.pClient, s_responseHandler, key, pCodes, codes.Length);
+			}
+			GC.KeepAlive(this);
+			return key;
+		}
 
 		public void registerMessageCallback(RcpCallback cb, object cbPtr, OpCode[] messages)
 		{
@@ -98,6 +197,34 @@ namespace MivoTra.VideoSystems.RcppNet.Wrapper
 			int __Result = MarshalInterop_sendRequest.sendRequest(this.pClient, timeout, (uint)opCode, ((RcpInputStream)response).getNative());
 			GC.KeepAlive(this);
 			return __Result;
+		}
+
+		/// <summary>
+		/// The callback is held behind a GCHandle key that the native side hands back with the
+		/// answer; OnResponse frees it then.
+		/// </summary>
+		unsafe public virtual int sendRequest(int timeout, OpCode opCode, IRcpOutputStream payload, ResponseHandler callback, object obj)
+		{
+			int __Result = MarshalInterop_sendRequest.sendRequest(this.pClient, timeout, (uint)opCode, ((RcpOutputStream)payload).getNative(), s_responseHandler, (long)RcpSystem.pushCallback(callback, obj, false));
+			GC.KeepAlive(this);
+			return __Result;
+		}
+
+		public virtual int sendRequest(int timeout, OpCode opCode, ResponseHandler callback, object obj)
+		{
+			return this.sendRequest(timeout, opCode, new RcpOutputStream(), callback, obj);
+		}
+
+		unsafe public virtual int sendRequest(int timeout, OpCode opCode, uint sessionId, ushort num, IRcpOutputStream payload, ResponseHandler callback, object obj)
+		{
+			int __Result = MarshalInterop_sendRequest.sendRequest(this.pClient, timeout, (uint)opCode, sessionId, num, ((RcpOutputStream)payload).getNative(), s_responseHandler, (long)RcpSystem.pushCallback(callback, obj, false));
+			GC.KeepAlive(this);
+			return __Result;
+		}
+
+		public virtual int sendRequest(int timeout, OpCode opCode, uint sessionId, ushort num, ResponseHandler callback, object obj)
+		{
+			return this.sendRequest(timeout, opCode, sessionId, num, new RcpOutputStream(), callback, obj);
 		}
 
 		unsafe public virtual int sendRequest(int timeout, OpCode opCode, IRcpOutputStream payload)
@@ -217,7 +344,7 @@ namespace MivoTra.VideoSystems.RcppNet.Wrapper
 		/// </summary>
 		public virtual int getInfo(int info, ref byte[] buffer)
 		{
-			return this.getInfo((ClientInfo)info, ref buffer);
+			return this.getInfo((ClientInfo)info, out buffer);
 		}
 		public virtual int getInfo(int info)
 		{
@@ -230,6 +357,30 @@ namespace MivoTra.VideoSystems.RcppNet.Wrapper
 			GC.KeepAlive(this);
 			return __Result;
 		}
+		/// <summary>
+		/// The result is the info's value; for CertificateInfo it is the number of bytes, which are
+		/// read into buffer by a second call.
+		/// </summary>
+		unsafe public virtual int getInfo(ClientInfo info, out byte[] buffer)
+		{
+			int __Result = MarshalInterop_getInfo.getInfo(this.pClient, info, 0L, 0);
+			buffer = new byte[info == ClientInfo.CertificateInfo && __Result > 0 ? __Result : 0];
+			fixed (byte* pBuffer = buffer)
+			{
+				if (buffer.Length > 0) MarshalInterop_getInfo.getInfo(this.pClient, info, (long)pBuffer, buffer.Length);
+			}
+			GC.KeepAlive(this);
+			return __Result;
+		}
+
+		public virtual IList<byte[]> getRemoteCertificate()
+		{
+			byte[] buffer;
+			List<byte[]> result = new List<byte[]>();
+			if (this.getInfo(ClientInfo.CertificateInfo, out buffer) > 0) result.Add(buffer);
+			return result;
+		}
+
 		unsafe protected void setClient(rcpplus.RcpClient* client)
 		{
 			this.pClient = client;

@@ -7,5 +7,7 @@ namespace MivoTra.VideoSystems.RcppNet.Wrapper
     {
         public RcpException() : base("Unknown error occurred")
         { }
+
+        public override MivoTra.VideoSystems.RcppNet.Abstractions.MessageStatus ErrorCode => MivoTra.VideoSystems.RcppNet.Abstractions.MessageStatus.UnknownError;
     }
 }

@@ -105,6 +105,21 @@ namespace MivoTra.VideoSystems.RcppNet.Wrapper
             }
         }
 
+        /// <summary>
+        /// The same value as NumericDescriptor, under the name the interface uses.
+        /// </summary>
+        public virtual UInt16 num
+        {
+            get
+            {
+                return NumericDescriptor;
+            }
+            set
+            {
+                NumericDescriptor = value;
+            }
+        }
+
         public virtual UInt32 sessionId
         {
             get

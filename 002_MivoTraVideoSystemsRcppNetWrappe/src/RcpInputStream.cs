@@ -153,10 +153,10 @@ namespace MivoTra.VideoSystems.RcppNet.Wrapper
         public virtual int read(char[] buffer, int index, int count)
         {
             RCPLibNativeMethods.RcpInputStream_AvailableSpaceCheck(pNative);
-            int available = (int)RCPLibNativeMethods.RcpInputStream_avilable(pNative);
+            int available = (int)RCPLibNativeMethods.RcpInputStream_avilable(pNative) / sizeof(char);
             count = available >= count ? count : available;
             System.Runtime.InteropServices.Marshal.Copy(
-                (IntPtr)RCPLibNativeMethods.RcpInputStream_GetPtr(pNative, (UIntPtr)count),
+                (IntPtr)RCPLibNativeMethods.RcpInputStream_GetPtr(pNative, (UIntPtr)(count * sizeof(char))),
                 buffer,
                 index,
                 count
@@ -170,6 +170,100 @@ namespace MivoTra.VideoSystems.RcppNet.Wrapper
             int result = (int)RCPLibNativeMethods.RcpInputStream_avilable(pNative);
             GC.KeepAlive(this);
             return result;
+        }
+
+        /// <summary>
+        /// Reads exactly count bytes; a stream that holds fewer throws.
+        /// </summary>
+        private byte[] readBytes(int count)
+        {
+            byte[] data = new byte[count];
+            if (read(data, 0, count) < count)
+            {
+                throw new System.IO.EndOfStreamException();
+            }
+            return data;
+        }
+
+        public virtual void wait()
+        {
+            RCPLibNativeMethods.RcpInputStream_wait(pNative);
+            GC.KeepAlive(this);
+        }
+
+        public virtual bool readFlag()
+        {
+            return readOctet() != 0;
+        }
+
+        public virtual byte readOctet()
+        {
+            return readBytes(1)[0];
+        }
+
+        /// <summary>
+        /// Numbers are big-endian, highest byte first.
+        /// </summary>
+        public virtual ushort readUShort()
+        {
+            byte[] data = readBytes(2);
+            return (ushort)(data[0] << 8 | data[1]);
+        }
+
+        public virtual uint readUInt()
+        {
+            byte[] data = readBytes(4);
+            return (uint)(data[0] << 24 | data[1] << 16 | data[2] << 8 | data[3]);
+        }
+
+        /// <summary>
+        /// The counterpart of writeULong: a uint in spite of the name.
+        /// </summary>
+        public virtual uint readULong()
+        {
+            return readUInt();
+        }
+
+        public virtual int readInt()
+        {
+            return (int)readUInt();
+        }
+
+        /// <summary>
+        /// Reads ANSI bytes up to a zero byte, which is consumed, or to the end of the stream.
+        /// </summary>
+        public virtual string readString()
+        {
+            System.Collections.Generic.List<byte> data = new System.Collections.Generic.List<byte>();
+            for (byte b; available() > 0 && (b = readOctet()) != 0; )
+            {
+                data.Add(b);
+            }
+            fixed (byte* p = data.ToArray())
+            {
+                return data.Count == 0 ? string.Empty : System.Runtime.InteropServices.Marshal.PtrToStringAnsi((IntPtr)p, data.Count);
+            }
+        }
+
+        /// <summary>
+        /// Reads big-endian UTF-16 chars up to a zero char, which is consumed, or to the end.
+        /// </summary>
+        public virtual string readWString()
+        {
+            System.Text.StringBuilder text = new System.Text.StringBuilder();
+            for (char c; available() > 1 && (c = (char)readUShort()) != 0; )
+            {
+                text.Append(c);
+            }
+            return text.ToString();
+        }
+
+        /// <summary>
+        /// A host id is an IPv4 address in its four bytes.
+        /// </summary>
+        public virtual string readHostId()
+        {
+            return new System.Net.IPAddress(readBytes(4)).ToString();
         }
 
         public rcpplus.RcpInputStream* getNative()

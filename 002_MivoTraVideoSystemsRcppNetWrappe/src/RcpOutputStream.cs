@@ -113,8 +113,29 @@ namespace MivoTra.VideoSystems.RcppNet.Wrapper
 
         public virtual void write(char[] buffer, int index, int count)
         {
-            IntPtr nativeBuffer = (IntPtr)RCPLibNativeMethods.RcpOutputStream_Clear(pNative, (UIntPtr)count);
+            IntPtr nativeBuffer = (IntPtr)RCPLibNativeMethods.RcpOutputStream_Clear(pNative, (UIntPtr)(count * sizeof(char)));
             System.Runtime.InteropServices.Marshal.Copy(buffer, index, nativeBuffer, count);
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// The string's chars as they stand, like write(char[]), with no end mark.
+        /// </summary>
+        public virtual void write(string str)
+        {
+            write(str.ToCharArray(), 0, str.Length);
+        }
+
+        /// <summary>
+        /// The string is marshalled as ANSI and written with its ending zero byte.
+        /// </summary>
+        public virtual void writeString(string str)
+        {
+            sbyte* bufferPtr = (sbyte*)((void*)Marshal.StringToHGlobalAnsi(str));
+
+            RCPLibNativeMethods.RcpOutputStream_write_string_input(pNative, bufferPtr);
+
+            Marshal.FreeHGlobal((IntPtr)bufferPtr);
             GC.KeepAlive(this);
         }
 

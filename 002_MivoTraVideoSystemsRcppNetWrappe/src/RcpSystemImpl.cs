@@ -60,6 +60,19 @@ namespace MivoTra.VideoSystems.RcppNet.Wrapper
             RCPLibNativeMethods.RcpSystemImpl_destructor();
         }
 
+        /// <summary>
+        /// Options are text, as the native library takes them; the result is its status.
+        /// </summary>
+        public virtual unsafe int setOption(SystemOption option, byte[] data)
+        {
+            fixed (byte* pData = data)
+            {
+                int result = RCPLibNativeMethods.RcpSystemImpl_setOption((int)option, pData, data == null ? 0 : data.Length);
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
         public virtual unsafe int getInfo(SystemInfo info)
         {
             int result = RCPLibNativeMethods.RcpSystemImpl_getInfo((int)info, null, null);

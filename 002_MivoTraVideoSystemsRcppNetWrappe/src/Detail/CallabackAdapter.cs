@@ -73,6 +73,50 @@ namespace MivoTra.VideoSystems.RcppNet.Wrapper
 	{
 		private unsafe rcpplus.RtpStreamer* pStreamer;
 
+		/// <summary>
+		/// The native streamer holds its client first, so pClient points into the same block and
+		/// the client's teardown frees it.
+		/// </summary>
+		public unsafe RtpStreamer(string url, uint sessionId, ushort num)
+		{
+			IntPtr pUrl = Marshal.StringToHGlobalAnsi(url);
+			this.pStreamer = RCPLibNativeMethods.RtpStreamer_RtpStreamer((IntPtr)RCPLibNativeMethods.new__1p_v((UIntPtr)sizeof(rcpplus.RtpStreamer)),
+				(sbyte*)pUrl, null, null, sessionId, num);
+			Marshal.FreeHGlobal(pUrl);
+			this.setClient(&this.pStreamer->client);
+		}
+
+		private static readonly unsafe rcpplus.RtpCallback s_onPacket = OnPacket;
+
+		private static unsafe void OnPacket(IntPtr key, int payloadType, rcpplus.RcpInputStream* payload)
+		{
+			RtpHandler cb = null;
+			object obj = null;
+			RtpSystem.popCallback(key, ref cb, ref obj);
+			if (cb != null)
+			{
+				cb(obj, (RtpPayloadType)payloadType, new RcpInputStream(payload));
+			}
+		}
+
+		unsafe public virtual void connectVideo(int timeout, ConnectFlags flags, byte coder, ConnectChannels transmitChannels, ConnectChannels receiveChannels, ResponseHandler callback, object obj)
+		{
+			MarshalInterop_connectVideo.connectVideo(this.pStreamer, timeout, (ushort)flags, coder, (uint)transmitChannels, (uint)receiveChannels,
+				RcpClient.s_responseHandler, (long)RcpSystem.pushCallback(callback, obj, false));
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// The returned id is the handle key of the callback, freed by unsubscribeReceiverCallback.
+		/// </summary>
+		unsafe public virtual long subscribeReceiverCallback(RtpHandler callback, object callbackPtr, [MarshalAs(UnmanagedType.U1)] bool raw)
+		{
+			long __Result = MarshalInterop_subscribeReceiverCallback.subscribeReceiverCallback(this.pStreamer, raw,
+				(long)Marshal.GetFunctionPointerForDelegate(s_onPacket), (long)RtpSystem.pushCallback(callback, callbackPtr));
+			GC.KeepAlive(this);
+			return __Result;
+		}
+
 		public void connectVideo(int timeout, ConnectFlags flags, byte coder, ConnectChannels transmitChannels, ConnectChannels receiveChannels, RcpCallback cb, object obj)
 		{
 			this.connectVideo(timeout, flags, coder, transmitChannels, receiveChannels, CallbackAdapter.GetResponseHandler(cb), obj);
