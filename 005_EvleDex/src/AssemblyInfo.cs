@@ -27,7 +27,9 @@ namespace EvleDex
 			m_aEventSinkHelpers = new ArrayList();
 		}
 
-		public void add_Progress(_ISearchSessionEvents_ProgressEventHandler A_1)
+		public event _ISearchSessionEvents_ProgressEventHandler Progress
+		{
+		add
 		{
 			Monitor.Enter(this);
 			try
@@ -40,7 +42,7 @@ namespace EvleDex
 				int pdwCookie = 0;
 				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
 				obj.m_dwCookie = pdwCookie;
-				obj.m_ProgressDelegate = A_1;
+				obj.m_ProgressDelegate = value;
 				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
 			}
 			finally
@@ -49,7 +51,7 @@ namespace EvleDex
 			}
 		}
 
-		public void remove_Progress(_ISearchSessionEvents_ProgressEventHandler A_1)
+		remove
 		{
 			Monitor.Enter(this);
 			try
@@ -60,7 +62,7 @@ namespace EvleDex
 					for (int num = 0; num <= count - 1; num = checked(num + 1))
 					{
 						_ISearchSessionEvents_SinkHelper obj = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_ProgressDelegate != null && obj.m_ProgressDelegate.Equals(A_1))
+						if (obj.m_ProgressDelegate != null && obj.m_ProgressDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(num);
 							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
@@ -81,8 +83,11 @@ namespace EvleDex
 				Monitor.Exit(this);
 			}
 		}
+		}
 
-		public void add_ResultAvailable(_ISearchSessionEvents_ResultAvailableEventHandler A_1)
+		public event _ISearchSessionEvents_ResultAvailableEventHandler ResultAvailable
+		{
+		add
 		{
 			Monitor.Enter(this);
 			try
@@ -95,7 +100,7 @@ namespace EvleDex
 				int pdwCookie = 0;
 				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
 				obj.m_dwCookie = pdwCookie;
-				obj.m_ResultAvailableDelegate = A_1;
+				obj.m_ResultAvailableDelegate = value;
 				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
 			}
 			finally
@@ -104,7 +109,7 @@ namespace EvleDex
 			}
 		}
 
-		public void remove_ResultAvailable(_ISearchSessionEvents_ResultAvailableEventHandler A_1)
+		remove
 		{
 			Monitor.Enter(this);
 			try
@@ -115,7 +120,7 @@ namespace EvleDex
 					for (int num = 0; num <= count - 1; num = checked(num + 1))
 					{
 						_ISearchSessionEvents_SinkHelper obj = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_ResultAvailableDelegate != null && obj.m_ResultAvailableDelegate.Equals(A_1))
+						if (obj.m_ResultAvailableDelegate != null && obj.m_ResultAvailableDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(num);
 							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
@@ -136,8 +141,11 @@ namespace EvleDex
 				Monitor.Exit(this);
 			}
 		}
+		}
 
-		public void add_TimelineAvailable(_ISearchSessionEvents_TimelineAvailableEventHandler A_1)
+		public event _ISearchSessionEvents_TimelineAvailableEventHandler TimelineAvailable
+		{
+		add
 		{
 			Monitor.Enter(this);
 			try
@@ -150,7 +158,7 @@ namespace EvleDex
 				int pdwCookie = 0;
 				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
 				obj.m_dwCookie = pdwCookie;
-				obj.m_TimelineAvailableDelegate = A_1;
+				obj.m_TimelineAvailableDelegate = value;
 				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
 			}
 			finally
@@ -159,7 +167,7 @@ namespace EvleDex
 			}
 		}
 
-		public void remove_TimelineAvailable(_ISearchSessionEvents_TimelineAvailableEventHandler A_1)
+		remove
 		{
 			Monitor.Enter(this);
 			try
@@ -170,7 +178,7 @@ namespace EvleDex
 					for (int num = 0; num <= count - 1; num = checked(num + 1))
 					{
 						_ISearchSessionEvents_SinkHelper obj = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_TimelineAvailableDelegate != null && obj.m_TimelineAvailableDelegate.Equals(A_1))
+						if (obj.m_TimelineAvailableDelegate != null && obj.m_TimelineAvailableDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(num);
 							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
@@ -191,8 +199,11 @@ namespace EvleDex
 				Monitor.Exit(this);
 			}
 		}
+		}
 
-		public void add_TrackAvailable(_ISearchSessionEvents_TrackAvailableEventHandler A_1)
+		public event _ISearchSessionEvents_TrackAvailableEventHandler TrackAvailable
+		{
+		add
 		{
 			Monitor.Enter(this);
 			try
@@ -205,7 +216,7 @@ namespace EvleDex
 				int pdwCookie = 0;
 				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
 				obj.m_dwCookie = pdwCookie;
-				obj.m_TrackAvailableDelegate = A_1;
+				obj.m_TrackAvailableDelegate = value;
 				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
 			}
 			finally
@@ -214,7 +225,7 @@ namespace EvleDex
 			}
 		}
 
-		public void remove_TrackAvailable(_ISearchSessionEvents_TrackAvailableEventHandler A_1)
+		remove
 		{
 			Monitor.Enter(this);
 			try
@@ -225,7 +236,7 @@ namespace EvleDex
 					for (int num = 0; num <= count - 1; num = checked(num + 1))
 					{
 						_ISearchSessionEvents_SinkHelper obj = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_TrackAvailableDelegate != null && obj.m_TrackAvailableDelegate.Equals(A_1))
+						if (obj.m_TrackAvailableDelegate != null && obj.m_TrackAvailableDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(num);
 							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
@@ -246,8 +257,11 @@ namespace EvleDex
 				Monitor.Exit(this);
 			}
 		}
+		}
 
-		public void add_VcaConfigResultAvailable(_ISearchSessionEvents_VcaConfigResultAvailableEventHandler A_1)
+		public event _ISearchSessionEvents_VcaConfigResultAvailableEventHandler VcaConfigResultAvailable
+		{
+		add
 		{
 			Monitor.Enter(this);
 			try
@@ -260,7 +274,7 @@ namespace EvleDex
 				int pdwCookie = 0;
 				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
 				obj.m_dwCookie = pdwCookie;
-				obj.m_VcaConfigResultAvailableDelegate = A_1;
+				obj.m_VcaConfigResultAvailableDelegate = value;
 				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
 			}
 			finally
@@ -269,7 +283,7 @@ namespace EvleDex
 			}
 		}
 
-		public void remove_VcaConfigResultAvailable(_ISearchSessionEvents_VcaConfigResultAvailableEventHandler A_1)
+		remove
 		{
 			Monitor.Enter(this);
 			try
@@ -280,7 +294,7 @@ namespace EvleDex
 					for (int num = 0; num <= count - 1; num = checked(num + 1))
 					{
 						_ISearchSessionEvents_SinkHelper obj = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_VcaConfigResultAvailableDelegate != null && obj.m_VcaConfigResultAvailableDelegate.Equals(A_1))
+						if (obj.m_VcaConfigResultAvailableDelegate != null && obj.m_VcaConfigResultAvailableDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(num);
 							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
@@ -301,8 +315,11 @@ namespace EvleDex
 				Monitor.Exit(this);
 			}
 		}
+		}
 
-		public void add_DataSizeResultAvailable(_ISearchSessionEvents_DataSizeResultAvailableEventHandler A_1)
+		public event _ISearchSessionEvents_DataSizeResultAvailableEventHandler DataSizeResultAvailable
+		{
+		add
 		{
 			Monitor.Enter(this);
 			try
@@ -315,7 +332,7 @@ namespace EvleDex
 				int pdwCookie = 0;
 				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
 				obj.m_dwCookie = pdwCookie;
-				obj.m_DataSizeResultAvailableDelegate = A_1;
+				obj.m_DataSizeResultAvailableDelegate = value;
 				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
 			}
 			finally
@@ -324,7 +341,7 @@ namespace EvleDex
 			}
 		}
 
-		public void remove_DataSizeResultAvailable(_ISearchSessionEvents_DataSizeResultAvailableEventHandler A_1)
+		remove
 		{
 			Monitor.Enter(this);
 			try
@@ -335,7 +352,7 @@ namespace EvleDex
 					for (int num = 0; num <= count - 1; num = checked(num + 1))
 					{
 						_ISearchSessionEvents_SinkHelper obj = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_DataSizeResultAvailableDelegate != null && obj.m_DataSizeResultAvailableDelegate.Equals(A_1))
+						if (obj.m_DataSizeResultAvailableDelegate != null && obj.m_DataSizeResultAvailableDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(num);
 							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
@@ -355,6 +372,7 @@ namespace EvleDex
 			{
 				Monitor.Exit(this);
 			}
+		}
 		}
 
 		public _ISearchSessionEvents_EventProvider(object A_1)
@@ -367,8 +385,36 @@ namespace EvleDex
 
 		public void Dispose()
 		{
-			Finalize();
+			this.GetType().GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_ISearchSessionEvents_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_ISearchSessionEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 	}
 }
@@ -415,8 +461,36 @@ namespace EvleDex
 
 		public void Dispose()
 		{
-			Finalize();
+			this.GetType().GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_IRelaysEvents_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_IRelaysEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 	}
 }
@@ -464,7 +538,9 @@ namespace EvleDex
 			m_aEventSinkHelpers = new ArrayList();
 		}
 
-		public void add_StateChanged(_IAlarmInputEvents_StateChangedEventHandler A_1)
+		public event _IAlarmInputEvents_StateChangedEventHandler StateChanged
+		{
+		add
 		{
 			Monitor.Enter(this);
 			try
@@ -477,7 +553,7 @@ namespace EvleDex
 				int pdwCookie = 0;
 				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
 				obj.m_dwCookie = pdwCookie;
-				obj.m_StateChangedDelegate = A_1;
+				obj.m_StateChangedDelegate = value;
 				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
 			}
 			finally
@@ -486,7 +562,7 @@ namespace EvleDex
 			}
 		}
 
-		public void remove_StateChanged(_IAlarmInputEvents_StateChangedEventHandler A_1)
+		remove
 		{
 			Monitor.Enter(this);
 			try
@@ -497,7 +573,7 @@ namespace EvleDex
 					for (int num = 0; num <= count - 1; num = checked(num + 1))
 					{
 						_IAlarmInputEvents_SinkHelper obj = (_IAlarmInputEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_StateChangedDelegate != null && obj.m_StateChangedDelegate.Equals(A_1))
+						if (obj.m_StateChangedDelegate != null && obj.m_StateChangedDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(num);
 							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
@@ -518,6 +594,7 @@ namespace EvleDex
 				Monitor.Exit(this);
 			}
 		}
+		}
 
 		public _IAlarmInputEvents_EventProvider(object A_1)
 		{
@@ -529,8 +606,36 @@ namespace EvleDex
 
 		public void Dispose()
 		{
-			Finalize();
+			this.GetType().GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_IAlarmInputEvents_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_IAlarmInputEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 	}
 }
@@ -577,8 +682,36 @@ namespace EvleDex
 
 		public void Dispose()
 		{
-			Finalize();
+			this.GetType().GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_IAlarmInputsEvents_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_IAlarmInputsEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 	}
 }
@@ -625,8 +758,36 @@ namespace EvleDex
 
 		public void Dispose()
 		{
-			Finalize();
+			this.GetType().GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_IAuxCommandsEvents_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_IAuxCommandsEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 	}
 }
@@ -673,8 +834,36 @@ namespace EvleDex
 
 		public void Dispose()
 		{
-			Finalize();
+			this.GetType().GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_INameValuePairsEvents_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_INameValuePairsEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 	}
 }
@@ -721,8 +910,36 @@ namespace EvleDex
 
 		public void Dispose()
 		{
-			Finalize();
+			this.GetType().GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_INameValuePairEvents_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_INameValuePairEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 	}
 }

@@ -100,5 +100,22 @@ namespace EvleDex
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(14)]
         public virtual extern void UpdatePlaybackTime([In] uint localPlaybackTimeS, [In] int localTimeOffsetS);
+
+        public virtual extern event _IBVIPStreamEvents_StreamConnectionStateChangedEventHandler StreamConnectionStateChanged;
+        public virtual extern event _IBVIPStreamEvents_SessionIdChangedEventHandler SessionIdChanged;
+        public virtual extern event _IBVIPStreamEvents_PlaybackTimeChangedEventHandler PlaybackTimeChanged;
+        public virtual extern event _IBVIPStreamEvents_StreamRecordingStoppedEventHandler StreamRecordingStopped;
+        public virtual extern event _IBVIPStreamEvents_StreamRecordingProgressChangedEventHandler StreamRecordingProgressChanged;
+        public virtual extern event _IBVIPStreamEvents_NewMediaFileCreatedEventHandler NewMediaFileCreated;
+        public virtual extern event _IBVIPStreamEvents_SliceEndReachedEventHandler SliceEndReached;
+        public virtual extern event _IBVIPStreamEvents_SearchResultAvailableEventHandler SearchResultAvailable;
+        public virtual extern event _IBVIPStreamEvents_SearchProgressChangedEventHandler SearchProgressChanged;
+        public virtual extern event _IBVIPStreamEvents_VcaConfigStateChangedEventHandler VcaConfigStateChanged;
+        public virtual extern event _IBVIPStreamEvents_VideoFrameSEITimeChangedEventHandler VideoFrameSEITimeChanged;
+        public virtual extern event _IBVIPStreamEvents_ViewTypeChangedEventHandler ViewTypeChanged;
+        public virtual extern event _IBVIPStreamEvents_FirstFrameReceivedEventHandler FirstFrameReceived;
+        public virtual extern event _IBVIPStreamEvents_MouseActionEventHandler MouseAction;
+        public virtual extern event _IBVIPStreamEvents_VideoStatusChangedEventHandler VideoStatusChanged;
+        public virtual extern event _IBVIPStreamEvents_FileNameChangedEventHandler FileNameChanged;
     }
 }

@@ -24,5 +24,14 @@ namespace EvleDex
         [return: MarshalAs(UnmanagedType.Interface)]
         [DispId(3), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern IDataStream GetVideoStream();
+
+        [DispId(0)]
+        public virtual extern string SessionID { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(6)]
+        public virtual extern string SourceURL { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(7)]
+        public virtual extern string SinkURL { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -45,5 +45,11 @@ namespace EvleDex
         /// </summary>
         [DispId(7), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern int PerformAuthentication([MarshalAs(UnmanagedType.Interface), In] Time64 pStartTime, [MarshalAs(UnmanagedType.Interface), In] Time64 pEndTime);
+
+        public virtual extern event _IMediaDatabaseEvents_ProgressEventHandler Progress;
+        public virtual extern event _IMediaDatabaseEvents_InfoEventHandler Info;
+
+        [DispId(6)]
+        public virtual extern MediaDatabaseCapabilitiesEnum Capabilities { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -28,5 +28,24 @@ namespace EvleDex
         /// </summary>
         [DispId(9), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void SetPassword([In, MarshalAs(UnmanagedType.BStr)] string Password);
+
+        public virtual extern event _IMediaFileWriterEvents_RecordingStoppedEventHandler RecordingStopped;
+        public virtual extern event _IMediaFileWriterEvents_ProgressEventHandler Progress;
+        public virtual extern event _IMediaFileWriterEvents_NewFileCreatedEventHandler NewFileCreated;
+
+        [DispId(4)]
+        public virtual extern MediaFileFormatEnum FileFormat { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(5)]
+        public virtual extern int FileSizeLimitKB { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(6)]
+        public virtual extern Time64 RecordingStartTime { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(7)]
+        public virtual extern Time64 RecordingEndTime { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(8)]
+        public virtual extern int MaximumNumberOfFiles { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
 }

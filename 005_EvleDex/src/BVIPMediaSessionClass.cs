@@ -23,5 +23,14 @@ namespace EvleDex
         [MethodImpl(MethodImplOptions.InternalCall), DispId(3)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern IDataStream GetVideoStream();
+
+        [DispId(0)]
+        public virtual extern string SessionID { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(6)]
+        public virtual extern string SourceURL { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(7)]
+        public virtual extern string SinkURL { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 }

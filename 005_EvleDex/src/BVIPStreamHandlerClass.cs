@@ -287,5 +287,22 @@ namespace EvleDex
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(58)]
 		public virtual extern void InitBackground([In][MarshalAs(UnmanagedType.IUnknown)] object cameo, [In][MarshalAs(UnmanagedType.IUnknown)] object BackgroundPicture);
+
+		public virtual extern event _IBVIPStreamHandlerEvents_StreamConnectionStateChanged2EventHandler StreamConnectionStateChanged2;
+		public virtual extern event _IBVIPStreamHandlerEvents_SessionIdChanged2EventHandler SessionIdChanged2;
+		public virtual extern event _IBVIPStreamHandlerEvents_PlaybackTimeChanged2EventHandler PlaybackTimeChanged2;
+		public virtual extern event _IBVIPStreamHandlerEvents_StreamRecordingStopped2EventHandler StreamRecordingStopped2;
+		public virtual extern event _IBVIPStreamHandlerEvents_StreamRecordingProgressChanged2EventHandler StreamRecordingProgressChanged2;
+		public virtual extern event _IBVIPStreamHandlerEvents_NewMediaFileCreated2EventHandler NewMediaFileCreated2;
+		public virtual extern event _IBVIPStreamHandlerEvents_SliceEndReached2EventHandler SliceEndReached2;
+		public virtual extern event _IBVIPStreamHandlerEvents_SearchResultAvailable2EventHandler SearchResultAvailable2;
+		public virtual extern event _IBVIPStreamHandlerEvents_SearchProgressChanged2EventHandler SearchProgressChanged2;
+		public virtual extern event _IBVIPStreamHandlerEvents_VcaConfigStateChanged2EventHandler VcaConfigStateChanged2;
+		public virtual extern event _IBVIPStreamHandlerEvents_VideoFrameSEITimeChanged2EventHandler VideoFrameSEITimeChanged2;
+		public virtual extern event _IBVIPStreamHandlerEvents_ViewTypeChanged2EventHandler ViewTypeChanged2;
+		public virtual extern event _IBVIPStreamHandlerEvents_FirstFrameReceived2EventHandler FirstFrameReceived2;
+		public virtual extern event _IBVIPStreamHandlerEvents_MouseAction2EventHandler MouseAction2;
+		public virtual extern event _IBVIPStreamHandlerEvents_VideoStatusChanged2EventHandler VideoStatusChanged2;
+		public virtual extern event _IBVIPStreamHandlerEvents_FileNameChanged2EventHandler FileNameChanged2;
 	}
 }

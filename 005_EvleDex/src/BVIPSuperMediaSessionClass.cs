@@ -30,5 +30,14 @@ namespace EvleDex
 		[DispId(4)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		public virtual extern IDataStream GetAudioStream();
+
+		[DispId(0)]
+		public virtual extern string SessionID { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+		[DispId(6)]
+		public virtual extern string SourceURL { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+		[DispId(7)]
+		public virtual extern string SinkURL { [MethodImpl(MethodImplOptions.InternalCall)] get; }
 	}
 }

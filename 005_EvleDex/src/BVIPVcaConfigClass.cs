@@ -52,5 +52,17 @@ namespace EvleDex {
         [DispId(12)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Uninitialize();
+
+        [DispId(1)]
+        public virtual extern uint ViprocId { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(2)]
+        public virtual extern VcaDisplayModesEnum DisplayMode { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(6)]
+        public virtual extern VcaConfigData Configuration { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(9)]
+        public virtual extern VcaConfigStateEnum State { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
 }

@@ -30,5 +30,22 @@ namespace EvleDex {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern IDataStream CreateStream();
+
+        public virtual extern event _IVideoInputEvents_SignalStateChangedEventHandler SignalStateChanged;
+
+        [DispId(1)]
+        public virtual extern IDataStream Stream { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(2)]
+        public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(3)]
+        public virtual extern int Brightness { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(4)]
+        public virtual extern int Contrast { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(5)]
+        public virtual extern ICameraController CameraController { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 }

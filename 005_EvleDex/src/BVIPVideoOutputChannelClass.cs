@@ -26,5 +26,20 @@ namespace EvleDex {
         [DispId(5)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Disconnect();
+
+        public virtual extern event _IVideoOutputChannelEvents_ConnectionEventHandler Connection;
+        public virtual extern event _IVideoOutputChannelEvents_DisconnectionEventHandler Disconnection;
+
+        [DispId(0)]
+        public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(1)]
+        public virtual extern short Index { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(2)]
+        public virtual extern bool IsDecoder { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(3)]
+        public virtual extern IMediaSession MediaSession { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -24,5 +24,8 @@ namespace EvleDex {
             "aler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f" +
             "7f11d50a3a")]
         public virtual extern IEnumerator GetEnumerator();
+
+        [DispId(0)]
+        public virtual extern IVideoOutputChannel this[[In] object Index] { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -21,5 +21,14 @@ namespace EvleDex {
         [DispId(4)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void SetDisplayConfiguration([MarshalAs(UnmanagedType.Interface), In()] IDisplayConfiguration pDisplayConfiguration);
+
+        [DispId(1)]
+        public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(2)]
+        public virtual extern IDisplayLayout[] SupportedLayouts { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(5)]
+        public virtual extern IVideoOutputChannels Channels { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 }

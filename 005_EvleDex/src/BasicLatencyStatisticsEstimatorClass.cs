@@ -16,5 +16,11 @@ namespace EvleDex {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern ILatencyStatistics LatencyStatistics();
+
+        [DispId(2)]
+        public virtual extern ILatencyStatisticsReceiver LatencyStatisticsReceiver { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(3)]
+        public virtual extern BasicLatencyStatisticsConfig Config { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -46,5 +46,29 @@ namespace EvleDex {
         [DispId(16)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void SendData2([In()] ref byte[] pData, [In()] int DataLength);
+
+        [DispId(6)]
+        public virtual extern AuxCommands AuxCommands { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(7)]
+        public virtual extern INameValuePairs Parameters { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(8)]
+        public virtual extern BVIPGCACollection ModelNames { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(10)]
+        public virtual extern bool IsControllable { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(11)]
+        public virtual extern int MaxAbsolutePanSpeed { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(12)]
+        public virtual extern int MinAbsolutePanSpeed { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(13)]
+        public virtual extern int MaxAbsoluteTiltSpeed { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(14)]
+        public virtual extern int MinAbsoluteTiltSpeed { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -20,5 +20,11 @@ namespace EvleDex {
             "aler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f" +
             "7f11d50a3a")]
         public virtual extern IEnumerator GetEnumerator();
+
+        [DispId(0)]
+        public virtual extern Certificate this[[In] object Index] { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(1)]
+        public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 }

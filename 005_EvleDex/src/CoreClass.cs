@@ -30,5 +30,7 @@ namespace EvleDex {
         [DispId(5)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void GlobalStatisticsReset();
+
+        public virtual extern ILoadBalancingConfiguration LoadBalancingConfiguration { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 }

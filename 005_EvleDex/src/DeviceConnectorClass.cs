@@ -29,5 +29,13 @@ namespace EvleDex {
         [DispId(3)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void CancelConnect([MarshalAs(UnmanagedType.BStr), In()] string URL);
+
+        public virtual extern event _IDeviceConnectorEvents_ConnectResultEventHandler ConnectResult;
+
+        [DispId(4)]
+        public virtual extern int DefaultTimeout { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(5)]
+        public virtual extern bool EnablePing { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
 }

@@ -31,5 +31,20 @@ namespace EvleDex {
         [DispId(8)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void ClearProgIDFilter();
+
+        public virtual extern event _IDeviceFinderEvents_DeviceDetectedEventHandler DeviceDetected;
+        public virtual extern event _IDeviceFinderEvents_DeviceRemovedEventHandler DeviceRemoved;
+
+        [DispId(3)]
+        public virtual extern DeviceInfos DeviceInfos { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(4)]
+        public virtual extern bool IsDetecting { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(5)]
+        public virtual extern bool EnableDuplicateIP { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(6)]
+        public virtual extern DiscoveryModeEnum DiscoveryMode { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
 }

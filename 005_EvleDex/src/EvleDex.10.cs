@@ -100,6 +100,18 @@ namespace EvleDex
         [DispId(5)]
         [return: MarshalAs(UnmanagedType.Interface)]
         Time64 GetCurrentDisplayTime();
+
+        [DispId(6)]
+        bool SmoothReverseEnabled { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(7)]
+        string Name { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(8)]
+        IMediaSessions MediaSessions { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(9)]
+        int OverlapIndex { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
 
     /// <summary>
@@ -243,6 +255,12 @@ namespace EvleDex
         [DispId(2)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void SetState([In] bool State);
+
+        [DispId(3)]
+        string Name { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(4)]
+        bool Enabled { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 
     [ComImport]
@@ -260,6 +278,12 @@ namespace EvleDex
         [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new IEnumerator GetEnumerator();
+
+        [DispId(0)]
+        IRelay this[[In] object Index] { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(1)]
+        int Count { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 
     [ComImport]
@@ -283,6 +307,21 @@ namespace EvleDex
     [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ISearchSession
     {
+        [DispId(1)]
+        SearchTypeEnum SearchType { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(2)]
+        string StringFilter { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(3)]
+        int TimelineGranularity { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(4)]
+        Time64 StartTimeFilter { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(5)]
+        Time64 EndTimeFilter { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
         [DispId(6)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void AddEventFilter([In] EventTypeEnum EventType);
@@ -290,6 +329,9 @@ namespace EvleDex
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(7)]
         void AddIdentifierFilter([In] int TrackID);
+
+        [DispId(8)]
+        bool FirstAndLastOnly { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(9)]
@@ -310,6 +352,12 @@ namespace EvleDex
         [DispId(12)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void Stop();
+
+        [DispId(13)]
+        bool IsComplete { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(14)]
+        VcaConfigData VcaConfigDataFilter { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
 
     [ComImport]

@@ -46,6 +46,20 @@ namespace EvleDex {
         [DispId(12)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Uninitialize();
+
+        public virtual extern event _IVcaConfigEvents_StateChangedEventHandler StateChanged;
+
+        [DispId(1)]
+        public virtual extern uint ViprocId { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(2)]
+        public virtual extern VcaDisplayModesEnum DisplayMode { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(6)]
+        public virtual extern VcaConfigData Configuration { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(9)]
+        public virtual extern VcaConfigStateEnum State { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
     
     [ComImport()]
@@ -66,6 +80,15 @@ namespace EvleDex {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern VcaConfigData Clone();
+
+        [DispId(2)]
+        public virtual extern int BufferSize { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(3)]
+        public virtual extern uint ID { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(4)]
+        public virtual extern byte[] FirstTag { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
     
     /// <summary>
@@ -218,6 +241,26 @@ namespace EvleDex {
         [DispId(12)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern int GetMotionDetectorsState([Out()] out int ConfigId);
+
+        public virtual extern event _IVideoInputEvents_SignalStateChangedEventHandler SignalStateChanged;
+        public virtual extern event _IVideoInputRecordingEvents_RecordingStateChangedEventHandler RecordingStateChanged;
+        public virtual extern event _IVideoInputStateEvents_VideoInputStateChangedEventHandler VideoInputStateChanged;
+        public virtual extern event _IVideoInputVCAEvents_MotionDetectorsStateChangedEventHandler MotionDetectorsStateChanged;
+
+        [DispId(1)]
+        public virtual extern IDataStream Stream { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(2)]
+        public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(3)]
+        public virtual extern int Brightness { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(4)]
+        public virtual extern int Contrast { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(5)]
+        public virtual extern ICameraController CameraController { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
     
     [ComImport()]
@@ -243,6 +286,23 @@ namespace EvleDex {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern IDataStream CreateStream();
+
+        public virtual extern event _IVideoInputEvents_SignalStateChangedEventHandler SignalStateChanged;
+
+        [DispId(1)]
+        public virtual extern IDataStream Stream { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(2)]
+        public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(3)]
+        public virtual extern int Brightness { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(4)]
+        public virtual extern int Contrast { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(5)]
+        public virtual extern ICameraController CameraController { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
     
     /// <summary>
@@ -293,6 +353,12 @@ namespace EvleDex {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler))]
         public virtual extern IEnumerator GetEnumerator();
+
+        [DispId(0)]
+        public virtual extern IVideoInput this[[In] object Index] { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(1)]
+        public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
     
     [ComImport()]
@@ -314,6 +380,21 @@ namespace EvleDex {
         [DispId(5)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Disconnect();
+
+        public virtual extern event _IVideoOutputChannelEvents_ConnectionEventHandler Connection;
+        public virtual extern event _IVideoOutputChannelEvents_DisconnectionEventHandler Disconnection;
+
+        [DispId(0)]
+        public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(1)]
+        public virtual extern short Index { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(2)]
+        public virtual extern bool IsDecoder { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(3)]
+        public virtual extern IMediaSession MediaSession { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
     
     [ComImport()]
@@ -331,6 +412,9 @@ namespace EvleDex {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler))]
         public virtual extern IEnumerator GetEnumerator();
+
+        [DispId(0)]
+        public virtual extern IVideoOutputChannel this[[In] object Index] { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
     
     [ComImport()]
@@ -348,6 +432,18 @@ namespace EvleDex {
         [DispId(4)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void SetDisplayConfiguration([In()] [MarshalAs(UnmanagedType.Interface)] IDisplayConfiguration pDisplayConfiguration);
+
+        public virtual extern event _IVideoOutputEvents_NameUpdatedEventHandler NameUpdated;
+        public virtual extern event _IVideoOutputEvents2_DisplayConfigurationChangedEventHandler DisplayConfigurationChanged;
+
+        [DispId(1)]
+        public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(2)]
+        public virtual extern IDisplayLayout[] SupportedLayouts { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(5)]
+        public virtual extern IVideoOutputChannels Channels { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
     
     [ComImport()]
@@ -365,6 +461,12 @@ namespace EvleDex {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler))]
         public virtual extern IEnumerator GetEnumerator();
+
+        [DispId(0)]
+        public virtual extern IVideoOutput this[[In] object Index] { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(1)]
+        public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
     
     /// <summary>

@@ -11,7 +11,9 @@ namespace EvleDex
         /// Connects one handler to the tracker's TrackModeChanged notification by advising a new
         /// sink on the shared connection point.
         /// </summary>
-        public void add_TrackModeChanged(_IOpenObjectTrackerEvents_TrackModeChangedEventHandler A_1)
+        public event _IOpenObjectTrackerEvents_TrackModeChangedEventHandler TrackModeChanged
+        {
+        add
         {
             _IOpenObjectTrackerEvents_SinkHelper sinkHelper;
             int cookie;
@@ -37,7 +39,7 @@ namespace EvleDex
                 // The cookie is the only handle Unadvise accepts. Losing it leaves the sink
                 // connected for the life of the connection point.
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_TrackModeChangedDelegate = A_1;
+                sinkHelper.m_TrackModeChangedDelegate = value;
                 // One sink per handler: adding the same delegate twice advises twice and takes two
                 // removes to undo.
                 m_aEventSinkHelpers.Add((object)sinkHelper);
@@ -57,7 +59,7 @@ namespace EvleDex
         /// Disconnects the first sink whose TrackModeChanged delegate equals the given handler.
         /// When that sink was the last one, the connection point is released as well.
         /// </summary>
-        public void remove_TrackModeChanged(_IOpenObjectTrackerEvents_TrackModeChangedEventHandler A_1)
+        remove
         {
             bool lockTaken = false;
             try
@@ -79,7 +81,7 @@ namespace EvleDex
                             // Delegate.Equals matches on target and method, so a new delegate
                             // built from the same instance method removes a handler registered
                             // earlier; only the first matching sink is removed per call.
-                            if (sinkHelper.m_TrackModeChangedDelegate != null && sinkHelper.m_TrackModeChangedDelegate.Equals((object)A_1))
+                            if (sinkHelper.m_TrackModeChangedDelegate != null && sinkHelper.m_TrackModeChangedDelegate.Equals((object)value))
                             {
                                 // The sink leaves the list before Unadvise runs. If Unadvise
                                 // throws, the list no longer holds this sink.
@@ -114,12 +116,15 @@ namespace EvleDex
                 }
             }
         }
+        }
 
         /// <summary>
         /// Same pattern as add_TrackModeChanged. The new sink carries only the ObjectTracked
         /// delegate.
         /// </summary>
-        public void add_ObjectTracked(_IOpenObjectTrackerEvents_ObjectTrackedEventHandler A_1)
+        public event _IOpenObjectTrackerEvents_ObjectTrackedEventHandler ObjectTracked
+        {
+        add
         {
             _IOpenObjectTrackerEvents_SinkHelper sinkHelper;
             int cookie;
@@ -136,7 +141,7 @@ namespace EvleDex
                 // Each add gets its own cookie, even when every sink shares one connection point.
                 m_ConnectionPoint.Advise((object)sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_ObjectTrackedDelegate = A_1;
+                sinkHelper.m_ObjectTrackedDelegate = value;
                 m_aEventSinkHelpers.Add((object)sinkHelper);
             }
             finally
@@ -152,7 +157,7 @@ namespace EvleDex
         /// Same pattern as remove_TrackModeChanged. Only sinks whose ObjectTracked delegate is set
         /// can match, so sinks added for other events are skipped.
         /// </summary>
-        public void remove_ObjectTracked(_IOpenObjectTrackerEvents_ObjectTrackedEventHandler A_1)
+        remove
         {
             bool lockTaken = false;
             try
@@ -169,7 +174,7 @@ namespace EvleDex
                             _IOpenObjectTrackerEvents_SinkHelper sinkHelper = (_IOpenObjectTrackerEvents_SinkHelper)m_aEventSinkHelpers[i];
                             // The null check skips sinks registered for the provider's other
                             // events, whose delegate for this event stays null.
-                            if (sinkHelper.m_ObjectTrackedDelegate != null && sinkHelper.m_ObjectTrackedDelegate.Equals((object)A_1))
+                            if (sinkHelper.m_ObjectTrackedDelegate != null && sinkHelper.m_ObjectTrackedDelegate.Equals((object)value))
                             {
                                 m_aEventSinkHelpers.RemoveAt(i);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -198,11 +203,14 @@ namespace EvleDex
                 }
             }
         }
+        }
 
         /// <summary>
         /// Same pattern as add_TrackModeChanged, for TrackStatusChanged.
         /// </summary>
-        public void add_TrackStatusChanged(_IOpenObjectTrackerEvents_TrackStatusChangedEventHandler A_1)
+        public event _IOpenObjectTrackerEvents_TrackStatusChangedEventHandler TrackStatusChanged
+        {
+        add
         {
             _IOpenObjectTrackerEvents_SinkHelper sinkHelper;
             int cookie;
@@ -218,7 +226,7 @@ namespace EvleDex
                 cookie = 0;
                 m_ConnectionPoint.Advise((object)sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_TrackStatusChangedDelegate = A_1;
+                sinkHelper.m_TrackStatusChangedDelegate = value;
                 m_aEventSinkHelpers.Add((object)sinkHelper);
             }
             finally
@@ -234,7 +242,7 @@ namespace EvleDex
         /// Same pattern as remove_TrackModeChanged, for TrackStatusChanged. Releasing the
         /// connection point also disconnects nothing else, because this sink was the only one left.
         /// </summary>
-        public void remove_TrackStatusChanged(_IOpenObjectTrackerEvents_TrackStatusChangedEventHandler A_1)
+        remove
         {
             bool lockTaken = false;
             try
@@ -249,7 +257,7 @@ namespace EvleDex
                         do
                         {
                             _IOpenObjectTrackerEvents_SinkHelper sinkHelper = (_IOpenObjectTrackerEvents_SinkHelper)m_aEventSinkHelpers[i];
-                            if (sinkHelper.m_TrackStatusChangedDelegate != null && sinkHelper.m_TrackStatusChangedDelegate.Equals((object)A_1))
+                            if (sinkHelper.m_TrackStatusChangedDelegate != null && sinkHelper.m_TrackStatusChangedDelegate.Equals((object)value))
                             {
                                 m_aEventSinkHelpers.RemoveAt(i);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -276,6 +284,7 @@ namespace EvleDex
                 }
             }
         }
+        }
 
 #endregion
 
@@ -293,8 +302,36 @@ namespace EvleDex
         /// </summary>
         public void Dispose()
         {
-            Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize((object)this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IOpenObjectTrackerEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_IOpenObjectTrackerEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (System.Exception)
+                {
+                }
+            }
         }
 
         /// <summary>
@@ -397,7 +434,9 @@ namespace EvleDex
         /// Same registration pattern as the tracker provider: lock, lazy Init, Advise a new sink,
         /// record its cookie and handler.
         /// </summary>
-        public void add_IdChanged(_IOpenDatastreamSessionEvents_IdChangedEventHandler A_1)
+        public event _IOpenDatastreamSessionEvents_IdChangedEventHandler IdChanged
+        {
+        add
         {
             _IOpenDatastreamSessionEvents_SinkHelper sinkHelper;
             int cookie;
@@ -415,7 +454,7 @@ namespace EvleDex
                 // never added to the list and the lock is still released.
                 m_ConnectionPoint.Advise((object)sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_IdChangedDelegate = A_1;
+                sinkHelper.m_IdChangedDelegate = value;
                 m_aEventSinkHelpers.Add((object)sinkHelper);
             }
             finally
@@ -431,7 +470,7 @@ namespace EvleDex
         /// Removes the first sink whose IdChanged delegate equals the handler. The last removal
         /// releases the connection point and resets state for a later Init.
         /// </summary>
-        public void remove_IdChanged(_IOpenDatastreamSessionEvents_IdChangedEventHandler A_1)
+        remove
         {
             bool lockTaken = false;
             try
@@ -446,7 +485,7 @@ namespace EvleDex
                         do
                         {
                             _IOpenDatastreamSessionEvents_SinkHelper sinkHelper = (_IOpenDatastreamSessionEvents_SinkHelper)m_aEventSinkHelpers[i];
-                            if (sinkHelper.m_IdChangedDelegate != null && sinkHelper.m_IdChangedDelegate.Equals((object)A_1))
+                            if (sinkHelper.m_IdChangedDelegate != null && sinkHelper.m_IdChangedDelegate.Equals((object)value))
                             {
                                 m_aEventSinkHelpers.RemoveAt(i);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -476,6 +515,7 @@ namespace EvleDex
                 }
             }
         }
+        }
 
 #endregion
 
@@ -489,8 +529,36 @@ namespace EvleDex
 
         public void Dispose()
         {
-            Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize((object)this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IOpenDatastreamSessionEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_IOpenDatastreamSessionEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (System.Exception)
+                {
+                }
+            }
         }
 
         /// <summary>
@@ -568,7 +636,9 @@ namespace EvleDex
         /// <summary>
         /// Same registration pattern. Each handler gets its own sink and cookie.
         /// </summary>
-        public void add_OnFinalState(_IOpenRequestEvents_OnFinalStateEventHandler A_1)
+        public event _IOpenRequestEvents_OnFinalStateEventHandler OnFinalState
+        {
+        add
         {
             _IOpenRequestEvents_SinkHelper sinkHelper;
             int cookie;
@@ -584,7 +654,7 @@ namespace EvleDex
                 cookie = 0;
                 m_ConnectionPoint.Advise((object)sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnFinalStateDelegate = A_1;
+                sinkHelper.m_OnFinalStateDelegate = value;
                 m_aEventSinkHelpers.Add((object)sinkHelper);
             }
             finally
@@ -600,7 +670,7 @@ namespace EvleDex
         /// Same removal pattern. A handler that was never added, or was already removed, changes
         /// nothing.
         /// </summary>
-        public void remove_OnFinalState(_IOpenRequestEvents_OnFinalStateEventHandler A_1)
+        remove
         {
             bool lockTaken = false;
             try
@@ -615,7 +685,7 @@ namespace EvleDex
                         do
                         {
                             _IOpenRequestEvents_SinkHelper sinkHelper = (_IOpenRequestEvents_SinkHelper)m_aEventSinkHelpers[i];
-                            if (sinkHelper.m_OnFinalStateDelegate != null && sinkHelper.m_OnFinalStateDelegate.Equals((object)A_1))
+                            if (sinkHelper.m_OnFinalStateDelegate != null && sinkHelper.m_OnFinalStateDelegate.Equals((object)value))
                             {
                                 m_aEventSinkHelpers.RemoveAt(i);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -644,6 +714,7 @@ namespace EvleDex
                 }
             }
         }
+        }
 
 #endregion
 
@@ -654,8 +725,36 @@ namespace EvleDex
 
         public void Dispose()
         {
-            Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize((object)this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IOpenRequestEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_IOpenRequestEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (System.Exception)
+                {
+                }
+            }
         }
 
         /// <summary>
@@ -735,7 +834,9 @@ namespace EvleDex
         /// Same registration pattern: the first add creates the connection point, and every add
         /// advises its own sink.
         /// </summary>
-        public void add_AvailabilityChanged(_ITranscoderSessionsEvents_AvailabilityChangedEventHandler A_1)
+        public event _ITranscoderSessionsEvents_AvailabilityChangedEventHandler AvailabilityChanged
+        {
+        add
         {
             _ITranscoderSessionsEvents_SinkHelper sinkHelper;
             int cookie;
@@ -751,7 +852,7 @@ namespace EvleDex
                 cookie = 0;
                 m_ConnectionPoint.Advise((object)sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_AvailabilityChangedDelegate = A_1;
+                sinkHelper.m_AvailabilityChangedDelegate = value;
                 m_aEventSinkHelpers.Add((object)sinkHelper);
             }
             finally
@@ -766,7 +867,7 @@ namespace EvleDex
         /// <summary>
         /// Same removal pattern. Only the first sink with an equal delegate is disconnected.
         /// </summary>
-        public void remove_AvailabilityChanged(_ITranscoderSessionsEvents_AvailabilityChangedEventHandler A_1)
+        remove
         {
             bool lockTaken = false;
             try
@@ -781,7 +882,7 @@ namespace EvleDex
                         do
                         {
                             _ITranscoderSessionsEvents_SinkHelper sinkHelper = (_ITranscoderSessionsEvents_SinkHelper)m_aEventSinkHelpers[i];
-                            if (sinkHelper.m_AvailabilityChangedDelegate != null && sinkHelper.m_AvailabilityChangedDelegate.Equals((object)A_1))
+                            if (sinkHelper.m_AvailabilityChangedDelegate != null && sinkHelper.m_AvailabilityChangedDelegate.Equals((object)value))
                             {
                                 m_aEventSinkHelpers.RemoveAt(i);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -810,6 +911,7 @@ namespace EvleDex
                 }
             }
         }
+        }
 
 #endregion
 
@@ -820,8 +922,36 @@ namespace EvleDex
 
         public void Dispose()
         {
-            Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize((object)this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_ITranscoderSessionsEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_ITranscoderSessionsEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (System.Exception)
+                {
+                }
+            }
         }
 
         /// <summary>
@@ -898,7 +1028,9 @@ namespace EvleDex
         /// <summary>
         /// Same registration pattern as the other providers.
         /// </summary>
-        public void add_StatisticAvailable(_IBVIPStatisticProviderEvents_StatisticAvailableEventHandler A_1)
+        public event _IBVIPStatisticProviderEvents_StatisticAvailableEventHandler StatisticAvailable
+        {
+        add
         {
             _IBVIPStatisticProviderEvents_SinkHelper sinkHelper;
             int cookie;
@@ -914,7 +1046,7 @@ namespace EvleDex
                 cookie = 0;
                 m_ConnectionPoint.Advise((object)sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_StatisticAvailableDelegate = A_1;
+                sinkHelper.m_StatisticAvailableDelegate = value;
                 m_aEventSinkHelpers.Add((object)sinkHelper);
             }
             finally
@@ -929,7 +1061,7 @@ namespace EvleDex
         /// <summary>
         /// Same removal pattern. Equal delegates match even when they are separate instances.
         /// </summary>
-        public void remove_StatisticAvailable(_IBVIPStatisticProviderEvents_StatisticAvailableEventHandler A_1)
+        remove
         {
             bool lockTaken = false;
             try
@@ -944,7 +1076,7 @@ namespace EvleDex
                         do
                         {
                             _IBVIPStatisticProviderEvents_SinkHelper sinkHelper = (_IBVIPStatisticProviderEvents_SinkHelper)m_aEventSinkHelpers[i];
-                            if (sinkHelper.m_StatisticAvailableDelegate != null && sinkHelper.m_StatisticAvailableDelegate.Equals((object)A_1))
+                            if (sinkHelper.m_StatisticAvailableDelegate != null && sinkHelper.m_StatisticAvailableDelegate.Equals((object)value))
                             {
                                 m_aEventSinkHelpers.RemoveAt(i);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -973,6 +1105,7 @@ namespace EvleDex
                 }
             }
         }
+        }
 
 #endregion
 
@@ -983,8 +1116,36 @@ namespace EvleDex
 
         public void Dispose()
         {
-            Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize((object)this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IBVIPStatisticProviderEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_IBVIPStatisticProviderEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (System.Exception)
+                {
+                }
+            }
         }
 
         /// <summary>
@@ -1054,8 +1215,36 @@ namespace EvleDex
 
         public void Dispose()
         {
-            Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize((object)this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IBVIPStreamItemProviderEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_IBVIPStreamItemProviderEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (System.Exception)
+                {
+                }
+            }
         }
 
         /// <summary>
@@ -1126,8 +1315,36 @@ namespace EvleDex
 
         public void Dispose()
         {
-            Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize((object)this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IBVIPLiveStreamEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_IBVIPLiveStreamEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (System.Exception)
+                {
+                }
+            }
         }
 
         /// <summary>

@@ -29,6 +29,14 @@ namespace EvleDex
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [global::System.Runtime.InteropServices.DispIdAttribute(2)]
         public virtual extern void SetState([global::System.Runtime.InteropServices.InAttribute()] bool State);
+
+        public virtual extern event _IRelayEvents_StateChangedEventHandler StateChanged;
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(3)]
+        public virtual extern string Name { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(4)]
+        public virtual extern bool Enabled { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 
     /// <summary>
@@ -51,6 +59,40 @@ namespace EvleDex
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [global::System.Runtime.InteropServices.DispIdAttribute(14)]
         public virtual extern void Stop([global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IUnknown)] object pFilter);
+
+        public virtual extern event _IDataStreamEvents_DisconnectedEventHandler Disconnected;
+        public virtual extern event _IDataStreamEvents_VolumeChangedEventHandler VolumeChanged;
+        public virtual extern event _IDataStreamEvents_ConnectionStateChangedEventHandler ConnectionStateChanged;
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(1)]
+        public virtual extern bool Multicast { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(2)]
+        public virtual extern int Encoder { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(3)]
+        public virtual extern CodingEnum Coding { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(8)]
+        public virtual extern object Filter { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(9)]
+        public virtual extern int Volume { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(10)]
+        public virtual extern object MetaDataFilter { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(11)]
+        public virtual extern bool EnableLipSync { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(12)]
+        public virtual extern StreamingProtocolEnum Protocol { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(13)]
+        public virtual extern int KeyFrameMode { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(15)]
+        public virtual extern MediaTypeEnum MediaType { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 
     /// <summary>
@@ -69,6 +111,40 @@ namespace EvleDex
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [global::System.Runtime.InteropServices.DispIdAttribute(14)]
         public virtual extern void Stop([global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IUnknown)] object pFilter);
+
+        public virtual extern event _IDataStreamEvents_DisconnectedEventHandler Disconnected;
+        public virtual extern event _IDataStreamEvents_VolumeChangedEventHandler VolumeChanged;
+        public virtual extern event _IDataStreamEvents_ConnectionStateChangedEventHandler ConnectionStateChanged;
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(1)]
+        public virtual extern bool Multicast { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(2)]
+        public virtual extern int Encoder { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(3)]
+        public virtual extern CodingEnum Coding { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(8)]
+        public virtual extern object Filter { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(9)]
+        public virtual extern int Volume { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(10)]
+        public virtual extern object MetaDataFilter { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(11)]
+        public virtual extern bool EnableLipSync { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(12)]
+        public virtual extern StreamingProtocolEnum Protocol { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(13)]
+        public virtual extern int KeyFrameMode { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(15)]
+        public virtual extern MediaTypeEnum MediaType { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 
     /// <summary>
@@ -115,6 +191,37 @@ namespace EvleDex
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [global::System.Runtime.InteropServices.DispIdAttribute(12)]
         public virtual extern void Stop();
+
+        public virtual extern event _ISearchSessionEvents_ProgressEventHandler Progress;
+        public virtual extern event _ISearchSessionEvents_ResultAvailableEventHandler ResultAvailable;
+        public virtual extern event _ISearchSessionEvents_TimelineAvailableEventHandler TimelineAvailable;
+        public virtual extern event _ISearchSessionEvents_TrackAvailableEventHandler TrackAvailable;
+        public virtual extern event _ISearchSessionEvents_VcaConfigResultAvailableEventHandler VcaConfigResultAvailable;
+        public virtual extern event _ISearchSessionEvents_DataSizeResultAvailableEventHandler DataSizeResultAvailable;
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(1)]
+        public virtual extern SearchTypeEnum SearchType { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(2)]
+        public virtual extern string StringFilter { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(3)]
+        public virtual extern int TimelineGranularity { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(4)]
+        public virtual extern Time64 StartTimeFilter { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(5)]
+        public virtual extern Time64 EndTimeFilter { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(8)]
+        public virtual extern bool FirstAndLastOnly { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(13)]
+        public virtual extern bool IsComplete { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(14)]
+        public virtual extern VcaConfigData VcaConfigDataFilter { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
     }
 
     /// <summary>
@@ -177,6 +284,37 @@ namespace EvleDex
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [global::System.Runtime.InteropServices.DispIdAttribute(12)]
         public virtual extern void Stop();
+
+        public virtual extern event _ISearchSessionEvents_ProgressEventHandler Progress;
+        public virtual extern event _ISearchSessionEvents_ResultAvailableEventHandler ResultAvailable;
+        public virtual extern event _ISearchSessionEvents_TimelineAvailableEventHandler TimelineAvailable;
+        public virtual extern event _ISearchSessionEvents_TrackAvailableEventHandler TrackAvailable;
+        public virtual extern event _ISearchSessionEvents_VcaConfigResultAvailableEventHandler VcaConfigResultAvailable;
+        public virtual extern event _ISearchSessionEvents_DataSizeResultAvailableEventHandler DataSizeResultAvailable;
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(1)]
+        public virtual extern SearchTypeEnum SearchType { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(2)]
+        public virtual extern string StringFilter { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(3)]
+        public virtual extern int TimelineGranularity { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(4)]
+        public virtual extern Time64 StartTimeFilter { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(5)]
+        public virtual extern Time64 EndTimeFilter { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(8)]
+        public virtual extern bool FirstAndLastOnly { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(13)]
+        public virtual extern bool IsComplete { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [global::System.Runtime.InteropServices.DispIdAttribute(14)]
+        public virtual extern VcaConfigData VcaConfigDataFilter { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
     }
     
     /// <summary>
@@ -207,6 +345,8 @@ namespace EvleDex
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [global::System.Runtime.InteropServices.DispIdAttribute(2)]
         public virtual extern void EnableStatistics([global::System.Runtime.InteropServices.InAttribute()] bool Enable);
+
+        public virtual extern event _IBVIPStatisticProviderEvents_StatisticAvailableEventHandler StatisticAvailable;
     }
 
     /// <summary>
@@ -537,6 +677,23 @@ namespace EvleDex
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [global::System.Runtime.InteropServices.DispIdAttribute(58)]
         public virtual extern void InitBackground([global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IUnknown)] object cameo, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IUnknown)] object BackgroundPicture);
+
+        public virtual extern event _IBVIPStreamEvents_StreamConnectionStateChangedEventHandler StreamConnectionStateChanged;
+        public virtual extern event _IBVIPStreamEvents_SessionIdChangedEventHandler SessionIdChanged;
+        public virtual extern event _IBVIPStreamEvents_PlaybackTimeChangedEventHandler PlaybackTimeChanged;
+        public virtual extern event _IBVIPStreamEvents_StreamRecordingStoppedEventHandler StreamRecordingStopped;
+        public virtual extern event _IBVIPStreamEvents_StreamRecordingProgressChangedEventHandler StreamRecordingProgressChanged;
+        public virtual extern event _IBVIPStreamEvents_NewMediaFileCreatedEventHandler NewMediaFileCreated;
+        public virtual extern event _IBVIPStreamEvents_SliceEndReachedEventHandler SliceEndReached;
+        public virtual extern event _IBVIPStreamEvents_SearchResultAvailableEventHandler SearchResultAvailable;
+        public virtual extern event _IBVIPStreamEvents_SearchProgressChangedEventHandler SearchProgressChanged;
+        public virtual extern event _IBVIPStreamEvents_VcaConfigStateChangedEventHandler VcaConfigStateChanged;
+        public virtual extern event _IBVIPStreamEvents_VideoFrameSEITimeChangedEventHandler VideoFrameSEITimeChanged;
+        public virtual extern event _IBVIPStreamEvents_ViewTypeChangedEventHandler ViewTypeChanged;
+        public virtual extern event _IBVIPStreamEvents_FirstFrameReceivedEventHandler FirstFrameReceived;
+        public virtual extern event _IBVIPStreamEvents_MouseActionEventHandler MouseAction;
+        public virtual extern event _IBVIPStreamEvents_VideoStatusChangedEventHandler VideoStatusChanged;
+        public virtual extern event _IBVIPStreamEvents_FileNameChangedEventHandler FileNameChanged;
     }
 }
 #pragma warning restore 1591

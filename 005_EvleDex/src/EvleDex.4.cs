@@ -37,6 +37,47 @@ namespace EvleDex
         [System.Runtime.InteropServices.DispIdAttribute(15)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void AcknowledgeAlarm();
+
+        public virtual extern event _IDeviceProxyEvents_ConnectionStateChangedEventHandler ConnectionStateChanged;
+        public virtual extern event _IDeviceProxyEvents_DeviceEventReceivedEventHandler DeviceEventReceived;
+        public virtual extern event _IDeviceProxyEvents_ConfigurationChangedEventHandler ConfigurationChanged;
+        public virtual extern event _IDeviceProxyEvents_AlarmStateChangedEventHandler AlarmStateChanged;
+
+        [System.Runtime.InteropServices.DispIdAttribute(3)]
+        public virtual extern IDeviceInfo Info { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(4)]
+        public virtual extern ConnectResultEnum ConnectionState { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(5)]
+        public virtual extern int DefaultTimeout { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(6)]
+        public virtual extern IMediaDatabase MediaDatabase { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(7)]
+        public virtual extern VideoInputs VideoInputs { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(8)]
+        public virtual extern AudioInputs AudioInputs { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(9)]
+        public virtual extern Relays Relays { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(10)]
+        public virtual extern AlarmInputs AlarmInputs { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(11)]
+        public virtual extern AudioOutputs AudioOutputs { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(12)]
+        public virtual extern VideoOutputs VideoOutputs { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(13)]
+        public virtual extern object CommandProcessor { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(14)]
+        public virtual extern AlarmStateEnum AlarmState { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
     
     /// <summary>
@@ -450,6 +491,12 @@ namespace EvleDex
         [System.Runtime.InteropServices.DispIdAttribute(2)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void LogMessage([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(UnmanagedType.BStr)] string ClassName, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(UnmanagedType.BStr)] string FunctionName, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(UnmanagedType.BStr)] string Type, [System.Runtime.InteropServices.InAttribute()] int LogLevel, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(UnmanagedType.BStr)] string Message);
+
+        [System.Runtime.InteropServices.DispIdAttribute(3)]
+        public virtual extern int LoggingLevel { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(4)]
+        public virtual extern int LoggingMask { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
     }
     
     /// <summary>
@@ -571,6 +618,21 @@ namespace EvleDex
         [return: System.Runtime.InteropServices.MarshalAsAttribute(UnmanagedType.Interface)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern Time64 GetCurrentDisplayTime();
+
+        public virtual extern event _IPlaybackControllerEvents_PlaybackTimeEventHandler PlaybackTime;
+        public virtual extern event _IPlaybackControllerEvents_PlaybackSpeedEventHandler PlaybackSpeed;
+
+        [System.Runtime.InteropServices.DispIdAttribute(6)]
+        public virtual extern bool SmoothReverseEnabled { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(7)]
+        public virtual extern string Name { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(8)]
+        public virtual extern IMediaSessions MediaSessions { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(9)]
+        public virtual extern int OverlapIndex { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
     }
     
     /// <summary>
@@ -598,11 +660,13 @@ namespace EvleDex
         
         [DispId(1)]
         bool GetState();
+
+        [DispId(2)]
+        string Name { get; }
+
+        [DispId(3)]
+        bool IsControllable { get; }
         
-        /// <summary>
-        /// DispIds 2 and 3 are not declared, so this interface covers only part of the native one;
-        /// vtable callers still depend on member order.
-        /// </summary>
         [DispId(4)]
         void SetState([System.Runtime.InteropServices.InAttribute()] bool State);
     }
@@ -621,6 +685,12 @@ namespace EvleDex
         [DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
+
+        [DispId(0)]
+        IAlarmInput this[[In] object Index] { get; }
+
+        [DispId(1)]
+        int Count { get; }
     }
     
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
@@ -664,6 +734,9 @@ namespace EvleDex
         /// </summary>
         [DispId(1)]
         void SetStream([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(UnmanagedType.IUnknown)] object pStream);
+
+        [DispId(2)]
+        string Name { get; }
     }
     
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
@@ -692,6 +765,12 @@ namespace EvleDex
         [DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
+
+        [DispId(0)]
+        IAudioOutput this[[In] object Index] { get; }
+
+        [DispId(1)]
+        int Count { get; }
     }
     
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
@@ -715,12 +794,26 @@ namespace EvleDex
     [ComImport()]
     public interface IAudioSource
     {
+
+        [DispId(1)]
+        object Stream { get; }
         
         [DispId(2)]
         void SelectDevice([System.Runtime.InteropServices.InAttribute()] int Index);
         
         [DispId(3)]
         void EnableInput([System.Runtime.InteropServices.InAttribute()] int Index, [System.Runtime.InteropServices.InAttribute()] bool EnableFlag);
+
+        [DispId(4)]
+        int DeviceCount { get; }
+
+        [DispId(5)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        [System.Runtime.CompilerServices.SpecialName]
+        string get_DeviceName([In] int Index);
+
+        [DispId(6)]
+        int InputCount { get; }
         
         /// <summary>
         /// Indexed getter declared as a method because C# has no indexed properties for COM; call
@@ -780,6 +873,12 @@ namespace EvleDex
         [DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
+
+        [DispId(0)]
+        IAuxCommand this[[In] object Index] { get; }
+
+        [DispId(1)]
+        int Count { get; }
     }
     
     /// <summary>

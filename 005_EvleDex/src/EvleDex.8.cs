@@ -51,18 +51,53 @@ namespace EvleDex {
 
         [DispId(5)]
         void GlobalStatisticsReset();
+
+        /// <summary>
+        /// No DispId of it is in the sources, so none is given.
+        /// </summary>
+        ILoadBalancingConfiguration LoadBalancingConfiguration { get; }
     }
 
     [ComImport()]
     [Guid("3F767CAA-3BF6-4DF2-B8FC-49268713BD1C")]
     [TypeLibType((TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual))]
     public interface IDataStream {
+        [DispId(1)]
+        bool Multicast { get; set; }
+
+        [DispId(2)]
+        int Encoder { get; set; }
+
+        [DispId(3)]
+        CodingEnum Coding { get; set; }
+
+        [DispId(8)]
+        object Filter { get; set; }
+
+        [DispId(9)]
+        int Volume { get; set; }
+
+        [DispId(10)]
+        object MetaDataFilter { get; set; }
+
+        [DispId(11)]
+        bool EnableLipSync { get; set; }
+
+        [DispId(12)]
+        StreamingProtocolEnum Protocol { get; set; }
+
+        [DispId(13)]
+        int KeyFrameMode { get; set; }
+
         /// <summary>
         /// pFilter is passed as a raw IUnknown, so any COM object is accepted at this boundary and
         /// type checks happen natively.
         /// </summary>
         [DispId(14)]
         void Stop([In()][MarshalAs(UnmanagedType.IUnknown)] object pFilter);
+
+        [DispId(15)]
+        MediaTypeEnum MediaType { get; }
     }
 
     [ComImport()]
@@ -108,6 +143,18 @@ namespace EvleDex {
 
         [DispId(2)]
         new void StopDetect();
+
+        [DispId(3)]
+        DeviceInfos DeviceInfos { get; }
+
+        [DispId(4)]
+        bool IsDetecting { get; }
+
+        [DispId(5)]
+        bool EnableDuplicateIP { get; set; }
+
+        [DispId(6)]
+        DiscoveryModeEnum DiscoveryMode { get; set; }
 
         /// <summary>
         /// ProgID filters accumulate across calls until ClearProgIDFilter, so clear before adding a
@@ -235,6 +282,42 @@ namespace EvleDex {
 
         [DispId(2)]
         void Disconnect();
+
+        [DispId(3)]
+        IDeviceInfo Info { get; }
+
+        [DispId(4)]
+        ConnectResultEnum ConnectionState { get; }
+
+        [DispId(5)]
+        int DefaultTimeout { set; }
+
+        [DispId(6)]
+        IMediaDatabase MediaDatabase { get; }
+
+        [DispId(7)]
+        VideoInputs VideoInputs { get; }
+
+        [DispId(8)]
+        AudioInputs AudioInputs { get; }
+
+        [DispId(9)]
+        Relays Relays { get; }
+
+        [DispId(10)]
+        AlarmInputs AlarmInputs { get; }
+
+        [DispId(11)]
+        AudioOutputs AudioOutputs { get; }
+
+        [DispId(12)]
+        VideoOutputs VideoOutputs { get; }
+
+        [DispId(13)]
+        object CommandProcessor { get; }
+
+        [DispId(14)]
+        AlarmStateEnum AlarmState { get; }
 
         [DispId(15)]
         void AcknowledgeAlarm();

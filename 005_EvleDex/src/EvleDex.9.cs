@@ -72,6 +72,9 @@ namespace EvleDex
     [Guid("F86FADE9-BB18-4FA1-A336-4B9F899AED89"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), ComImport, DefaultMember("SessionID")]
     public interface IMediaSession
     {
+        [DispId(0)]
+        string SessionID { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(3)]
         [return: MarshalAs(UnmanagedType.Interface)]
@@ -81,6 +84,12 @@ namespace EvleDex
         [DispId(4)]
         [return: MarshalAs(UnmanagedType.Interface)]
         IDataStream GetAudioStream();
+
+        [DispId(6)]
+        string SourceURL { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(7)]
+        string SinkURL { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
     /// <summary>
     /// Derived COM interfaces must redeclare every inherited member with new, in the same order, so
@@ -299,6 +308,12 @@ namespace EvleDex
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
 
+        [DispId(0)]
+        INameValuePair this[[In] object Index] { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        [DispId(1)]
+        int Count { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
         [DispId(2)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void AddItem([In, MarshalAs(UnmanagedType.Interface)] INameValuePair pNameValuePair);
@@ -428,6 +443,9 @@ namespace EvleDex
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetCurrentSystemTime(out long TimeInTicks, out uint TicksPerMs, out uint UncertaintyInTicks);
+
+        [DispId(0x60010001)]
+        string MainDirectory { [MethodImpl(MethodImplOptions.InternalCall)] get; }
 
         /// <summary>
         /// Wraps an existing IDataStream as a live stream. The source stream is passed in, not

@@ -64,7 +64,9 @@ namespace EvleDex
 		/// handler is added twice. Two adds of one handler mean two calls per event and need two
 		/// removes.
 		/// </summary>
-		public void add_NewItemsArrived(_IOpenLiveStreamEvents_NewItemsArrivedEventHandler A_1)
+		public event _IOpenLiveStreamEvents_NewItemsArrivedEventHandler NewItemsArrived
+		{
+		add
 		{
 			try {
 				// All adds and removes on this provider run under this one lock, so the list,
@@ -81,7 +83,7 @@ namespace EvleDex
 				// The cookie is kept on the helper because Unadvise needs exactly this value to
 				// cut this one connection.
 				t_EventSinkHelper.m_dwCookie = t_Cookie;
-				t_EventSinkHelper.m_NewItemsArrivedDelegate = A_1;
+				t_EventSinkHelper.m_NewItemsArrivedDelegate = value;
 				m_aEventSinkHelpers.Add(t_EventSinkHelper);
 			}
 			finally {
@@ -92,7 +94,7 @@ namespace EvleDex
 		/// Removing a handler that was never added, or removing after everything was released, does
 		/// nothing.
 		/// </summary>
-		public void remove_NewItemsArrived(_IOpenLiveStreamEvents_NewItemsArrivedEventHandler A_1)
+		remove
 		{
 			try {
 				System.Threading.Monitor.Enter(this);
@@ -106,7 +108,7 @@ namespace EvleDex
 							_IOpenLiveStreamEvents_SinkHelper t_EventSinkHelper = (_IOpenLiveStreamEvents_SinkHelper)m_aEventSinkHelpers[t_Index];
 							// Delegate Equals matches by target and method, so an equal handler
 							// built anew still matches. Only the first match is removed.
-							if (t_EventSinkHelper.m_NewItemsArrivedDelegate != null && t_EventSinkHelper.m_NewItemsArrivedDelegate.Equals(A_1)) {
+							if (t_EventSinkHelper.m_NewItemsArrivedDelegate != null && t_EventSinkHelper.m_NewItemsArrivedDelegate.Equals(value)) {
 								// The helper comes out of the list before Unadvise, so a later
 								// remove cannot find it again even if Unadvise throws.
 								m_aEventSinkHelpers.RemoveAt(t_Index);
@@ -129,6 +131,7 @@ namespace EvleDex
 				System.Threading.Monitor.Exit(this);
 			}
 		}
+		}
 
 		/// <summary>
 		/// The source has to implement IConnectionPointContainer, or the cast here throws.
@@ -140,8 +143,36 @@ namespace EvleDex
 
 		public void Dispose()
 		{
-			Finalize();
+			this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			System.GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_IOpenLiveStreamEvents_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_IOpenLiveStreamEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 	}
 
@@ -183,7 +214,9 @@ namespace EvleDex
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
-		public void add_NewStreamItemsArrived(_IOpenLiveStreamEvents2_NewStreamItemsArrivedEventHandler A_1)
+		public event _IOpenLiveStreamEvents2_NewStreamItemsArrivedEventHandler NewStreamItemsArrived
+		{
+		add
 		{
 			try {
 				System.Threading.Monitor.Enter(this);
@@ -194,14 +227,14 @@ namespace EvleDex
 				int t_Cookie;
 				m_ConnectionPoint.Advise(t_EventSinkHelper, out t_Cookie);
 				t_EventSinkHelper.m_dwCookie = t_Cookie;
-				t_EventSinkHelper.m_NewStreamItemsArrivedDelegate = A_1;
+				t_EventSinkHelper.m_NewStreamItemsArrivedDelegate = value;
 				m_aEventSinkHelpers.Add(t_EventSinkHelper);
 			}
 			finally {
 				System.Threading.Monitor.Exit(this);
 			}
 		}
-		public void remove_NewStreamItemsArrived(_IOpenLiveStreamEvents2_NewStreamItemsArrivedEventHandler A_1)
+		remove
 		{
 			try {
 				System.Threading.Monitor.Enter(this);
@@ -211,7 +244,7 @@ namespace EvleDex
 					if (0 < t_Count) {
 						do {
 							_IOpenLiveStreamEvents2_SinkHelper t_EventSinkHelper = (_IOpenLiveStreamEvents2_SinkHelper)m_aEventSinkHelpers[t_Index];
-							if (t_EventSinkHelper.m_NewStreamItemsArrivedDelegate != null && t_EventSinkHelper.m_NewStreamItemsArrivedDelegate.Equals(A_1)) {
+							if (t_EventSinkHelper.m_NewStreamItemsArrivedDelegate != null && t_EventSinkHelper.m_NewStreamItemsArrivedDelegate.Equals(value)) {
 								m_aEventSinkHelpers.RemoveAt(t_Index);
 								m_ConnectionPoint.Unadvise(t_EventSinkHelper.m_dwCookie);
 								if (t_Count <= 1) {
@@ -230,6 +263,7 @@ namespace EvleDex
 				System.Threading.Monitor.Exit(this);
 			}
 		}
+		}
 
 		public _IOpenLiveStreamEvents2_EventProvider(object A_1)
 		{
@@ -238,8 +272,36 @@ namespace EvleDex
 
 		public void Dispose()
 		{
-			Finalize();
+			this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			System.GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_IOpenLiveStreamEvents2_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_IOpenLiveStreamEvents2_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 	}
 
@@ -284,7 +346,9 @@ namespace EvleDex
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
-		public void add_ExclusiveROI(_IOpenLiveStreamEvents3_ExclusiveROIEventHandler A_1)
+		public event _IOpenLiveStreamEvents3_ExclusiveROIEventHandler ExclusiveROI
+		{
+		add
 		{
 			try {
 				System.Threading.Monitor.Enter(this);
@@ -295,14 +359,14 @@ namespace EvleDex
 				int t_Cookie;
 				m_ConnectionPoint.Advise(t_EventSinkHelper, out t_Cookie);
 				t_EventSinkHelper.m_dwCookie = t_Cookie;
-				t_EventSinkHelper.m_ExclusiveROIDelegate = A_1;
+				t_EventSinkHelper.m_ExclusiveROIDelegate = value;
 				m_aEventSinkHelpers.Add(t_EventSinkHelper);
 			}
 			finally {
 				System.Threading.Monitor.Exit(this);
 			}
 		}
-		public void remove_ExclusiveROI(_IOpenLiveStreamEvents3_ExclusiveROIEventHandler A_1)
+		remove
 		{
 			try {
 				System.Threading.Monitor.Enter(this);
@@ -312,7 +376,7 @@ namespace EvleDex
 					if (0 < t_Count) {
 						do {
 							_IOpenLiveStreamEvents3_SinkHelper t_EventSinkHelper = (_IOpenLiveStreamEvents3_SinkHelper)m_aEventSinkHelpers[t_Index];
-							if (t_EventSinkHelper.m_ExclusiveROIDelegate != null && t_EventSinkHelper.m_ExclusiveROIDelegate.Equals(A_1)) {
+							if (t_EventSinkHelper.m_ExclusiveROIDelegate != null && t_EventSinkHelper.m_ExclusiveROIDelegate.Equals(value)) {
 								m_aEventSinkHelpers.RemoveAt(t_Index);
 								m_ConnectionPoint.Unadvise(t_EventSinkHelper.m_dwCookie);
 								if (t_Count <= 1) {
@@ -331,6 +395,7 @@ namespace EvleDex
 				System.Threading.Monitor.Exit(this);
 			}
 		}
+		}
 
 		public _IOpenLiveStreamEvents3_EventProvider(object A_1)
 		{
@@ -339,8 +404,36 @@ namespace EvleDex
 
 		public void Dispose()
 		{
-			Finalize();
+			this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			System.GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_IOpenLiveStreamEvents3_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_IOpenLiveStreamEvents3_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 	}
 
@@ -382,7 +475,9 @@ namespace EvleDex
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
-		public void add_DataStreamAvailable(_IOpenAsyncDataStreamEvents_DataStreamAvailableEventHandler A_1)
+		public event _IOpenAsyncDataStreamEvents_DataStreamAvailableEventHandler DataStreamAvailable
+		{
+		add
 		{
 			try {
 				System.Threading.Monitor.Enter(this);
@@ -393,14 +488,14 @@ namespace EvleDex
 				int t_Cookie;
 				m_ConnectionPoint.Advise(t_EventSinkHelper, out t_Cookie);
 				t_EventSinkHelper.m_dwCookie = t_Cookie;
-				t_EventSinkHelper.m_DataStreamAvailableDelegate = A_1;
+				t_EventSinkHelper.m_DataStreamAvailableDelegate = value;
 				m_aEventSinkHelpers.Add(t_EventSinkHelper);
 			}
 			finally {
 				System.Threading.Monitor.Exit(this);
 			}
 		}
-		public void remove_DataStreamAvailable(_IOpenAsyncDataStreamEvents_DataStreamAvailableEventHandler A_1)
+		remove
 		{
 			try {
 				System.Threading.Monitor.Enter(this);
@@ -410,7 +505,7 @@ namespace EvleDex
 					if (0 < t_Count) {
 						do {
 							_IOpenAsyncDataStreamEvents_SinkHelper t_EventSinkHelper = (_IOpenAsyncDataStreamEvents_SinkHelper)m_aEventSinkHelpers[t_Index];
-							if (t_EventSinkHelper.m_DataStreamAvailableDelegate != null && t_EventSinkHelper.m_DataStreamAvailableDelegate.Equals(A_1)) {
+							if (t_EventSinkHelper.m_DataStreamAvailableDelegate != null && t_EventSinkHelper.m_DataStreamAvailableDelegate.Equals(value)) {
 								m_aEventSinkHelpers.RemoveAt(t_Index);
 								m_ConnectionPoint.Unadvise(t_EventSinkHelper.m_dwCookie);
 								if (t_Count <= 1) {
@@ -429,6 +524,7 @@ namespace EvleDex
 				System.Threading.Monitor.Exit(this);
 			}
 		}
+		}
 
 		public _IOpenAsyncDataStreamEvents_EventProvider(object A_1)
 		{
@@ -437,8 +533,36 @@ namespace EvleDex
 
 		public void Dispose()
 		{
-			Finalize();
+			this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			System.GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_IOpenAsyncDataStreamEvents_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_IOpenAsyncDataStreamEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 	}
 
@@ -505,7 +629,9 @@ namespace EvleDex
 		/// With one handler each for SeekTime and StepCount, there are two advise connections. A
 		/// seek event reaches both helpers and runs only the SeekTime handler.
 		/// </summary>
-		public void add_SeekTime(_IOpenPlaybackControllerEvents_SeekTimeEventHandler A_1)
+		public event _IOpenPlaybackControllerEvents_SeekTimeEventHandler SeekTime
+		{
+		add
 		{
 			try {
 				System.Threading.Monitor.Enter(this);
@@ -516,14 +642,14 @@ namespace EvleDex
 				int t_Cookie;
 				m_ConnectionPoint.Advise(t_EventSinkHelper, out t_Cookie);
 				t_EventSinkHelper.m_dwCookie = t_Cookie;
-				t_EventSinkHelper.m_SeekTimeDelegate = A_1;
+				t_EventSinkHelper.m_SeekTimeDelegate = value;
 				m_aEventSinkHelpers.Add(t_EventSinkHelper);
 			}
 			finally {
 				System.Threading.Monitor.Exit(this);
 			}
 		}
-		public void remove_SeekTime(_IOpenPlaybackControllerEvents_SeekTimeEventHandler A_1)
+		remove
 		{
 			try {
 				System.Threading.Monitor.Enter(this);
@@ -533,7 +659,7 @@ namespace EvleDex
 					if (0 < t_Count) {
 						do {
 							_IOpenPlaybackControllerEvents_SinkHelper t_EventSinkHelper = (_IOpenPlaybackControllerEvents_SinkHelper)m_aEventSinkHelpers[t_Index];
-							if (t_EventSinkHelper.m_SeekTimeDelegate != null && t_EventSinkHelper.m_SeekTimeDelegate.Equals(A_1)) {
+							if (t_EventSinkHelper.m_SeekTimeDelegate != null && t_EventSinkHelper.m_SeekTimeDelegate.Equals(value)) {
 								m_aEventSinkHelpers.RemoveAt(t_Index);
 								m_ConnectionPoint.Unadvise(t_EventSinkHelper.m_dwCookie);
 								// The count covers helpers of all three kinds, so the point is
@@ -554,7 +680,10 @@ namespace EvleDex
 				System.Threading.Monitor.Exit(this);
 			}
 		}
-		public void add_StepCount(_IOpenPlaybackControllerEvents_StepCountEventHandler A_1)
+		}
+		public event _IOpenPlaybackControllerEvents_StepCountEventHandler StepCount
+		{
+		add
 		{
 			try {
 				System.Threading.Monitor.Enter(this);
@@ -565,14 +694,14 @@ namespace EvleDex
 				int t_Cookie;
 				m_ConnectionPoint.Advise(t_EventSinkHelper, out t_Cookie);
 				t_EventSinkHelper.m_dwCookie = t_Cookie;
-				t_EventSinkHelper.m_StepCountDelegate = A_1;
+				t_EventSinkHelper.m_StepCountDelegate = value;
 				m_aEventSinkHelpers.Add(t_EventSinkHelper);
 			}
 			finally {
 				System.Threading.Monitor.Exit(this);
 			}
 		}
-		public void remove_StepCount(_IOpenPlaybackControllerEvents_StepCountEventHandler A_1)
+		remove
 		{
 			try {
 				System.Threading.Monitor.Enter(this);
@@ -582,7 +711,7 @@ namespace EvleDex
 					if (0 < t_Count) {
 						do {
 							_IOpenPlaybackControllerEvents_SinkHelper t_EventSinkHelper = (_IOpenPlaybackControllerEvents_SinkHelper)m_aEventSinkHelpers[t_Index];
-							if (t_EventSinkHelper.m_StepCountDelegate != null && t_EventSinkHelper.m_StepCountDelegate.Equals(A_1)) {
+							if (t_EventSinkHelper.m_StepCountDelegate != null && t_EventSinkHelper.m_StepCountDelegate.Equals(value)) {
 								m_aEventSinkHelpers.RemoveAt(t_Index);
 								m_ConnectionPoint.Unadvise(t_EventSinkHelper.m_dwCookie);
 								if (t_Count <= 1) {
@@ -601,7 +730,10 @@ namespace EvleDex
 				System.Threading.Monitor.Exit(this);
 			}
 		}
-		public void add_PlaybackTime2(_IOpenPlaybackControllerEvents_PlaybackTime2EventHandler A_1)
+		}
+		public event _IOpenPlaybackControllerEvents_PlaybackTime2EventHandler PlaybackTime2
+		{
+		add
 		{
 			try {
 				System.Threading.Monitor.Enter(this);
@@ -612,14 +744,14 @@ namespace EvleDex
 				int t_Cookie;
 				m_ConnectionPoint.Advise(t_EventSinkHelper, out t_Cookie);
 				t_EventSinkHelper.m_dwCookie = t_Cookie;
-				t_EventSinkHelper.m_PlaybackTime2Delegate = A_1;
+				t_EventSinkHelper.m_PlaybackTime2Delegate = value;
 				m_aEventSinkHelpers.Add(t_EventSinkHelper);
 			}
 			finally {
 				System.Threading.Monitor.Exit(this);
 			}
 		}
-		public void remove_PlaybackTime2(_IOpenPlaybackControllerEvents_PlaybackTime2EventHandler A_1)
+		remove
 		{
 			try {
 				System.Threading.Monitor.Enter(this);
@@ -629,7 +761,7 @@ namespace EvleDex
 					if (0 < t_Count) {
 						do {
 							_IOpenPlaybackControllerEvents_SinkHelper t_EventSinkHelper = (_IOpenPlaybackControllerEvents_SinkHelper)m_aEventSinkHelpers[t_Index];
-							if (t_EventSinkHelper.m_PlaybackTime2Delegate != null && t_EventSinkHelper.m_PlaybackTime2Delegate.Equals(A_1)) {
+							if (t_EventSinkHelper.m_PlaybackTime2Delegate != null && t_EventSinkHelper.m_PlaybackTime2Delegate.Equals(value)) {
 								m_aEventSinkHelpers.RemoveAt(t_Index);
 								m_ConnectionPoint.Unadvise(t_EventSinkHelper.m_dwCookie);
 								if (t_Count <= 1) {
@@ -647,6 +779,7 @@ namespace EvleDex
 			finally {
 				System.Threading.Monitor.Exit(this);
 			}
+		}
 		}
 
 		public _IOpenPlaybackControllerEvents_EventProvider(object A_1)
@@ -656,8 +789,36 @@ namespace EvleDex
 
 		public void Dispose()
 		{
-			Finalize();
+			this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			System.GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_IOpenPlaybackControllerEvents_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_IOpenPlaybackControllerEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 	}
 

@@ -301,6 +301,12 @@ public interface IStreamItemProvider
   void StopStreaming();
 
   void RequestKeyFrame();
+
+  [DispId(2)]
+  IPlaybackController PlaybackController { get; set; }
+
+  [DispId(3)]
+  IStreamItemProcessor StreamItemProcessor { get; set; }
 }
 
 /// <summary>
@@ -468,6 +474,12 @@ public interface ITrack
 [ComImport()]
 public interface IVcaConfig
 {
+  [DispId(1)]
+  uint ViprocId { get; }
+
+  [DispId(2)]
+  VcaDisplayModesEnum DisplayMode { get; set; }
+
   /// <summary>
   /// The language is passed as a BSTR; the plugin is identified by the viproc and plugin IDs
   /// together with the mode.
@@ -481,11 +493,17 @@ public interface IVcaConfig
   [DispId(5)]
   void DownloadConfiguration();
 
+  [DispId(6)]
+  VcaConfigData Configuration { get; set; }
+
   [DispId(7)]
   void SetConfigTags([In] [MarshalAs(UnmanagedType.Interface)] EvleDex.VcaConfigData pConfigTag);
 
   [DispId(8)]
   void Initialize();
+
+  [DispId(9)]
+  VcaConfigStateEnum State { get; set; }
 
   [return: MarshalAs(UnmanagedType.BStr)]
   [DispId(10)]
@@ -506,6 +524,15 @@ public interface IVcaConfig
 [ComImport()]
 public interface IVcaConfigData
 {
+  [DispId(2)]
+  int BufferSize { get; }
+
+  [DispId(3)]
+  uint ID { get; }
+
+  [DispId(4)]
+  byte[] FirstTag { get; }
+
   /// <summary>
   /// Iterates tags by passing the previous tag back in; the shape of the first call and of the end
   /// marker is up to the native side.

@@ -49,6 +49,34 @@ namespace EvleDex
             this.GetType().GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_ITimelineEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_ITimelineEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (Exception)
+                {
+                }
+            }
+        }
     }
    
     /// <summary>
@@ -105,7 +133,9 @@ namespace EvleDex
         /// Every call advises a new helper, even for a delegate that is already subscribed. Adding
         /// the same handler twice produces two native callbacks per event and needs two removes.
         /// </summary>
-        public void add_SignalStateChanged(_IVideoInputEvents_SignalStateChangedEventHandler A_1)
+        public event _IVideoInputEvents_SignalStateChangedEventHandler SignalStateChanged
+        {
+        add
         {
             bool lockTaken = false;
             try
@@ -131,7 +161,7 @@ namespace EvleDex
                 item.m_dwCookie = dwCookie;
                 // The delegate is stored after Advise. Any event that arrives before this line
                 // reaches a helper with a null delegate and is ignored.
-                item.m_SignalStateChangedDelegate = A_1; 
+                item.m_SignalStateChangedDelegate = value; 
                 this.m_aEventSinkHelpers.Add(item);
             }
             finally
@@ -148,7 +178,7 @@ namespace EvleDex
         /// method and target). A handler that was never added, or a null A_1, matches nothing and
         /// the call does nothing.
         /// </summary>
-        public void remove_SignalStateChanged(_IVideoInputEvents_SignalStateChangedEventHandler A_1)
+        remove
         {
             bool lockTaken = false;
             try
@@ -168,7 +198,7 @@ namespace EvleDex
                         while (true)
                         {
                             _IVideoInputEvents_SinkHelper helper = (_IVideoInputEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                            if ((helper.m_SignalStateChangedDelegate != null) && helper.m_SignalStateChangedDelegate.Equals((_IVideoInputEvents_SignalStateChangedEventHandler) A_1))
+                            if ((helper.m_SignalStateChangedDelegate != null) && helper.m_SignalStateChangedDelegate.Equals((_IVideoInputEvents_SignalStateChangedEventHandler) value))
                             {
                                 // The helper leaves the list before Unadvise. If Unadvise throws,
                                 // the helper is already dropped from .NET tracking.
@@ -205,6 +235,7 @@ namespace EvleDex
                 }
             }
         }
+        }
 
         /// <summary>
         /// Only a weak reference to the container is kept. The cast makes an object that is not an
@@ -219,6 +250,34 @@ namespace EvleDex
         {
             this.GetType().GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IVideoInputEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_IVideoInputEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (Exception)
+                {
+                }
+            }
         }
     }
     
@@ -268,7 +327,9 @@ namespace EvleDex
         /// A new advise on every call, in the same order as the other providers: look up the point
         /// if needed, advise, then store the cookie and the delegate.
         /// </summary>
-        public void add_RecordingStateChanged(_IVideoInputRecordingEvents_RecordingStateChangedEventHandler A_1)
+        public event _IVideoInputRecordingEvents_RecordingStateChangedEventHandler RecordingStateChanged
+        {
+        add
         {
             bool lockTaken = false;
             try
@@ -284,7 +345,7 @@ namespace EvleDex
                 int dwCookie = 0;
                 this.m_ConnectionPoint.Advise(item, out dwCookie);
                 item.m_dwCookie = dwCookie;
-                item.m_RecordingStateChangedDelegate = A_1;
+                item.m_RecordingStateChangedDelegate = value;
                 this.m_aEventSinkHelpers.Add(item);
             }
             finally
@@ -300,7 +361,7 @@ namespace EvleDex
         /// Same removal rules as the other providers: first equal delegate only, and the last
         /// removal releases the connection point.
         /// </summary>
-        public void remove_RecordingStateChanged(_IVideoInputRecordingEvents_RecordingStateChangedEventHandler A_1)
+        remove
         {
             bool lockTaken = false;
             try
@@ -316,7 +377,7 @@ namespace EvleDex
                         while (true)
                         {
                             _IVideoInputRecordingEvents_SinkHelper helper = (_IVideoInputRecordingEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                            if ((helper.m_RecordingStateChangedDelegate != null) && helper.m_RecordingStateChangedDelegate.Equals((_IVideoInputRecordingEvents_RecordingStateChangedEventHandler)A_1))
+                            if ((helper.m_RecordingStateChangedDelegate != null) && helper.m_RecordingStateChangedDelegate.Equals((_IVideoInputRecordingEvents_RecordingStateChangedEventHandler)value))
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -347,6 +408,7 @@ namespace EvleDex
                 }
             }
         }
+        }
 
         public _IVideoInputRecordingEvents_EventProvider(object A_1)
         {
@@ -357,6 +419,34 @@ namespace EvleDex
         {
             this.GetType().GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IVideoInputRecordingEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_IVideoInputRecordingEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (Exception)
+                {
+                }
+            }
         }
     }
     
@@ -401,7 +491,9 @@ namespace EvleDex
         /// <summary>
         /// Each call adds an independent native subscription for input-state changes.
         /// </summary>
-        public void add_VideoInputStateChanged(_IVideoInputStateEvents_VideoInputStateChangedEventHandler A_1)
+        public event _IVideoInputStateEvents_VideoInputStateChangedEventHandler VideoInputStateChanged
+        {
+        add
         {
             bool lockTaken = false;
             try
@@ -417,7 +509,7 @@ namespace EvleDex
                 int dwCookie = 0;
                 this.m_ConnectionPoint.Advise(item, out dwCookie);
                 item.m_dwCookie = dwCookie;
-                item.m_VideoInputStateChangedDelegate = A_1;
+                item.m_VideoInputStateChangedDelegate = value;
                 this.m_aEventSinkHelpers.Add(item);
             }
             finally
@@ -432,7 +524,7 @@ namespace EvleDex
         /// <summary>
         /// A delegate not found in the list leaves the subscriptions unchanged.
         /// </summary>
-        public void remove_VideoInputStateChanged(_IVideoInputStateEvents_VideoInputStateChangedEventHandler A_1)
+        remove
         {
             bool lockTaken = false;
             try
@@ -448,7 +540,7 @@ namespace EvleDex
                         while (true)
                         {
                             _IVideoInputStateEvents_SinkHelper helper = (_IVideoInputStateEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                            if ((helper.m_VideoInputStateChangedDelegate != null) && helper.m_VideoInputStateChangedDelegate.Equals((_IVideoInputStateEvents_VideoInputStateChangedEventHandler)A_1))
+                            if ((helper.m_VideoInputStateChangedDelegate != null) && helper.m_VideoInputStateChangedDelegate.Equals((_IVideoInputStateEvents_VideoInputStateChangedEventHandler)value))
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -479,6 +571,7 @@ namespace EvleDex
                 }
             }
         }
+        }
 
         public _IVideoInputStateEvents_EventProvider(object A_1)
         {
@@ -489,6 +582,34 @@ namespace EvleDex
         {
             this.GetType().GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IVideoInputStateEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_IVideoInputStateEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (Exception)
+                {
+                }
+            }
         }
     }
     
@@ -537,7 +658,9 @@ namespace EvleDex
         /// <summary>
         /// Each call adds an independent native subscription for motion-detector changes.
         /// </summary>
-        public void add_MotionDetectorsStateChanged(_IVideoInputVCAEvents_MotionDetectorsStateChangedEventHandler A_1)
+        public event _IVideoInputVCAEvents_MotionDetectorsStateChangedEventHandler MotionDetectorsStateChanged
+        {
+        add
         {
             bool lockTaken = false;
             try
@@ -553,7 +676,7 @@ namespace EvleDex
                 int dwCookie = 0;
                 this.m_ConnectionPoint.Advise(item, out dwCookie);
                 item.m_dwCookie = dwCookie;
-                item.m_MotionDetectorsStateChangedDelegate = A_1;
+                item.m_MotionDetectorsStateChangedDelegate = value;
                 this.m_aEventSinkHelpers.Add(item);
             }
             finally
@@ -568,7 +691,7 @@ namespace EvleDex
         /// <summary>
         /// Removes one matching subscription per call, and the last removal releases the point.
         /// </summary>
-        public void remove_MotionDetectorsStateChanged(_IVideoInputVCAEvents_MotionDetectorsStateChangedEventHandler A_1)
+        remove
         {
             bool lockTaken = false;
             try
@@ -584,7 +707,7 @@ namespace EvleDex
                         while (true)
                         {
                             _IVideoInputVCAEvents_SinkHelper helper = (_IVideoInputVCAEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                            if ((helper.m_MotionDetectorsStateChangedDelegate != null) && helper.m_MotionDetectorsStateChangedDelegate.Equals((_IVideoInputVCAEvents_MotionDetectorsStateChangedEventHandler)A_1))
+                            if ((helper.m_MotionDetectorsStateChangedDelegate != null) && helper.m_MotionDetectorsStateChangedDelegate.Equals((_IVideoInputVCAEvents_MotionDetectorsStateChangedEventHandler)value))
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -615,6 +738,7 @@ namespace EvleDex
                 }
             }
         }
+        }
 
         public _IVideoInputVCAEvents_EventProvider(object A_1)
         {
@@ -625,6 +749,34 @@ namespace EvleDex
         {
             this.GetType().GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IVideoInputVCAEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_IVideoInputVCAEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (Exception)
+                {
+                }
+            }
         }
     }
     
@@ -672,6 +824,34 @@ namespace EvleDex
             this.GetType().GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IVideoInputsEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_IVideoInputsEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (Exception)
+                {
+                }
+            }
+        }
     }
     
     [TypeLibType(TypeLibTypeFlags.FHidden)]
@@ -714,6 +894,34 @@ namespace EvleDex
         {
             this.GetType().GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IAudioInputsEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_IAudioInputsEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (Exception)
+                {
+                }
+            }
         }
     }
     
@@ -761,7 +969,9 @@ namespace EvleDex
         /// <summary>
         /// Each call adds an independent native subscription for name updates.
         /// </summary>
-        public void add_NameUpdated(_IVideoOutputEvents_NameUpdatedEventHandler A_1)
+        public event _IVideoOutputEvents_NameUpdatedEventHandler NameUpdated
+        {
+        add
         {
             bool lockTaken = false;
             try
@@ -777,7 +987,7 @@ namespace EvleDex
                 int dwCookie = 0;
                 this.m_ConnectionPoint.Advise(item, out dwCookie);
                 item.m_dwCookie = dwCookie;
-                item.m_NameUpdatedDelegate = A_1;
+                item.m_NameUpdatedDelegate = value;
                 this.m_aEventSinkHelpers.Add(item);
             }
             finally
@@ -792,7 +1002,7 @@ namespace EvleDex
         /// <summary>
         /// Removes the first equal delegate only, so duplicates need one remove each.
         /// </summary>
-        public void remove_NameUpdated(_IVideoOutputEvents_NameUpdatedEventHandler A_1)
+        remove
         {
             bool lockTaken = false;
             try
@@ -808,7 +1018,7 @@ namespace EvleDex
                         while (true)
                         {
                             _IVideoOutputEvents_SinkHelper helper = (_IVideoOutputEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                            if ((helper.m_NameUpdatedDelegate != null) && helper.m_NameUpdatedDelegate.Equals((_IVideoOutputEvents_NameUpdatedEventHandler)A_1))
+                            if ((helper.m_NameUpdatedDelegate != null) && helper.m_NameUpdatedDelegate.Equals((_IVideoOutputEvents_NameUpdatedEventHandler)value))
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -839,6 +1049,7 @@ namespace EvleDex
                 }
             }
         }
+        }
 
         public _IVideoOutputEvents_EventProvider(object A_1)
         {
@@ -849,6 +1060,34 @@ namespace EvleDex
         {
             this.GetType().GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IVideoOutputEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_IVideoOutputEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (Exception)
+                {
+                }
+            }
         }
     }
     

@@ -27,5 +27,14 @@ namespace EvleDex
         // this is the same as IPlaybackController2::RequestKeyItem
         // This action will trigger the update of the KeyItem for the first source.
         void RequestKeyItem();
+
+        [DispId(0x60010003)]
+        System.Guid LogicalType { get; }
+
+        [DispId(0x60010004)]
+        string StreamURL { get; }
+
+        [DispId(0x60010005)]
+        string SourceID { get; }
     }
 }

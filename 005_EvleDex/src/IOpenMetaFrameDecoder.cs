@@ -20,5 +20,29 @@ namespace EvleDex
         /// <param name="pStream">Pointer to read-only stream</param>
         void Decode([In, MarshalAs(UnmanagedType.Interface)] IReadableStream pStream);
         
+
+        [DispId(0x60010001)]
+        string OwnerName { get; }
+
+        [DispId(0x60010002)]
+        string MacAddress { get; }
+
+        [DispId(0x60010003)]
+        string InputName { get; }
+
+        [DispId(0x60010004)]
+        uint EventFlags { get; }
+
+        [DispId(0x60010005)]
+        AuthenticityStateEnum AuthenticityFlag { get; }
+
+        [DispId(0x60010006)]
+        float CompressionRatio { get; }
+
+        [DispId(0x60010007)]
+        int TimeZoneOffset { get; }
+
+        [DispId(0x60010008)]
+        string UniqueID { get; }
     }
 }

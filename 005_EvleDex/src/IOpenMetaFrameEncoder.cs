@@ -20,5 +20,29 @@ namespace EvleDex
         /// <param name="pStream">Pointer to write-only stream</param>
         void Encode([In, MarshalAs(UnmanagedType.Interface)] IWriteableStream pStream);
   
+
+        [DispId(0x60010001)]
+        string OwnerName { set; }
+
+        [DispId(0x60010002)]
+        string MacAddress { set; }
+
+        [DispId(0x60010003)]
+        string InputName { set; }
+
+        [DispId(0x60010004)]
+        uint EventFlags { set; }
+
+        [DispId(0x60010005)]
+        AuthenticityStateEnum AuthenticityFlag { set; }
+
+        [DispId(0x60010006)]
+        float CompressionRatio { set; }
+
+        [DispId(0x60010007)]
+        int TimeZoneOffset { set; }
+
+        [DispId(0x60010008)]
+        string UniqueID { set; }
     }
 }

@@ -13,12 +13,22 @@ namespace EvleDex
 
     public interface IOpenObjectTracker
     {
+        [DispId(0x60010000)]
+        ObjectTrackerModeEnum TrackMode { get; set; }
+
+        [DispId(0x60010002)]
+        bool IsSupported { get; }
+
         /// <summary>
         /// pObjectId is the first byte of an identifier that is Length bytes long. Passing an array
         /// element by ref hands its address to native code, so Length must not exceed the remaining
         /// array length.
         /// </summary>
         void TrackObject([In]ref sbyte pObjectId, [In]Int32 Length);
+
+        [DispId(0x60010004)]
+        OpenObjectTrackerStatusEnum TrackStatus { get; }
+
         /// <summary>
         /// This takes the same identifier layout as TrackObject.
         /// </summary>

@@ -13,6 +13,21 @@ namespace EvleDex
     [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IVideoInput
     {
+        [DispId(1)]
+        IDataStream Stream { get; }
+
+        [DispId(2)]
+        string Name { get; }
+
+        [DispId(3)]
+        int Brightness { get; set; }
+
+        [DispId(4)]
+        int Contrast { get; set; }
+
+        [DispId(5)]
+        ICameraController CameraController { get; }
+
         [DispId(6)]
         bool GetSignalState();
         [DispId(7)]

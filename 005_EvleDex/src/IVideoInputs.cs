@@ -22,5 +22,11 @@ namespace EvleDex
         [DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new IEnumerator GetEnumerator();
+
+        [DispId(0)]
+        IVideoInput this[[In] object Index] { get; }
+
+        [DispId(1)]
+        int Count { get; }
     }
 }

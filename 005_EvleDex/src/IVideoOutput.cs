@@ -13,10 +13,19 @@ namespace EvleDex
     [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IVideoOutput
     {
+        [DispId(1)]
+        string Name { get; }
+
+        [DispId(2)]
+        IDisplayLayout[] SupportedLayouts { get; }
+
         [DispId(3)]
         [return: MarshalAs(UnmanagedType.Interface)]
         IDisplayConfiguration GetDisplayConfiguration();
         [DispId(4)]
         void SetDisplayConfiguration([MarshalAs(UnmanagedType.Interface), In] IDisplayConfiguration pDisplayConfiguration);
+
+        [DispId(5)]
+        IVideoOutputChannels Channels { get; }
     }
 }

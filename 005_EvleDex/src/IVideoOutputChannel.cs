@@ -14,6 +14,18 @@ namespace EvleDex
     [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IVideoOutputChannel
     {
+        [DispId(0)]
+        string Name { get; }
+
+        [DispId(1)]
+        short Index { get; }
+
+        [DispId(2)]
+        bool IsDecoder { get; }
+
+        [DispId(3)]
+        IMediaSession MediaSession { get; }
+
         /// <summary>
         /// The source is passed as a raw IUnknown, so any COM object can be handed over and the
         /// native side decides what it accepts.

@@ -202,6 +202,10 @@ namespace EvleDex
             public virtual extern void SetEnableDuplicateIPAddr([In] bool Enable);
             [MethodImpl(MethodImplOptions.InternalCall)]
             public virtual extern void SetDeviceDiscoveryMode([In] DiscoveryModeEnum Mode);
+
+            public virtual extern event _IOpenDeviceDetectEvents_DeviceDetectedEventHandler DeviceDetected;
+            public virtual extern event _IOpenDeviceDetectEvents_DeviceRemovedEventHandler DeviceRemoved;
+            public virtual extern event _IOpenDeviceDetectEvents_DeviceDetected2EventHandler DeviceDetected2;
         }
 	
 	
@@ -250,6 +254,17 @@ namespace EvleDex
 			public virtual extern void StopStreaming();
 			[MethodImpl(MethodImplOptions.InternalCall)]
 			public virtual extern void RequestKeyItem();
+
+			public virtual extern event _IOpenLiveStreamEvents_NewItemsArrivedEventHandler NewItemsArrived;
+
+			[DispId(0x60010003)]
+			public virtual extern System.Guid LogicalType { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+			[DispId(0x60010004)]
+			public virtual extern string StreamURL { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+			[DispId(0x60010005)]
+			public virtual extern string SourceID { [MethodImpl(MethodImplOptions.InternalCall)] get; }
 		}
 	
 		/// <summary>Supports streaming of live media from Devices.</summary>
@@ -269,6 +284,17 @@ namespace EvleDex
 			public virtual extern void StopStreaming();
 			[MethodImpl(MethodImplOptions.InternalCall)]
 			public virtual extern void RequestKeyItem();
+
+			public virtual extern event _IOpenLiveStreamEvents2_NewStreamItemsArrivedEventHandler NewStreamItemsArrived;
+
+			[DispId(0x60010003)]
+			public virtual extern System.Guid LogicalType { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+			[DispId(0x60010004)]
+			public virtual extern string StreamURL { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+			[DispId(0x60010005)]
+			public virtual extern string SourceID { [MethodImpl(MethodImplOptions.InternalCall)] get; }
 		}
 	
 		[ClassInterface(ClassInterfaceType.None)]
@@ -302,6 +328,30 @@ namespace EvleDex
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
             public virtual extern void Decode([In] [MarshalAs(UnmanagedType.Interface)] IReadableStream pStream);
+
+            [DispId(0x60010001)]
+            public virtual extern string OwnerName { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+            [DispId(0x60010002)]
+            public virtual extern string MacAddress { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+            [DispId(0x60010003)]
+            public virtual extern string InputName { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+            [DispId(0x60010004)]
+            public virtual extern uint EventFlags { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+            [DispId(0x60010005)]
+            public virtual extern AuthenticityStateEnum AuthenticityFlag { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+            [DispId(0x60010006)]
+            public virtual extern float CompressionRatio { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+            [DispId(0x60010007)]
+            public virtual extern int TimeZoneOffset { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+            [DispId(0x60010008)]
+            public virtual extern string UniqueID { [MethodImpl(MethodImplOptions.InternalCall)] get; }
         }
 	
 		[ClassInterface(ClassInterfaceType.None)]
@@ -319,6 +369,8 @@ namespace EvleDex
 			/// </summary>
 			[MethodImpl(MethodImplOptions.InternalCall)]
 			public virtual extern void GetId([MarshalAs(UnmanagedType.Struct)] out object pValue, out bool pValid);
+
+			public virtual extern event _IOpenDatastreamSessionEvents_IdChangedEventHandler IdChanged;
 		}
                 
                 
@@ -362,6 +414,12 @@ namespace EvleDex
             [MethodImpl(MethodImplOptions.InternalCall)]
             [DispId(8)]
             public virtual extern void CancelOperation([In] int TransactionID);
+
+            public virtual extern event _IMediaDatabaseEvents_ProgressEventHandler Progress;
+            public virtual extern event _IMediaDatabaseEvents_InfoEventHandler Info;
+
+            [DispId(6)]
+            public virtual extern MediaDatabaseCapabilitiesEnum Capabilities { [MethodImpl(MethodImplOptions.InternalCall)] get; }
         }
 	
                 
@@ -425,6 +483,25 @@ namespace EvleDex
             [MethodImpl(MethodImplOptions.InternalCall)]
             [DispId(9)]
             public virtual extern void SetPassword([In] [MarshalAs(UnmanagedType.BStr)] string Password);
+
+            public virtual extern event _IMediaFileWriterEvents_RecordingStoppedEventHandler RecordingStopped;
+            public virtual extern event _IMediaFileWriterEvents_ProgressEventHandler Progress;
+            public virtual extern event _IMediaFileWriterEvents_NewFileCreatedEventHandler NewFileCreated;
+
+            [DispId(4)]
+            public virtual extern MediaFileFormatEnum FileFormat { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+            [DispId(5)]
+            public virtual extern int FileSizeLimitKB { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+            [DispId(6)]
+            public virtual extern Time64 RecordingStartTime { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+            [DispId(7)]
+            public virtual extern Time64 RecordingEndTime { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+            [DispId(8)]
+            public virtual extern int MaximumNumberOfFiles { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
         }
 	
         [ClassInterface(ClassInterfaceType.None)]
@@ -446,6 +523,15 @@ namespace EvleDex
             [return: MarshalAs(UnmanagedType.Interface)]
             [DispId(4)]
             public virtual extern IDataStream GetAudioStream();
+
+            [DispId(0)]
+            public virtual extern string SessionID { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+            [DispId(6)]
+            public virtual extern string SourceURL { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+            [DispId(7)]
+            public virtual extern string SinkURL { [MethodImpl(MethodImplOptions.InternalCall)] get; }
         }
 
         /// <summary>A set of MediaSession objects.</summary>
@@ -493,6 +579,9 @@ namespace EvleDex
             [MethodImpl(MethodImplOptions.InternalCall)]
             [return: MarshalAs(UnmanagedType.Interface)]
             public virtual extern IBuffer CreateBuffer();
+
+            [DispId(0x60010001)]
+            public virtual extern string MainDirectory { [MethodImpl(MethodImplOptions.InternalCall)] get; }
         }
 	
 		[ClassInterface(ClassInterfaceType.None)]
@@ -519,6 +608,8 @@ namespace EvleDex
 			public virtual extern IDataStream ForceGetDataStream();
 			[MethodImpl(MethodImplOptions.InternalCall)]
 			public virtual extern void ReturnDataStream([In] [MarshalAs(UnmanagedType.Interface)] IDataStream pDataStream);
+
+			public virtual extern event _IOpenAsyncDataStreamEvents_DataStreamAvailableEventHandler DataStreamAvailable;
 		}
                 
                 
@@ -545,6 +636,12 @@ namespace EvleDex
             [MethodImpl(MethodImplOptions.InternalCall)]
             [DispId(2)]
             public virtual extern void AddItem([In] [MarshalAs(UnmanagedType.Interface)] INameValuePair pNameValuePair);
+
+            [DispId(0)]
+            public virtual extern INameValuePair this[[In] object Index] { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+            [DispId(1)]
+            public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall)] get; }
         }
 	
 	#endregion

@@ -346,6 +346,15 @@ namespace EvleDex
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void Cancel();
+
+        [System.Runtime.InteropServices.DispId(0x60010002)]
+        OpenRequestStatus Status { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(0x60010003)]
+        int Error { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(0x60010004)]
+        object Result { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
     
     
@@ -926,6 +935,12 @@ namespace EvleDex
     [System.Runtime.InteropServices.GuidAttribute("1E5863FC-6D2F-497B-9336-78C6FEF06895")]
     public partial interface IOpenVcaConfiguration
     {
+        [System.Runtime.InteropServices.DispId(0x60010000)]
+        uint ViprocId { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(0x60010001)]
+        VcaDisplayModesEnum DisplayMode { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
         /// <summary>
         /// Attaches a raw data buffer containing a new VCA configuration.
         /// </summary>

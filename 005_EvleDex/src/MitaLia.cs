@@ -254,6 +254,14 @@ namespace EvleDex {
     [DispId(4)]
     [MethodImpl(MethodImplOptions.InternalCall)]
     public virtual extern void SetState([In] bool State);
+
+    public virtual extern event _IAlarmInputEvents_StateChangedEventHandler StateChanged;
+
+    [DispId(2)]
+    public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(3)]
+    public virtual extern bool IsControllable { [MethodImpl(MethodImplOptions.InternalCall)] get; }
   }
 
   [Guid("042B4EC0-E663-4234-A445-15FE82793384")]
@@ -270,6 +278,12 @@ namespace EvleDex {
     [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
     [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
     public virtual extern System.Collections.IEnumerator GetEnumerator();
+
+    [DispId(0)]
+    public virtual extern IAlarmInput this[[In] object Index] { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(1)]
+    public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall)] get; }
   }
 
   /// <summary>
@@ -327,6 +341,11 @@ namespace EvleDex {
     [MethodImpl(MethodImplOptions.InternalCall)]
     public virtual extern void SetStream([In] [MarshalAs(UnmanagedType.IUnknown)]
     object pStream);
+
+    public virtual extern event _IAudioOutputEvents_ConnectionStateChangedEventHandler ConnectionStateChanged;
+
+    [DispId(2)]
+    public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] get; }
   }
 
   [ClassInterface(ClassInterfaceType.None)]
@@ -343,6 +362,12 @@ namespace EvleDex {
     [MethodImpl(MethodImplOptions.InternalCall)]
     [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
     public virtual extern System.Collections.IEnumerator GetEnumerator();
+
+    [DispId(0)]
+    public virtual extern IAudioOutput this[[In] object Index] { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(1)]
+    public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall)] get; }
   }
 
   [ClassInterface(ClassInterfaceType.None)]
@@ -385,6 +410,21 @@ namespace EvleDex {
     [return: MarshalAs(UnmanagedType.BStr)]
     [SpecialName()]
     public virtual extern string get_InputName([In] int Index);
+
+    [DispId(1)]
+    public virtual extern object Stream { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(4)]
+    public virtual extern int DeviceCount { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(5)]
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [return: MarshalAs(UnmanagedType.BStr)]
+    [SpecialName]
+    public virtual extern string get_DeviceName([In] int Index);
+
+    [DispId(6)]
+    public virtual extern int InputCount { [MethodImpl(MethodImplOptions.InternalCall)] get; }
   }
 
   public  enum AuthenticityEnum : int
@@ -442,6 +482,12 @@ namespace EvleDex {
     [DispId(-4)]
     [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
     public virtual extern System.Collections.IEnumerator GetEnumerator();
+
+    [DispId(0)]
+    public virtual extern IAuxCommand this[[In] object Index] { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(1)]
+    public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall)] get; }
   }
 
   [Guid("3FD52B43-4597-4AE6-8181-CF3D25886608")]
@@ -460,6 +506,14 @@ namespace EvleDex {
     [DispId(4)]
     [MethodImpl(MethodImplOptions.InternalCall)]
     public virtual extern void SetState([In] bool State);
+
+    public virtual extern event _IAlarmInputEvents_StateChangedEventHandler StateChanged;
+
+    [DispId(2)]
+    public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(3)]
+    public virtual extern bool IsControllable { [MethodImpl(MethodImplOptions.InternalCall)] get; }
   }
 
   [TypeLibType(TypeLibTypeFlags.FCanCreate)]
@@ -474,6 +528,9 @@ namespace EvleDex {
     [MethodImpl(MethodImplOptions.InternalCall)]
     public virtual extern void SetStream([In] [MarshalAs(UnmanagedType.IUnknown)]
     object pStream);
+
+    [DispId(2)]
+    public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] get; }
   }
 
   [Guid("7741DDE6-0041-4C12-9752-AD58BDEE50D3")]
@@ -536,6 +593,30 @@ namespace EvleDex {
     [DispId(16)]
     [MethodImpl(MethodImplOptions.InternalCall)]
     public virtual extern void SendData2([In] ref byte[] pData, [In] int DataLength);
+
+    [DispId(6)]
+    public virtual extern AuxCommands AuxCommands { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(7)]
+    public virtual extern INameValuePairs Parameters { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(8)]
+    public virtual extern BVIPGCACollection ModelNames { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(10)]
+    public virtual extern bool IsControllable { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(11)]
+    public virtual extern int MaxAbsolutePanSpeed { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(12)]
+    public virtual extern int MinAbsolutePanSpeed { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(13)]
+    public virtual extern int MaxAbsoluteTiltSpeed { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(14)]
+    public virtual extern int MinAbsoluteTiltSpeed { [MethodImpl(MethodImplOptions.InternalCall)] get; }
   }
 
   [Guid("5DAFA33A-F10C-4421-B4B1-C0AF05977636")]
@@ -573,6 +654,47 @@ namespace EvleDex {
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(15)]
     public virtual extern void AcknowledgeAlarm();
+
+    public virtual extern event _IDeviceProxyEvents_ConnectionStateChangedEventHandler ConnectionStateChanged;
+    public virtual extern event _IDeviceProxyEvents_DeviceEventReceivedEventHandler DeviceEventReceived;
+    public virtual extern event _IDeviceProxyEvents_ConfigurationChangedEventHandler ConfigurationChanged;
+    public virtual extern event _IDeviceProxyEvents_AlarmStateChangedEventHandler AlarmStateChanged;
+
+    [DispId(3)]
+    public virtual extern IDeviceInfo Info { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(4)]
+    public virtual extern ConnectResultEnum ConnectionState { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(5)]
+    public virtual extern int DefaultTimeout { [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+    [DispId(6)]
+    public virtual extern IMediaDatabase MediaDatabase { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(7)]
+    public virtual extern VideoInputs VideoInputs { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(8)]
+    public virtual extern AudioInputs AudioInputs { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(9)]
+    public virtual extern Relays Relays { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(10)]
+    public virtual extern AlarmInputs AlarmInputs { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(11)]
+    public virtual extern AudioOutputs AudioOutputs { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(12)]
+    public virtual extern VideoOutputs VideoOutputs { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(13)]
+    public virtual extern object CommandProcessor { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+    [DispId(14)]
+    public virtual extern AlarmStateEnum AlarmState { [MethodImpl(MethodImplOptions.InternalCall)] get; }
   }
 
   [Guid("C8F74F52-6BEB-414B-A027-CA60F5E92AB1")]

@@ -251,7 +251,8 @@ namespace EvleDex {
         /// same delegate twice gives two sinks and two callbacks per event, and it takes two
         /// removes to detach both.
         /// </summary>
-        public void add_Welcome(_IPFObjectEvents_WelcomeEventHandler handler) {
+        public event _IPFObjectEvents_WelcomeEventHandler Welcome {
+        add {
             _IPFObjectEvents_SinkHelper tmpSinkHelper;
             int tmpUnusedInt;
             bool __lockTaken = false;
@@ -270,7 +271,7 @@ namespace EvleDex {
                 // The cookie must be stored on the sink, because remove finds the sink by its
                 // delegate and then unadvises it through this cookie.
                 tmpSinkHelper.m_dwCookie = tmpUnusedInt;
-                tmpSinkHelper.m_WelcomeDelegate = handler;
+                tmpSinkHelper.m_WelcomeDelegate = value;
                 this.m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
             finally {
@@ -285,7 +286,7 @@ namespace EvleDex {
         /// object still matches. An unknown handler, a null handler, or an empty provider leaves
         /// everything unchanged.
         /// </summary>
-        public void remove_Welcome(_IPFObjectEvents_WelcomeEventHandler handler) {
+        remove {
             int tmpCount;
             int tmpIndex;
             _IPFObjectEvents_SinkHelper tmpSinkHelper;
@@ -301,7 +302,7 @@ namespace EvleDex {
                     for (tmpIndex = 0; (tmpIndex < tmpCount); tmpIndex = (tmpIndex + 1)) {
                         tmpSinkHelper = ((_IPFObjectEvents_SinkHelper)(this.m_aEventSinkHelpers[tmpIndex]));
                         if (((tmpSinkHelper.m_WelcomeDelegate != null) 
-                                    && tmpSinkHelper.m_WelcomeDelegate.Equals(handler))) {
+                                    && tmpSinkHelper.m_WelcomeDelegate.Equals(value))) {
                             this.m_aEventSinkHelpers.RemoveAt(tmpIndex);
                             this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
                             // tmpCount counts all sinks before this removal. With 3 sinks,
@@ -326,14 +327,37 @@ namespace EvleDex {
                     System.Threading.Monitor.Exit(this);
             }
         }
+        }
         
         /// <summary>
         /// Dispose runs the finalization logic directly and then suppresses the finalizer, so that
         /// logic is not run a second time by the garbage collector.
         /// </summary>
         public void Dispose() {
-            this.Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IPFObjectEvents_EventProvider() {
+            lock (this) {
+                try {
+                    if (this.m_ConnectionPoint != null) {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++) {
+                            this.m_ConnectionPoint.Unadvise(((_IPFObjectEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (Exception) {
+                }
+            }
         }
     }
     
@@ -381,7 +405,8 @@ namespace EvleDex {
         /// A fresh sink and cookie are created per call. Duplicate adds of one delegate are kept as
         /// separate subscriptions.
         /// </summary>
-        public void add_Welcome(_IPFControlEvents_WelcomeEventHandler handler) {
+        public event _IPFControlEvents_WelcomeEventHandler Welcome {
+        add {
             _IPFControlEvents_SinkHelper tmpSinkHelper;
             int tmpUnusedInt;
             bool __lockTaken = false;
@@ -394,7 +419,7 @@ namespace EvleDex {
                 tmpUnusedInt = 0;
                 this.m_ConnectionPoint.Advise(tmpSinkHelper, out tmpUnusedInt);
                 tmpSinkHelper.m_dwCookie = tmpUnusedInt;
-                tmpSinkHelper.m_WelcomeDelegate = handler;
+                tmpSinkHelper.m_WelcomeDelegate = value;
                 this.m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
             finally {
@@ -407,7 +432,7 @@ namespace EvleDex {
         /// Detaches the first matching sink. The connection point is released only when that sink
         /// was the only one left.
         /// </summary>
-        public void remove_Welcome(_IPFControlEvents_WelcomeEventHandler handler) {
+        remove {
             int tmpCount;
             int tmpIndex;
             _IPFControlEvents_SinkHelper tmpSinkHelper;
@@ -419,7 +444,7 @@ namespace EvleDex {
                     for (tmpIndex = 0; (tmpIndex < tmpCount); tmpIndex = (tmpIndex + 1)) {
                         tmpSinkHelper = ((_IPFControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmpIndex]));
                         if (((tmpSinkHelper.m_WelcomeDelegate != null) 
-                                    && tmpSinkHelper.m_WelcomeDelegate.Equals(handler))) {
+                                    && tmpSinkHelper.m_WelcomeDelegate.Equals(value))) {
                             this.m_aEventSinkHelpers.RemoveAt(tmpIndex);
                             this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
                             if ((tmpCount > 1)) {
@@ -438,10 +463,33 @@ namespace EvleDex {
                     System.Threading.Monitor.Exit(this);
             }
         }
+        }
         
         public void Dispose() {
-            this.Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IPFControlEvents_EventProvider() {
+            lock (this) {
+                try {
+                    if (this.m_ConnectionPoint != null) {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++) {
+                            this.m_ConnectionPoint.Unadvise(((_IPFControlEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (Exception) {
+                }
+            }
         }
     }
     
@@ -489,7 +537,8 @@ namespace EvleDex {
         /// The new sink carries only the ConnectionStateChanged slot. The source still calls its
         /// other three methods, and they are ignored.
         /// </summary>
-        public void add_ConnectionStateChanged(_IDeviceProxyEvents_ConnectionStateChangedEventHandler handler) {
+        public event _IDeviceProxyEvents_ConnectionStateChangedEventHandler ConnectionStateChanged {
+        add {
             _IDeviceProxyEvents_SinkHelper tmpSinkHelper;
             int tmpUnusedInt;
             bool __lockTaken = false;
@@ -502,7 +551,7 @@ namespace EvleDex {
                 tmpUnusedInt = 0;
                 this.m_ConnectionPoint.Advise(tmpSinkHelper, out tmpUnusedInt);
                 tmpSinkHelper.m_dwCookie = tmpUnusedInt;
-                tmpSinkHelper.m_ConnectionStateChangedDelegate = handler;
+                tmpSinkHelper.m_ConnectionStateChangedDelegate = value;
                 this.m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
             finally {
@@ -517,7 +566,7 @@ namespace EvleDex {
         /// ConnectionStateChanged sink and one AlarmStateChanged sink, the count is 2 and the
         /// connection point is kept.
         /// </summary>
-        public void remove_ConnectionStateChanged(_IDeviceProxyEvents_ConnectionStateChangedEventHandler handler) {
+        remove {
             int tmpCount;
             int tmpIndex;
             _IDeviceProxyEvents_SinkHelper tmpSinkHelper;
@@ -529,7 +578,7 @@ namespace EvleDex {
                     for (tmpIndex = 0; (tmpIndex < tmpCount); tmpIndex = (tmpIndex + 1)) {
                         tmpSinkHelper = ((_IDeviceProxyEvents_SinkHelper)(this.m_aEventSinkHelpers[tmpIndex]));
                         if (((tmpSinkHelper.m_ConnectionStateChangedDelegate != null) 
-                                    && tmpSinkHelper.m_ConnectionStateChangedDelegate.Equals(handler))) {
+                                    && tmpSinkHelper.m_ConnectionStateChangedDelegate.Equals(value))) {
                             this.m_aEventSinkHelpers.RemoveAt(tmpIndex);
                             this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
                             // The connection point survives as long as a sink of any of the four
@@ -550,12 +599,14 @@ namespace EvleDex {
                     System.Threading.Monitor.Exit(this);
             }
         }
+        }
         
         /// <summary>
         /// This adds a sink that has only the DeviceEventReceived slot set. It shares the
         /// connection point and the list with the other three events.
         /// </summary>
-        public void add_DeviceEventReceived(_IDeviceProxyEvents_DeviceEventReceivedEventHandler handler) {
+        public event _IDeviceProxyEvents_DeviceEventReceivedEventHandler DeviceEventReceived {
+        add {
             _IDeviceProxyEvents_SinkHelper tmpSinkHelper;
             int tmpUnusedInt;
             bool __lockTaken = false;
@@ -568,7 +619,7 @@ namespace EvleDex {
                 tmpUnusedInt = 0;
                 this.m_ConnectionPoint.Advise(tmpSinkHelper, out tmpUnusedInt);
                 tmpSinkHelper.m_dwCookie = tmpUnusedInt;
-                tmpSinkHelper.m_DeviceEventReceivedDelegate = handler;
+                tmpSinkHelper.m_DeviceEventReceivedDelegate = value;
                 this.m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
             finally {
@@ -581,7 +632,7 @@ namespace EvleDex {
         /// This matches on the DeviceEventReceived slot only. The connection point is released only
         /// if this was the last sink of any kind.
         /// </summary>
-        public void remove_DeviceEventReceived(_IDeviceProxyEvents_DeviceEventReceivedEventHandler handler) {
+        remove {
             int tmpCount;
             int tmpIndex;
             _IDeviceProxyEvents_SinkHelper tmpSinkHelper;
@@ -593,7 +644,7 @@ namespace EvleDex {
                     for (tmpIndex = 0; (tmpIndex < tmpCount); tmpIndex = (tmpIndex + 1)) {
                         tmpSinkHelper = ((_IDeviceProxyEvents_SinkHelper)(this.m_aEventSinkHelpers[tmpIndex]));
                         if (((tmpSinkHelper.m_DeviceEventReceivedDelegate != null) 
-                                    && tmpSinkHelper.m_DeviceEventReceivedDelegate.Equals(handler))) {
+                                    && tmpSinkHelper.m_DeviceEventReceivedDelegate.Equals(value))) {
                             this.m_aEventSinkHelpers.RemoveAt(tmpIndex);
                             this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
                             if ((tmpCount > 1)) {
@@ -612,12 +663,14 @@ namespace EvleDex {
                     System.Threading.Monitor.Exit(this);
             }
         }
+        }
         
         /// <summary>
         /// This adds a sink that has only the ConfigurationChanged slot set. Init runs only if no
         /// sink of any event is currently advised.
         /// </summary>
-        public void add_ConfigurationChanged(_IDeviceProxyEvents_ConfigurationChangedEventHandler handler) {
+        public event _IDeviceProxyEvents_ConfigurationChangedEventHandler ConfigurationChanged {
+        add {
             _IDeviceProxyEvents_SinkHelper tmpSinkHelper;
             int tmpUnusedInt;
             bool __lockTaken = false;
@@ -630,7 +683,7 @@ namespace EvleDex {
                 tmpUnusedInt = 0;
                 this.m_ConnectionPoint.Advise(tmpSinkHelper, out tmpUnusedInt);
                 tmpSinkHelper.m_dwCookie = tmpUnusedInt;
-                tmpSinkHelper.m_ConfigurationChangedDelegate = handler;
+                tmpSinkHelper.m_ConfigurationChangedDelegate = value;
                 this.m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
             finally {
@@ -643,7 +696,7 @@ namespace EvleDex {
         /// This matches on the ConfigurationChanged slot. tmpCount includes sinks of every event on
         /// this provider.
         /// </summary>
-        public void remove_ConfigurationChanged(_IDeviceProxyEvents_ConfigurationChangedEventHandler handler) {
+        remove {
             int tmpCount;
             int tmpIndex;
             _IDeviceProxyEvents_SinkHelper tmpSinkHelper;
@@ -655,7 +708,7 @@ namespace EvleDex {
                     for (tmpIndex = 0; (tmpIndex < tmpCount); tmpIndex = (tmpIndex + 1)) {
                         tmpSinkHelper = ((_IDeviceProxyEvents_SinkHelper)(this.m_aEventSinkHelpers[tmpIndex]));
                         if (((tmpSinkHelper.m_ConfigurationChangedDelegate != null) 
-                                    && tmpSinkHelper.m_ConfigurationChangedDelegate.Equals(handler))) {
+                                    && tmpSinkHelper.m_ConfigurationChangedDelegate.Equals(value))) {
                             this.m_aEventSinkHelpers.RemoveAt(tmpIndex);
                             this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
                             if ((tmpCount > 1)) {
@@ -674,12 +727,14 @@ namespace EvleDex {
                     System.Threading.Monitor.Exit(this);
             }
         }
+        }
         
         /// <summary>
         /// This adds a sink that has only the AlarmStateChanged slot set. Duplicate adds create
         /// separate sinks.
         /// </summary>
-        public void add_AlarmStateChanged(_IDeviceProxyEvents_AlarmStateChangedEventHandler handler) {
+        public event _IDeviceProxyEvents_AlarmStateChangedEventHandler AlarmStateChanged {
+        add {
             _IDeviceProxyEvents_SinkHelper tmpSinkHelper;
             int tmpUnusedInt;
             bool __lockTaken = false;
@@ -692,7 +747,7 @@ namespace EvleDex {
                 tmpUnusedInt = 0;
                 this.m_ConnectionPoint.Advise(tmpSinkHelper, out tmpUnusedInt);
                 tmpSinkHelper.m_dwCookie = tmpUnusedInt;
-                tmpSinkHelper.m_AlarmStateChangedDelegate = handler;
+                tmpSinkHelper.m_AlarmStateChangedDelegate = value;
                 this.m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
             finally {
@@ -705,7 +760,7 @@ namespace EvleDex {
         /// This matches on the AlarmStateChanged slot. Removing the only remaining sink of any kind
         /// releases the connection point and clears the list.
         /// </summary>
-        public void remove_AlarmStateChanged(_IDeviceProxyEvents_AlarmStateChangedEventHandler handler) {
+        remove {
             int tmpCount;
             int tmpIndex;
             _IDeviceProxyEvents_SinkHelper tmpSinkHelper;
@@ -717,7 +772,7 @@ namespace EvleDex {
                     for (tmpIndex = 0; (tmpIndex < tmpCount); tmpIndex = (tmpIndex + 1)) {
                         tmpSinkHelper = ((_IDeviceProxyEvents_SinkHelper)(this.m_aEventSinkHelpers[tmpIndex]));
                         if (((tmpSinkHelper.m_AlarmStateChangedDelegate != null) 
-                                    && tmpSinkHelper.m_AlarmStateChangedDelegate.Equals(handler))) {
+                                    && tmpSinkHelper.m_AlarmStateChangedDelegate.Equals(value))) {
                             this.m_aEventSinkHelpers.RemoveAt(tmpIndex);
                             this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
                             if ((tmpCount > 1)) {
@@ -736,10 +791,33 @@ namespace EvleDex {
                     System.Threading.Monitor.Exit(this);
             }
         }
+        }
         
         public void Dispose() {
-            this.Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IDeviceProxyEvents_EventProvider() {
+            lock (this) {
+                try {
+                    if (this.m_ConnectionPoint != null) {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++) {
+                            this.m_ConnectionPoint.Unadvise(((_IDeviceProxyEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (Exception) {
+                }
+            }
         }
     }
     
@@ -787,7 +865,8 @@ namespace EvleDex {
         /// This adds a sink that has only the DeviceDetected slot set. The first add on an empty
         /// provider runs Init.
         /// </summary>
-        public void add_DeviceDetected(_IDeviceFinderEvents_DeviceDetectedEventHandler handler) {
+        public event _IDeviceFinderEvents_DeviceDetectedEventHandler DeviceDetected {
+        add {
             _IDeviceFinderEvents_SinkHelper tmpSinkHelper;
             int tmpUnusedInt;
             bool __lockTaken = false;
@@ -800,7 +879,7 @@ namespace EvleDex {
                 tmpUnusedInt = 0;
                 this.m_ConnectionPoint.Advise(tmpSinkHelper, out tmpUnusedInt);
                 tmpSinkHelper.m_dwCookie = tmpUnusedInt;
-                tmpSinkHelper.m_DeviceDetectedDelegate = handler;
+                tmpSinkHelper.m_DeviceDetectedDelegate = value;
                 this.m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
             finally {
@@ -813,7 +892,7 @@ namespace EvleDex {
         /// This matches the DeviceDetected slot only. With one detected sink and one removed sink,
         /// the count is 2 and the connection point is kept.
         /// </summary>
-        public void remove_DeviceDetected(_IDeviceFinderEvents_DeviceDetectedEventHandler handler) {
+        remove {
             int tmpCount;
             int tmpIndex;
             _IDeviceFinderEvents_SinkHelper tmpSinkHelper;
@@ -825,7 +904,7 @@ namespace EvleDex {
                     for (tmpIndex = 0; (tmpIndex < tmpCount); tmpIndex = (tmpIndex + 1)) {
                         tmpSinkHelper = ((_IDeviceFinderEvents_SinkHelper)(this.m_aEventSinkHelpers[tmpIndex]));
                         if (((tmpSinkHelper.m_DeviceDetectedDelegate != null) 
-                                    && tmpSinkHelper.m_DeviceDetectedDelegate.Equals(handler))) {
+                                    && tmpSinkHelper.m_DeviceDetectedDelegate.Equals(value))) {
                             this.m_aEventSinkHelpers.RemoveAt(tmpIndex);
                             this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
                             if ((tmpCount > 1)) {
@@ -844,12 +923,14 @@ namespace EvleDex {
                     System.Threading.Monitor.Exit(this);
             }
         }
+        }
         
         /// <summary>
         /// This adds a sink that has only the DeviceRemoved slot set. It shares the connection
         /// point with the DeviceDetected sinks.
         /// </summary>
-        public void add_DeviceRemoved(_IDeviceFinderEvents_DeviceRemovedEventHandler handler) {
+        public event _IDeviceFinderEvents_DeviceRemovedEventHandler DeviceRemoved {
+        add {
             _IDeviceFinderEvents_SinkHelper tmpSinkHelper;
             int tmpUnusedInt;
             bool __lockTaken = false;
@@ -862,7 +943,7 @@ namespace EvleDex {
                 tmpUnusedInt = 0;
                 this.m_ConnectionPoint.Advise(tmpSinkHelper, out tmpUnusedInt);
                 tmpSinkHelper.m_dwCookie = tmpUnusedInt;
-                tmpSinkHelper.m_DeviceRemovedDelegate = handler;
+                tmpSinkHelper.m_DeviceRemovedDelegate = value;
                 this.m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
             finally {
@@ -875,7 +956,7 @@ namespace EvleDex {
         /// This matches the DeviceRemoved slot only. The connection point is released only when the
         /// list held exactly one sink before the removal.
         /// </summary>
-        public void remove_DeviceRemoved(_IDeviceFinderEvents_DeviceRemovedEventHandler handler) {
+        remove {
             int tmpCount;
             int tmpIndex;
             _IDeviceFinderEvents_SinkHelper tmpSinkHelper;
@@ -887,7 +968,7 @@ namespace EvleDex {
                     for (tmpIndex = 0; (tmpIndex < tmpCount); tmpIndex = (tmpIndex + 1)) {
                         tmpSinkHelper = ((_IDeviceFinderEvents_SinkHelper)(this.m_aEventSinkHelpers[tmpIndex]));
                         if (((tmpSinkHelper.m_DeviceRemovedDelegate != null) 
-                                    && tmpSinkHelper.m_DeviceRemovedDelegate.Equals(handler))) {
+                                    && tmpSinkHelper.m_DeviceRemovedDelegate.Equals(value))) {
                             this.m_aEventSinkHelpers.RemoveAt(tmpIndex);
                             this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
                             if ((tmpCount > 1)) {
@@ -906,10 +987,33 @@ namespace EvleDex {
                     System.Threading.Monitor.Exit(this);
             }
         }
+        }
         
         public void Dispose() {
-            this.Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IDeviceFinderEvents_EventProvider() {
+            lock (this) {
+                try {
+                    if (this.m_ConnectionPoint != null) {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++) {
+                            this.m_ConnectionPoint.Unadvise(((_IDeviceFinderEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (Exception) {
+                }
+            }
         }
     }
 }

@@ -49,8 +49,9 @@ namespace EvleDex
         /// Each call advises a new sink helper, even for a delegate that is already subscribed.
         /// Adding the same handler twice gives two cookies and two callbacks per event.
         /// </summary>
-        public void add_DisplayConfigurationChanged(
-          _IVideoOutputEvents2_DisplayConfigurationChangedEventHandler A_1)
+        public event _IVideoOutputEvents2_DisplayConfigurationChangedEventHandler DisplayConfigurationChanged
+        {
+        add
         {
             bool lockTaken = false;
             try
@@ -68,7 +69,7 @@ namespace EvleDex
                 videoOutputEventsSinkHelper.m_dwCookie = pdwCookie;
                 // The delegate is set after Advise, so a callback that arrives in between finds a
                 // null delegate and is skipped by the helper's null check.
-                videoOutputEventsSinkHelper.m_DisplayConfigurationChangedDelegate = A_1;
+                videoOutputEventsSinkHelper.m_DisplayConfigurationChangedDelegate = value;
                 this.m_aEventSinkHelpers.Add((object)videoOutputEventsSinkHelper);
             }
             finally
@@ -82,8 +83,7 @@ namespace EvleDex
         /// Removes only the first helper whose delegate equals A_1, and unadvises it. An unknown
         /// handler, or one removed after the list was cleared, does nothing.
         /// </summary>
-        public void remove_DisplayConfigurationChanged(
-          _IVideoOutputEvents2_DisplayConfigurationChangedEventHandler A_1)
+        remove
         {
             bool lockTaken = false;
             try
@@ -102,7 +102,7 @@ namespace EvleDex
                         _IVideoOutputEvents2_SinkHelper eventSinkHelper = (_IVideoOutputEvents2_SinkHelper)this.m_aEventSinkHelpers[index];
                         // Delegate Equals compares target and method, so a different delegate
                         // instance wrapping the same method still matches.
-                        if (eventSinkHelper.m_DisplayConfigurationChangedDelegate != null && eventSinkHelper.m_DisplayConfigurationChangedDelegate.Equals((object)A_1))
+                        if (eventSinkHelper.m_DisplayConfigurationChangedDelegate != null && eventSinkHelper.m_DisplayConfigurationChangedDelegate.Equals((object)value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             // The helper is removed from the list before Unadvise. If Unadvise
@@ -131,6 +131,7 @@ namespace EvleDex
                     Monitor.Exit((object)this);
             }
         }
+        }
 
         /// <summary>
         /// Casting to IConnectionPointContainer makes construction throw InvalidCastException for a
@@ -148,8 +149,36 @@ namespace EvleDex
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize((object)this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IVideoOutputEvents2_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_IVideoOutputEvents2_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (Exception)
+                {
+                }
+            }
         }
     }
 
@@ -216,8 +245,36 @@ namespace EvleDex
 
         public void Dispose()
         {
-            this.Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize((object)this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IVideoOutputsEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_IVideoOutputsEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (Exception)
+                {
+                }
+            }
         }
     }
 
@@ -293,8 +350,9 @@ namespace EvleDex
         /// Connection and Disconnection each advise their own helper. One handler for each event
         /// therefore costs two COM advises on the same connection point.
         /// </summary>
-        public void add_Connection(
-          _IVideoOutputChannelEvents_ConnectionEventHandler A_1)
+        public event _IVideoOutputChannelEvents_ConnectionEventHandler Connection
+        {
+        add
         {
             bool lockTaken = false;
             try
@@ -306,7 +364,7 @@ namespace EvleDex
                 int pdwCookie = 0;
                 this.m_ConnectionPoint.Advise((object)channelEventsSinkHelper, out pdwCookie);
                 channelEventsSinkHelper.m_dwCookie = pdwCookie;
-                channelEventsSinkHelper.m_ConnectionDelegate = A_1;
+                channelEventsSinkHelper.m_ConnectionDelegate = value;
                 this.m_aEventSinkHelpers.Add((object)channelEventsSinkHelper);
             }
             finally
@@ -320,8 +378,7 @@ namespace EvleDex
         /// Matches only helpers whose Connection delegate is set, so a Disconnection subscription
         /// with an equal delegate is never removed by this method.
         /// </summary>
-        public void remove_Connection(
-          _IVideoOutputChannelEvents_ConnectionEventHandler A_1)
+        remove
         {
             bool lockTaken = false;
             try
@@ -336,7 +393,7 @@ namespace EvleDex
                     do
                     {
                         _IVideoOutputChannelEvents_SinkHelper eventSinkHelper = (_IVideoOutputChannelEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                        if (eventSinkHelper.m_ConnectionDelegate != null && eventSinkHelper.m_ConnectionDelegate.Equals((object)A_1))
+                        if (eventSinkHelper.m_ConnectionDelegate != null && eventSinkHelper.m_ConnectionDelegate.Equals((object)value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
@@ -362,9 +419,11 @@ namespace EvleDex
                     Monitor.Exit((object)this);
             }
         }
+        }
 
-        public void add_Disconnection(
-          _IVideoOutputChannelEvents_DisconnectionEventHandler A_1)
+        public event _IVideoOutputChannelEvents_DisconnectionEventHandler Disconnection
+        {
+        add
         {
             bool lockTaken = false;
             try
@@ -376,7 +435,7 @@ namespace EvleDex
                 int pdwCookie = 0;
                 this.m_ConnectionPoint.Advise((object)channelEventsSinkHelper, out pdwCookie);
                 channelEventsSinkHelper.m_dwCookie = pdwCookie;
-                channelEventsSinkHelper.m_DisconnectionDelegate = A_1;
+                channelEventsSinkHelper.m_DisconnectionDelegate = value;
                 this.m_aEventSinkHelpers.Add((object)channelEventsSinkHelper);
             }
             finally
@@ -390,8 +449,7 @@ namespace EvleDex
         /// This is the mirror of remove_Connection. It only considers helpers created by
         /// add_Disconnection.
         /// </summary>
-        public void remove_Disconnection(
-          _IVideoOutputChannelEvents_DisconnectionEventHandler A_1)
+        remove
         {
             bool lockTaken = false;
             try
@@ -406,7 +464,7 @@ namespace EvleDex
                     do
                     {
                         _IVideoOutputChannelEvents_SinkHelper eventSinkHelper = (_IVideoOutputChannelEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                        if (eventSinkHelper.m_DisconnectionDelegate != null && eventSinkHelper.m_DisconnectionDelegate.Equals((object)A_1))
+                        if (eventSinkHelper.m_DisconnectionDelegate != null && eventSinkHelper.m_DisconnectionDelegate.Equals((object)value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
@@ -429,6 +487,7 @@ namespace EvleDex
                     Monitor.Exit((object)this);
             }
         }
+        }
 
         public _IVideoOutputChannelEvents_EventProvider(object A_1)
         {
@@ -437,8 +496,36 @@ namespace EvleDex
 
         public void Dispose()
         {
-            this.Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize((object)this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IVideoOutputChannelEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_IVideoOutputChannelEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (Exception)
+                {
+                }
+            }
         }
     }
 
@@ -501,8 +588,36 @@ namespace EvleDex
 
         public void Dispose()
         {
-            this.Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize((object)this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IAudioOutputsEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_IAudioOutputsEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (Exception)
+                {
+                }
+            }
         }
     }
 
@@ -563,8 +678,9 @@ namespace EvleDex
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
-        public void add_StateChanged(
-          _IRelayEvents_StateChangedEventHandler A_1)
+        public event _IRelayEvents_StateChangedEventHandler StateChanged
+        {
+        add
         {
             bool lockTaken = false;
             try
@@ -576,7 +692,7 @@ namespace EvleDex
                 int pdwCookie = 0;
                 this.m_ConnectionPoint.Advise((object)relayEventsSinkHelper, out pdwCookie);
                 relayEventsSinkHelper.m_dwCookie = pdwCookie;
-                relayEventsSinkHelper.m_StateChangedDelegate = A_1;
+                relayEventsSinkHelper.m_StateChangedDelegate = value;
                 this.m_aEventSinkHelpers.Add((object)relayEventsSinkHelper);
             }
             finally
@@ -590,8 +706,7 @@ namespace EvleDex
         /// Only the first equal delegate is unadvised, so each add_StateChanged call needs its own
         /// remove.
         /// </summary>
-        public void remove_StateChanged(
-          _IRelayEvents_StateChangedEventHandler A_1)
+        remove
         {
             bool lockTaken = false;
             try
@@ -606,7 +721,7 @@ namespace EvleDex
                     do
                     {
                         _IRelayEvents_SinkHelper eventSinkHelper = (_IRelayEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                        if (eventSinkHelper.m_StateChangedDelegate != null && eventSinkHelper.m_StateChangedDelegate.Equals((object)A_1))
+                        if (eventSinkHelper.m_StateChangedDelegate != null && eventSinkHelper.m_StateChangedDelegate.Equals((object)value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
@@ -631,6 +746,7 @@ namespace EvleDex
                     Monitor.Exit((object)this);
             }
         }
+        }
 
         public _IRelayEvents_EventProvider(object A_1)
         {
@@ -639,8 +755,36 @@ namespace EvleDex
 
         public void Dispose()
         {
-            this.Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize((object)this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IRelayEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_IRelayEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (Exception)
+                {
+                }
+            }
         }
     }
 

@@ -18,5 +18,29 @@ namespace EvleDex
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void Encode([In] [MarshalAs(UnmanagedType.Interface)] IWriteableStream pStream);
+
+		[DispId(0x60010001)]
+		public virtual extern string OwnerName { [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+		[DispId(0x60010002)]
+		public virtual extern string MacAddress { [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+		[DispId(0x60010003)]
+		public virtual extern string InputName { [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+		[DispId(0x60010004)]
+		public virtual extern uint EventFlags { [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+		[DispId(0x60010005)]
+		public virtual extern AuthenticityStateEnum AuthenticityFlag { [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+		[DispId(0x60010006)]
+		public virtual extern float CompressionRatio { [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+		[DispId(0x60010007)]
+		public virtual extern int TimeZoneOffset { [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+		[DispId(0x60010008)]
+		public virtual extern string UniqueID { [MethodImpl(MethodImplOptions.InternalCall)] set; }
 	}
 }

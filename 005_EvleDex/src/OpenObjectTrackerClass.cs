@@ -28,5 +28,18 @@ namespace EvleDex
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern int GetTrackedObject([In] ref sbyte pObjectId, [In] int Length);
+
+		public virtual extern event _IOpenObjectTrackerEvents_TrackModeChangedEventHandler TrackModeChanged;
+		public virtual extern event _IOpenObjectTrackerEvents_ObjectTrackedEventHandler ObjectTracked;
+		public virtual extern event _IOpenObjectTrackerEvents_TrackStatusChangedEventHandler TrackStatusChanged;
+
+		[DispId(0x60010000)]
+		public virtual extern ObjectTrackerModeEnum TrackMode { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+		[DispId(0x60010002)]
+		public virtual extern bool IsSupported { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+		[DispId(0x60010004)]
+		public virtual extern OpenObjectTrackerStatusEnum TrackStatus { [MethodImpl(MethodImplOptions.InternalCall)] get; }
 	}
 }

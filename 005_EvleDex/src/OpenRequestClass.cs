@@ -23,5 +23,16 @@ namespace EvleDex
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void Cancel();
+
+		public virtual extern event _IOpenRequestEvents_OnFinalStateEventHandler OnFinalState;
+
+		[DispId(0x60010002)]
+		public virtual extern OpenRequestStatus Status { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+		[DispId(0x60010003)]
+		public virtual extern int Error { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+		[DispId(0x60010004)]
+		public virtual extern object Result { [MethodImpl(MethodImplOptions.InternalCall)] get; }
 	}
 }

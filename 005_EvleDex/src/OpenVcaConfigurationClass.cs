@@ -22,5 +22,14 @@ namespace EvleDex
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void DownloadConfiguration();
+
+		public virtual extern event _IOpenVcaConfigurationEvents_VcaConfigStateEventHandler VcaConfigState;
+		public virtual extern event _IOpenVcaConfigurationEvents_VcaConfigDownloadedInfoEventHandler VcaConfigDownloadedInfo;
+
+		[DispId(0x60010000)]
+		public virtual extern uint ViprocId { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+		[DispId(0x60010001)]
+		public virtual extern VcaDisplayModesEnum DisplayMode { [MethodImpl(MethodImplOptions.InternalCall)] set; }
 	}
 }

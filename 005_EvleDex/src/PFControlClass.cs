@@ -50,5 +50,7 @@ namespace EvleDex
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(1)]
 		public virtual extern void Hello();
+
+		public virtual extern event _IPFControlEvents_WelcomeEventHandler Welcome;
 	}
 }

@@ -19,5 +19,7 @@ namespace EvleDex
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(1)]
 		public virtual extern void Hello();
+
+		public virtual extern event _IPFObjectEvents_WelcomeEventHandler Welcome;
 	}
 }

@@ -46,5 +46,20 @@ namespace EvleDex
 		[DispId(5)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		public virtual extern Time64 GetCurrentDisplayTime();
+
+		public virtual extern event _IPlaybackControllerEvents_PlaybackTimeEventHandler PlaybackTime;
+		public virtual extern event _IPlaybackControllerEvents_PlaybackSpeedEventHandler PlaybackSpeed;
+
+		[DispId(6)]
+		public virtual extern bool SmoothReverseEnabled { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+		[DispId(7)]
+		public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+		[DispId(8)]
+		public virtual extern IMediaSessions MediaSessions { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+		[DispId(9)]
+		public virtual extern int OverlapIndex { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
 	}
 }

@@ -23,5 +23,13 @@ namespace EvleDex
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(2)]
 		public virtual extern void SetState([In] bool State);
+
+		public virtual extern event _IRelayEvents_StateChangedEventHandler StateChanged;
+
+		[DispId(3)]
+		public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+		[DispId(4)]
+		public virtual extern bool Enabled { [MethodImpl(MethodImplOptions.InternalCall)] get; }
 	}
 }

@@ -46,5 +46,36 @@ namespace EvleDex
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(12)]
 		public virtual extern void Stop();
+
+		public virtual extern event _ISearchSessionEvents_ProgressEventHandler Progress;
+		public virtual extern event _ISearchSessionEvents_ResultAvailableEventHandler ResultAvailable;
+		public virtual extern event _ISearchSessionEvents_TimelineAvailableEventHandler TimelineAvailable;
+		public virtual extern event _ISearchSessionEvents_TrackAvailableEventHandler TrackAvailable;
+		public virtual extern event _ISearchSessionEvents_VcaConfigResultAvailableEventHandler VcaConfigResultAvailable;
+		public virtual extern event _ISearchSessionEvents_DataSizeResultAvailableEventHandler DataSizeResultAvailable;
+
+		[DispId(1)]
+		public virtual extern SearchTypeEnum SearchType { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+		[DispId(2)]
+		public virtual extern string StringFilter { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+		[DispId(3)]
+		public virtual extern int TimelineGranularity { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+		[DispId(4)]
+		public virtual extern Time64 StartTimeFilter { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+		[DispId(5)]
+		public virtual extern Time64 EndTimeFilter { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+		[DispId(8)]
+		public virtual extern bool FirstAndLastOnly { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+		[DispId(13)]
+		public virtual extern bool IsComplete { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+		[DispId(14)]
+		public virtual extern VcaConfigData VcaConfigDataFilter { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
 	}
 }

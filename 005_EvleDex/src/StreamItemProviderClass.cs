@@ -26,5 +26,11 @@ namespace EvleDex
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void RequestKeyFrame();
+
+		[DispId(2)]
+		public virtual extern IPlaybackController PlaybackController { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+		[DispId(3)]
+		public virtual extern IStreamItemProcessor StreamItemProcessor { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
 	}
 }

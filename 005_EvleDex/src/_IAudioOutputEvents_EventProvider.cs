@@ -44,7 +44,9 @@ namespace EvleDex
 		/// Each handler gets its own sink and its own Advise cookie, so adding the same handler
 		/// twice registers two separate sinks.
 		/// </summary>
-		public void add_ConnectionStateChanged(_IAudioOutputEvents_ConnectionStateChangedEventHandler A_1)
+		public event _IAudioOutputEvents_ConnectionStateChangedEventHandler ConnectionStateChanged
+		{
+		add
 		{
 			Monitor.Enter(this);
 			try
@@ -59,7 +61,7 @@ namespace EvleDex
 				// registration.
 				this.m_ConnectionPoint.Advise(iaudioOutputEvents_SinkHelper, out pdwCookie);
 				iaudioOutputEvents_SinkHelper.m_dwCookie = pdwCookie;
-				iaudioOutputEvents_SinkHelper.m_ConnectionStateChangedDelegate = A_1;
+				iaudioOutputEvents_SinkHelper.m_ConnectionStateChangedDelegate = value;
 				this.m_aEventSinkHelpers.Add(iaudioOutputEvents_SinkHelper);
 			}
 			finally
@@ -72,7 +74,7 @@ namespace EvleDex
 		/// Only the first sink whose delegate equals the handler is removed; a handler added twice
 		/// must be removed twice.
 		/// </summary>
-		public void remove_ConnectionStateChanged(_IAudioOutputEvents_ConnectionStateChangedEventHandler A_1)
+		remove
 		{
 			Monitor.Enter(this);
 			try
@@ -86,7 +88,7 @@ namespace EvleDex
 						while (i < count)
 						{
 							_IAudioOutputEvents_SinkHelper iaudioOutputEvents_SinkHelper = (_IAudioOutputEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (iaudioOutputEvents_SinkHelper.m_ConnectionStateChangedDelegate != null && iaudioOutputEvents_SinkHelper.m_ConnectionStateChangedDelegate.Equals(A_1))
+							if (iaudioOutputEvents_SinkHelper.m_ConnectionStateChangedDelegate != null && iaudioOutputEvents_SinkHelper.m_ConnectionStateChangedDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
 								this.m_ConnectionPoint.Unadvise(iaudioOutputEvents_SinkHelper.m_dwCookie);
@@ -115,6 +117,7 @@ namespace EvleDex
 				Monitor.Exit(this);
 			}
 		}
+		}
 
 		/// <summary>
 		/// Holds the source only weakly, so this provider does not keep the native object alive.
@@ -126,8 +129,36 @@ namespace EvleDex
 
 		public void Dispose()
 		{
-			Finalize();
+			this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_IAudioOutputEvents_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_IAudioOutputEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 
 		private WeakReference m_wkConnectionPointContainer;

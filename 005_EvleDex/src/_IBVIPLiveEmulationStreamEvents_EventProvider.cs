@@ -60,8 +60,36 @@ namespace EvleDex
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
+            this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IBVIPLiveEmulationStreamEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_IBVIPLiveEmulationStreamEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (Exception)
+                {
+                }
+            }
         }
     }
 }

@@ -1117,10 +1117,38 @@ namespace EvleDex
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			// Suppressing finalization afterwards keeps the cleanup from running twice on the same
 			// provider.
 			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_IBVIPStreamEvents_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_IBVIPStreamEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 	}
 }

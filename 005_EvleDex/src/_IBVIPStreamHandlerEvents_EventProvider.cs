@@ -40,7 +40,9 @@ namespace EvleDex {
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
-        public void add_StreamConnectionStateChanged2(_IBVIPStreamHandlerEvents_StreamConnectionStateChanged2EventHandler handler)
+        public event _IBVIPStreamHandlerEvents_StreamConnectionStateChanged2EventHandler StreamConnectionStateChanged2
+        {
+        add
         {
             // All add and remove calls lock the same instance. This keeps the lazy Init, the list
             // and the connection point consistent when subscriptions change from several threads.
@@ -61,7 +63,7 @@ namespace EvleDex {
                 // The cookie is the only handle Unadvise accepts, so it must be kept on the helper
                 // that was advised.
                 helper.m_dwCookie = cookie;
-                helper.m_StreamConnectionStateChanged2Delegate = handler;
+                helper.m_StreamConnectionStateChanged2Delegate = value;
 
                 // The helper is added to the list only after Advise succeeds. If Advise throws,
                 // nothing is recorded, and there is nothing to remove later.
@@ -69,7 +71,7 @@ namespace EvleDex {
             }
         }
         
-        public void remove_StreamConnectionStateChanged2(_IBVIPStreamHandlerEvents_StreamConnectionStateChanged2EventHandler handler)
+        remove
         {
             lock(this)
             {
@@ -86,7 +88,7 @@ namespace EvleDex {
                         // other events have it null and are skipped. Equals compares the delegates
                         // by value, so a new delegate built from the same target and method also
                         // matches.
-                        if ((helper.m_StreamConnectionStateChanged2Delegate != null) && (helper.m_StreamConnectionStateChanged2Delegate.Equals(handler) == true))
+                        if ((helper.m_StreamConnectionStateChanged2Delegate != null) && (helper.m_StreamConnectionStateChanged2Delegate.Equals(value) == true))
                         {
                             // The helper is taken out of the list before Unadvise. If Unadvise
                             // throws, the list no longer references the helper, but the native
@@ -116,8 +118,11 @@ namespace EvleDex {
                 }
             }
         }
+        }
 
-        public void add_SessionIdChanged2(_IBVIPStreamHandlerEvents_SessionIdChanged2EventHandler handler)
+        public event _IBVIPStreamHandlerEvents_SessionIdChanged2EventHandler SessionIdChanged2
+        {
+        add
         {
             lock(this)
             {
@@ -132,13 +137,13 @@ namespace EvleDex {
                 helper.m_dwCookie = cookie;
                 // Only this event's delegate is set on the new helper, so its other delegate
                 // fields stay null. The remove methods rely on those null fields to skip it.
-                helper.m_SessionIdChanged2Delegate = handler;
+                helper.m_SessionIdChanged2Delegate = value;
 
                 m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_SessionIdChanged2(_IBVIPStreamHandlerEvents_SessionIdChanged2EventHandler handler)
+        remove
         {
             lock(this)
             {
@@ -148,7 +153,7 @@ namespace EvleDex {
                     for (int i = 0; i < cnt; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
-                        if ((helper.m_SessionIdChanged2Delegate != null) && (helper.m_SessionIdChanged2Delegate.Equals(handler) == true))
+                        if ((helper.m_SessionIdChanged2Delegate != null) && (helper.m_SessionIdChanged2Delegate.Equals(value) == true))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -168,8 +173,11 @@ namespace EvleDex {
                 }
             }
         }
+        }
 
-        public void add_PlaybackTimeChanged2(_IBVIPStreamHandlerEvents_PlaybackTimeChanged2EventHandler handler)
+        public event _IBVIPStreamHandlerEvents_PlaybackTimeChanged2EventHandler PlaybackTimeChanged2
+        {
+        add
         {
             lock(this)
             {
@@ -182,13 +190,13 @@ namespace EvleDex {
                 helper.m_dwCookie = cookie;
                 // Each subscription to this event adds one more advised sink on the shared
                 // connection point.
-                helper.m_PlaybackTimeChanged2Delegate = handler;
+                helper.m_PlaybackTimeChanged2Delegate = value;
 
                 m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_PlaybackTimeChanged2(_IBVIPStreamHandlerEvents_PlaybackTimeChanged2EventHandler handler)
+        remove
         {
             lock(this)
             {
@@ -198,7 +206,7 @@ namespace EvleDex {
                     for (int i = 0; i < cnt; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
-                        if ((helper.m_PlaybackTimeChanged2Delegate != null) && (helper.m_PlaybackTimeChanged2Delegate.Equals(handler) == true))
+                        if ((helper.m_PlaybackTimeChanged2Delegate != null) && (helper.m_PlaybackTimeChanged2Delegate.Equals(value) == true))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -219,8 +227,11 @@ namespace EvleDex {
                 }
             }
         }
+        }
 
-        public void add_StreamRecordingStopped2(_IBVIPStreamHandlerEvents_StreamRecordingStopped2EventHandler handler)
+        public event _IBVIPStreamHandlerEvents_StreamRecordingStopped2EventHandler StreamRecordingStopped2
+        {
+        add
         {
             lock(this)
             {
@@ -231,13 +242,13 @@ namespace EvleDex {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_StreamRecordingStopped2Delegate = handler;
+                helper.m_StreamRecordingStopped2Delegate = value;
 
                 m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_StreamRecordingStopped2(_IBVIPStreamHandlerEvents_StreamRecordingStopped2EventHandler handler)
+        remove
         {
             lock(this)
             {
@@ -247,7 +258,7 @@ namespace EvleDex {
                     for (int i = 0; i < cnt; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
-                        if ((helper.m_StreamRecordingStopped2Delegate != null) && (helper.m_StreamRecordingStopped2Delegate.Equals(handler) == true))
+                        if ((helper.m_StreamRecordingStopped2Delegate != null) && (helper.m_StreamRecordingStopped2Delegate.Equals(value) == true))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -267,8 +278,11 @@ namespace EvleDex {
                 }
             }
         }
+        }
 
-        public void add_StreamRecordingProgressChanged2(_IBVIPStreamHandlerEvents_StreamRecordingProgressChanged2EventHandler handler)
+        public event _IBVIPStreamHandlerEvents_StreamRecordingProgressChanged2EventHandler StreamRecordingProgressChanged2
+        {
+        add
         {
             lock(this)
             {
@@ -279,13 +293,13 @@ namespace EvleDex {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_StreamRecordingProgressChanged2Delegate = handler;
+                helper.m_StreamRecordingProgressChanged2Delegate = value;
 
                 m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_StreamRecordingProgressChanged2(_IBVIPStreamHandlerEvents_StreamRecordingProgressChanged2EventHandler handler)
+        remove
         {
             lock(this)
             {
@@ -295,7 +309,7 @@ namespace EvleDex {
                     for (int i = 0; i < cnt; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
-                        if ((helper.m_StreamRecordingProgressChanged2Delegate != null) && (helper.m_StreamRecordingProgressChanged2Delegate.Equals(handler) == true))
+                        if ((helper.m_StreamRecordingProgressChanged2Delegate != null) && (helper.m_StreamRecordingProgressChanged2Delegate.Equals(value) == true))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -315,8 +329,11 @@ namespace EvleDex {
                 }
             }
         }
+        }
 
-        public void add_NewMediaFileCreated2(_IBVIPStreamHandlerEvents_NewMediaFileCreated2EventHandler handler)
+        public event _IBVIPStreamHandlerEvents_NewMediaFileCreated2EventHandler NewMediaFileCreated2
+        {
+        add
         {
             lock(this)
             {
@@ -327,13 +344,13 @@ namespace EvleDex {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_NewMediaFileCreated2Delegate = handler;
+                helper.m_NewMediaFileCreated2Delegate = value;
 
                 m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_NewMediaFileCreated2(_IBVIPStreamHandlerEvents_NewMediaFileCreated2EventHandler handler)
+        remove
         {
             lock(this)
             {
@@ -343,7 +360,7 @@ namespace EvleDex {
                     for (int i = 0; i < cnt; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
-                        if ((helper.m_NewMediaFileCreated2Delegate != null) && (helper.m_NewMediaFileCreated2Delegate.Equals(handler) == true))
+                        if ((helper.m_NewMediaFileCreated2Delegate != null) && (helper.m_NewMediaFileCreated2Delegate.Equals(value) == true))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -363,8 +380,11 @@ namespace EvleDex {
                 }
             }
         }
+        }
 
-        public void add_SliceEndReached2(_IBVIPStreamHandlerEvents_SliceEndReached2EventHandler handler)
+        public event _IBVIPStreamHandlerEvents_SliceEndReached2EventHandler SliceEndReached2
+        {
+        add
         {
             lock(this)
             {
@@ -375,13 +395,13 @@ namespace EvleDex {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_SliceEndReached2Delegate = handler;
+                helper.m_SliceEndReached2Delegate = value;
 
                 m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_SliceEndReached2(_IBVIPStreamHandlerEvents_SliceEndReached2EventHandler handler)
+        remove
         {
             lock(this)
             {
@@ -391,7 +411,7 @@ namespace EvleDex {
                     for (int i = 0; i < cnt; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
-                        if ((helper.m_SliceEndReached2Delegate != null) && (helper.m_SliceEndReached2Delegate.Equals(handler) == true))
+                        if ((helper.m_SliceEndReached2Delegate != null) && (helper.m_SliceEndReached2Delegate.Equals(value) == true))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -411,8 +431,11 @@ namespace EvleDex {
                 }
             }
         }
+        }
 
-        public void add_SearchResultAvailable2(_IBVIPStreamHandlerEvents_SearchResultAvailable2EventHandler handler)
+        public event _IBVIPStreamHandlerEvents_SearchResultAvailable2EventHandler SearchResultAvailable2
+        {
+        add
         {
             lock(this)
             {
@@ -423,13 +446,13 @@ namespace EvleDex {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_SearchResultAvailable2Delegate = handler;
+                helper.m_SearchResultAvailable2Delegate = value;
 
                 m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_SearchResultAvailable2(_IBVIPStreamHandlerEvents_SearchResultAvailable2EventHandler handler)
+        remove
         {
             lock(this)
             {
@@ -439,7 +462,7 @@ namespace EvleDex {
                     for (int i = 0; i < cnt; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
-                        if ((helper.m_SearchResultAvailable2Delegate != null) && (helper.m_SearchResultAvailable2Delegate.Equals(handler) == true))
+                        if ((helper.m_SearchResultAvailable2Delegate != null) && (helper.m_SearchResultAvailable2Delegate.Equals(value) == true))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -459,8 +482,11 @@ namespace EvleDex {
                 }
             }
         }
+        }
 
-        public void add_SearchProgressChanged2(_IBVIPStreamHandlerEvents_SearchProgressChanged2EventHandler handler)
+        public event _IBVIPStreamHandlerEvents_SearchProgressChanged2EventHandler SearchProgressChanged2
+        {
+        add
         {
             lock(this)
             {
@@ -471,13 +497,13 @@ namespace EvleDex {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_SearchProgressChanged2Delegate = handler;
+                helper.m_SearchProgressChanged2Delegate = value;
 
                 m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_SearchProgressChanged2(_IBVIPStreamHandlerEvents_SearchProgressChanged2EventHandler handler)
+        remove
         {
             lock(this)
             {
@@ -487,7 +513,7 @@ namespace EvleDex {
                     for (int i = 0; i < cnt; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
-                        if ((helper.m_SearchProgressChanged2Delegate != null) && (helper.m_SearchProgressChanged2Delegate.Equals(handler) == true))
+                        if ((helper.m_SearchProgressChanged2Delegate != null) && (helper.m_SearchProgressChanged2Delegate.Equals(value) == true))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -507,8 +533,11 @@ namespace EvleDex {
                 }
             }
         }
+        }
 
-        public void add_VcaConfigStateChanged2(_IBVIPStreamHandlerEvents_VcaConfigStateChanged2EventHandler handler)
+        public event _IBVIPStreamHandlerEvents_VcaConfigStateChanged2EventHandler VcaConfigStateChanged2
+        {
+        add
         {
             lock(this)
             {
@@ -519,13 +548,13 @@ namespace EvleDex {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_VcaConfigStateChanged2Delegate = handler;
+                helper.m_VcaConfigStateChanged2Delegate = value;
 
                 m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_VcaConfigStateChanged2(_IBVIPStreamHandlerEvents_VcaConfigStateChanged2EventHandler handler)
+        remove
         {
             lock(this)
             {
@@ -535,7 +564,7 @@ namespace EvleDex {
                     for (int i = 0; i < cnt; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
-                        if ((helper.m_VcaConfigStateChanged2Delegate != null) && (helper.m_VcaConfigStateChanged2Delegate.Equals(handler) == true))
+                        if ((helper.m_VcaConfigStateChanged2Delegate != null) && (helper.m_VcaConfigStateChanged2Delegate.Equals(value) == true))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -555,8 +584,11 @@ namespace EvleDex {
                 }
             }
         }
+        }
 
-        public void add_VideoFrameSEITimeChanged2(_IBVIPStreamHandlerEvents_VideoFrameSEITimeChanged2EventHandler handler)
+        public event _IBVIPStreamHandlerEvents_VideoFrameSEITimeChanged2EventHandler VideoFrameSEITimeChanged2
+        {
+        add
         {
             lock(this)
             {
@@ -567,13 +599,13 @@ namespace EvleDex {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_VideoFrameSEITimeChanged2Delegate = handler;
+                helper.m_VideoFrameSEITimeChanged2Delegate = value;
 
                 m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_VideoFrameSEITimeChanged2(_IBVIPStreamHandlerEvents_VideoFrameSEITimeChanged2EventHandler handler)
+        remove
         {
             lock(this)
             {
@@ -583,7 +615,7 @@ namespace EvleDex {
                     for (int i = 0; i < cnt; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
-                        if ((helper.m_VideoFrameSEITimeChanged2Delegate != null) && (helper.m_VideoFrameSEITimeChanged2Delegate.Equals(handler) == true))
+                        if ((helper.m_VideoFrameSEITimeChanged2Delegate != null) && (helper.m_VideoFrameSEITimeChanged2Delegate.Equals(value) == true))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -603,8 +635,11 @@ namespace EvleDex {
                 }
             }
         }
+        }
 
-        public void add_ViewTypeChanged2(_IBVIPStreamHandlerEvents_ViewTypeChanged2EventHandler handler)
+        public event _IBVIPStreamHandlerEvents_ViewTypeChanged2EventHandler ViewTypeChanged2
+        {
+        add
         {
             lock(this)
             {
@@ -615,13 +650,13 @@ namespace EvleDex {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_ViewTypeChanged2Delegate = handler;
+                helper.m_ViewTypeChanged2Delegate = value;
 
                 m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_ViewTypeChanged2(_IBVIPStreamHandlerEvents_ViewTypeChanged2EventHandler handler)
+        remove
         {
             lock(this)
             {
@@ -631,7 +666,7 @@ namespace EvleDex {
                     for (int i = 0; i < cnt; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
-                        if ((helper.m_ViewTypeChanged2Delegate != null) && (helper.m_ViewTypeChanged2Delegate.Equals(handler) == true))
+                        if ((helper.m_ViewTypeChanged2Delegate != null) && (helper.m_ViewTypeChanged2Delegate.Equals(value) == true))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -651,8 +686,11 @@ namespace EvleDex {
                 }
             }
         }
+        }
 
-        public void add_FirstFrameReceived2(_IBVIPStreamHandlerEvents_FirstFrameReceived2EventHandler handler)
+        public event _IBVIPStreamHandlerEvents_FirstFrameReceived2EventHandler FirstFrameReceived2
+        {
+        add
         {
             lock(this)
             {
@@ -663,13 +701,13 @@ namespace EvleDex {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_FirstFrameReceived2Delegate = handler;
+                helper.m_FirstFrameReceived2Delegate = value;
 
                 m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_FirstFrameReceived2(_IBVIPStreamHandlerEvents_FirstFrameReceived2EventHandler handler)
+        remove
         {
             lock(this)
             {
@@ -679,7 +717,7 @@ namespace EvleDex {
                     for (int i = 0; i < cnt; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
-                        if ((helper.m_FirstFrameReceived2Delegate != null) && (helper.m_FirstFrameReceived2Delegate.Equals(handler) == true))
+                        if ((helper.m_FirstFrameReceived2Delegate != null) && (helper.m_FirstFrameReceived2Delegate.Equals(value) == true))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -699,8 +737,11 @@ namespace EvleDex {
                 }
             }
         }
+        }
 
-        public void add_MouseAction2(_IBVIPStreamHandlerEvents_MouseAction2EventHandler handler)
+        public event _IBVIPStreamHandlerEvents_MouseAction2EventHandler MouseAction2
+        {
+        add
         {
             lock(this)
             {
@@ -711,13 +752,13 @@ namespace EvleDex {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_MouseAction2Delegate = handler;
+                helper.m_MouseAction2Delegate = value;
 
                 m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_MouseAction2(_IBVIPStreamHandlerEvents_MouseAction2EventHandler handler)
+        remove
         {
             lock(this)
             {
@@ -727,7 +768,7 @@ namespace EvleDex {
                     for (int i = 0; i < cnt; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
-                        if ((helper.m_MouseAction2Delegate != null) && (helper.m_MouseAction2Delegate.Equals(handler) == true))
+                        if ((helper.m_MouseAction2Delegate != null) && (helper.m_MouseAction2Delegate.Equals(value) == true))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -747,8 +788,11 @@ namespace EvleDex {
                 }
             }
         }
+        }
 
-        public void add_VideoStatusChanged2(_IBVIPStreamHandlerEvents_VideoStatusChanged2EventHandler handler)
+        public event _IBVIPStreamHandlerEvents_VideoStatusChanged2EventHandler VideoStatusChanged2
+        {
+        add
         {
             lock(this)
             {
@@ -759,13 +803,13 @@ namespace EvleDex {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_VideoStatusChanged2Delegate = handler;
+                helper.m_VideoStatusChanged2Delegate = value;
 
                 m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_VideoStatusChanged2(_IBVIPStreamHandlerEvents_VideoStatusChanged2EventHandler handler)
+        remove
         {
             lock(this)
             {
@@ -775,7 +819,7 @@ namespace EvleDex {
                     for (int i = 0; i < cnt; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
-                        if ((helper.m_VideoStatusChanged2Delegate != null) && (helper.m_VideoStatusChanged2Delegate.Equals(handler) == true))
+                        if ((helper.m_VideoStatusChanged2Delegate != null) && (helper.m_VideoStatusChanged2Delegate.Equals(value) == true))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -795,8 +839,11 @@ namespace EvleDex {
                 }
             }
         }
+        }
 
-        public void add_FileNameChanged2(_IBVIPStreamHandlerEvents_FileNameChanged2EventHandler handler)
+        public event _IBVIPStreamHandlerEvents_FileNameChanged2EventHandler FileNameChanged2
+        {
+        add
         {
             lock(this)
             {
@@ -807,13 +854,13 @@ namespace EvleDex {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_FileNameChanged2Delegate = handler;
+                helper.m_FileNameChanged2Delegate = value;
 
                 m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_FileNameChanged2(_IBVIPStreamHandlerEvents_FileNameChanged2EventHandler handler)
+        remove
         {
             lock(this)
             {
@@ -823,7 +870,7 @@ namespace EvleDex {
                     for (int i = 0; i < cnt; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
-                        if ((helper.m_FileNameChanged2Delegate != null) && (helper.m_FileNameChanged2Delegate.Equals(handler) == true))
+                        if ((helper.m_FileNameChanged2Delegate != null) && (helper.m_FileNameChanged2Delegate.Equals(value) == true))
                         {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -843,6 +890,7 @@ namespace EvleDex {
                 }
             }
         }
+        }
 
         /// <summary>
         /// Casting here makes construction fail at once if the object does not support connection
@@ -861,6 +909,34 @@ namespace EvleDex {
             // SuppressFinalize follows so the runtime does not run it a second time.
             typeof(object).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point, leaving the
+        /// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+        /// </summary>
+        ~_IBVIPStreamHandlerEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                        {
+                            this.m_ConnectionPoint.Unadvise(((_IBVIPStreamHandlerEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                        this.m_ConnectionPoint = null;
+                        this.m_aEventSinkHelpers = null;
+                    }
+                }
+                // A finalizer must not throw; a sink the source already dropped is left as it is.
+                catch (Exception)
+                {
+                }
+            }
         }
     }
 }

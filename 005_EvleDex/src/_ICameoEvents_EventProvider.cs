@@ -43,7 +43,9 @@ namespace EvleDex
 		/// Advises a new sink that only carries the mouse handler; the other three delegates stay
 		/// null, so this sink ignores those events.
 		/// </summary>
-		public void add_MouseAction(_ICameoEvents_MouseActionEventHandler A_1)
+		public event _ICameoEvents_MouseActionEventHandler MouseAction
+		{
+		add
 		{
 			Monitor.Enter(this);
 			try
@@ -56,7 +58,7 @@ namespace EvleDex
 				int pdwCookie = 0;
 				this.m_ConnectionPoint.Advise(icameoEvents_SinkHelper, out pdwCookie);
 				icameoEvents_SinkHelper.m_dwCookie = pdwCookie;
-				icameoEvents_SinkHelper.m_MouseActionDelegate = A_1;
+				icameoEvents_SinkHelper.m_MouseActionDelegate = value;
 				this.m_aEventSinkHelpers.Add(icameoEvents_SinkHelper);
 			}
 			finally
@@ -69,7 +71,7 @@ namespace EvleDex
 		/// Matches only on the mouse delegate, so sinks registered for other events are skipped
 		/// even if they hold an equal handler.
 		/// </summary>
-		public void remove_MouseAction(_ICameoEvents_MouseActionEventHandler A_1)
+		remove
 		{
 			Monitor.Enter(this);
 			try
@@ -83,7 +85,7 @@ namespace EvleDex
 						while (i < count)
 						{
 							_ICameoEvents_SinkHelper icameoEvents_SinkHelper = (_ICameoEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (icameoEvents_SinkHelper.m_MouseActionDelegate != null && icameoEvents_SinkHelper.m_MouseActionDelegate.Equals(A_1))
+							if (icameoEvents_SinkHelper.m_MouseActionDelegate != null && icameoEvents_SinkHelper.m_MouseActionDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
 								this.m_ConnectionPoint.Unadvise(icameoEvents_SinkHelper.m_dwCookie);
@@ -112,12 +114,15 @@ namespace EvleDex
 				Monitor.Exit(this);
 			}
 		}
+		}
 
 		/// <summary>
 		/// Same pattern as add_MouseAction with the video status delegate; every subscription costs
 		/// one Advise.
 		/// </summary>
-		public void add_VideoStatus(_ICameoEvents_VideoStatusEventHandler A_1)
+		public event _ICameoEvents_VideoStatusEventHandler VideoStatus
+		{
+		add
 		{
 			Monitor.Enter(this);
 			try
@@ -130,7 +135,7 @@ namespace EvleDex
 				int pdwCookie = 0;
 				this.m_ConnectionPoint.Advise(icameoEvents_SinkHelper, out pdwCookie);
 				icameoEvents_SinkHelper.m_dwCookie = pdwCookie;
-				icameoEvents_SinkHelper.m_VideoStatusDelegate = A_1;
+				icameoEvents_SinkHelper.m_VideoStatusDelegate = value;
 				this.m_aEventSinkHelpers.Add(icameoEvents_SinkHelper);
 			}
 			finally
@@ -142,7 +147,7 @@ namespace EvleDex
 		/// <summary>
 		/// Removes at most one matching sink, then stops.
 		/// </summary>
-		public void remove_VideoStatus(_ICameoEvents_VideoStatusEventHandler A_1)
+		remove
 		{
 			Monitor.Enter(this);
 			try
@@ -156,7 +161,7 @@ namespace EvleDex
 						while (i < count)
 						{
 							_ICameoEvents_SinkHelper icameoEvents_SinkHelper = (_ICameoEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (icameoEvents_SinkHelper.m_VideoStatusDelegate != null && icameoEvents_SinkHelper.m_VideoStatusDelegate.Equals(A_1))
+							if (icameoEvents_SinkHelper.m_VideoStatusDelegate != null && icameoEvents_SinkHelper.m_VideoStatusDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
 								this.m_ConnectionPoint.Unadvise(icameoEvents_SinkHelper.m_dwCookie);
@@ -181,12 +186,15 @@ namespace EvleDex
 			{
 				Monitor.Exit(this);
 			}
+		}
 		}
 
 		/// <summary>
 		/// Same pattern with the information-changed delegate.
 		/// </summary>
-		public void add_InformationChanged(_ICameoEvents_InformationChangedEventHandler A_1)
+		public event _ICameoEvents_InformationChangedEventHandler InformationChanged
+		{
+		add
 		{
 			Monitor.Enter(this);
 			try
@@ -199,7 +207,7 @@ namespace EvleDex
 				int pdwCookie = 0;
 				this.m_ConnectionPoint.Advise(icameoEvents_SinkHelper, out pdwCookie);
 				icameoEvents_SinkHelper.m_dwCookie = pdwCookie;
-				icameoEvents_SinkHelper.m_InformationChangedDelegate = A_1;
+				icameoEvents_SinkHelper.m_InformationChangedDelegate = value;
 				this.m_aEventSinkHelpers.Add(icameoEvents_SinkHelper);
 			}
 			finally
@@ -211,7 +219,7 @@ namespace EvleDex
 		/// <summary>
 		/// Removal and the release on the last sink follow remove_MouseAction.
 		/// </summary>
-		public void remove_InformationChanged(_ICameoEvents_InformationChangedEventHandler A_1)
+		remove
 		{
 			Monitor.Enter(this);
 			try
@@ -225,7 +233,7 @@ namespace EvleDex
 						while (i < count)
 						{
 							_ICameoEvents_SinkHelper icameoEvents_SinkHelper = (_ICameoEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (icameoEvents_SinkHelper.m_InformationChangedDelegate != null && icameoEvents_SinkHelper.m_InformationChangedDelegate.Equals(A_1))
+							if (icameoEvents_SinkHelper.m_InformationChangedDelegate != null && icameoEvents_SinkHelper.m_InformationChangedDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
 								this.m_ConnectionPoint.Unadvise(icameoEvents_SinkHelper.m_dwCookie);
@@ -250,12 +258,15 @@ namespace EvleDex
 			{
 				Monitor.Exit(this);
 			}
+		}
 		}
 
 		/// <summary>
 		/// Same pattern with the key delegate.
 		/// </summary>
-		public void add_KeyAction(_ICameoEvents_KeyActionEventHandler A_1)
+		public event _ICameoEvents_KeyActionEventHandler KeyAction
+		{
+		add
 		{
 			Monitor.Enter(this);
 			try
@@ -268,7 +279,7 @@ namespace EvleDex
 				int pdwCookie = 0;
 				this.m_ConnectionPoint.Advise(icameoEvents_SinkHelper, out pdwCookie);
 				icameoEvents_SinkHelper.m_dwCookie = pdwCookie;
-				icameoEvents_SinkHelper.m_KeyActionDelegate = A_1;
+				icameoEvents_SinkHelper.m_KeyActionDelegate = value;
 				this.m_aEventSinkHelpers.Add(icameoEvents_SinkHelper);
 			}
 			finally
@@ -280,7 +291,7 @@ namespace EvleDex
 		/// <summary>
 		/// Removal and the release on the last sink follow remove_MouseAction.
 		/// </summary>
-		public void remove_KeyAction(_ICameoEvents_KeyActionEventHandler A_1)
+		remove
 		{
 			Monitor.Enter(this);
 			try
@@ -294,7 +305,7 @@ namespace EvleDex
 						while (i < count)
 						{
 							_ICameoEvents_SinkHelper icameoEvents_SinkHelper = (_ICameoEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (icameoEvents_SinkHelper.m_KeyActionDelegate != null && icameoEvents_SinkHelper.m_KeyActionDelegate.Equals(A_1))
+							if (icameoEvents_SinkHelper.m_KeyActionDelegate != null && icameoEvents_SinkHelper.m_KeyActionDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
 								this.m_ConnectionPoint.Unadvise(icameoEvents_SinkHelper.m_dwCookie);
@@ -319,6 +330,7 @@ namespace EvleDex
 			{
 				Monitor.Exit(this);
 			}
+		}
 		}
 
 		/// <summary>
@@ -332,8 +344,36 @@ namespace EvleDex
 
 		public void Dispose()
 		{
-			Finalize();
+			this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_ICameoEvents_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_ICameoEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 
 		private WeakReference m_wkConnectionPointContainer;

@@ -32,7 +32,9 @@ namespace EvleDex
 		/// <summary>
 		/// One sink per handler, each advised separately on the shared connection point.
 		/// </summary>
-		public void add_Disconnected(_IDataStreamEvents_DisconnectedEventHandler A_1)
+		public event _IDataStreamEvents_DisconnectedEventHandler Disconnected
+		{
+		add
 		{
 			bool lockTaken = false;
 			try
@@ -48,7 +50,7 @@ namespace EvleDex
 				// finally block.
 				m_ConnectionPoint.Advise(_IDataStreamEvents_SinkHelper, out pdwCookie);
 				_IDataStreamEvents_SinkHelper.m_dwCookie = pdwCookie;
-				_IDataStreamEvents_SinkHelper.m_DisconnectedDelegate = A_1;
+				_IDataStreamEvents_SinkHelper.m_DisconnectedDelegate = value;
 				m_aEventSinkHelpers.Add(_IDataStreamEvents_SinkHelper);
 			}
 			finally
@@ -64,7 +66,7 @@ namespace EvleDex
 		/// Removes the first sink whose Disconnected delegate equals the argument; a handler with
 		/// no match is ignored.
 		/// </summary>
-		public void remove_Disconnected(_IDataStreamEvents_DisconnectedEventHandler A_1)
+		remove
 		{
 			bool lockTaken = false;
 			try
@@ -84,7 +86,7 @@ namespace EvleDex
 				while (true)
 				{
 					obj = (_IDataStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
-					if (obj.m_DisconnectedDelegate != null && obj.m_DisconnectedDelegate.Equals(A_1))
+					if (obj.m_DisconnectedDelegate != null && obj.m_DisconnectedDelegate.Equals(value))
 					{
 						break;
 					}
@@ -115,11 +117,14 @@ namespace EvleDex
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Same lazy Init and per-handler Advise as the other add methods.
 		/// </summary>
-		public void add_VolumeChanged(_IDataStreamEvents_VolumeChangedEventHandler A_1)
+		public event _IDataStreamEvents_VolumeChangedEventHandler VolumeChanged
+		{
+		add
 		{
 			bool lockTaken = false;
 			try
@@ -133,7 +138,7 @@ namespace EvleDex
 				int pdwCookie = 0;
 				m_ConnectionPoint.Advise(_IDataStreamEvents_SinkHelper, out pdwCookie);
 				_IDataStreamEvents_SinkHelper.m_dwCookie = pdwCookie;
-				_IDataStreamEvents_SinkHelper.m_VolumeChangedDelegate = A_1;
+				_IDataStreamEvents_SinkHelper.m_VolumeChangedDelegate = value;
 				m_aEventSinkHelpers.Add(_IDataStreamEvents_SinkHelper);
 			}
 			finally
@@ -148,7 +153,7 @@ namespace EvleDex
 		/// <summary>
 		/// Only VolumeChanged delegates are compared; other sinks are skipped.
 		/// </summary>
-		public void remove_VolumeChanged(_IDataStreamEvents_VolumeChangedEventHandler A_1)
+		remove
 		{
 			bool lockTaken = false;
 			try
@@ -168,7 +173,7 @@ namespace EvleDex
 				while (true)
 				{
 					obj = (_IDataStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
-					if (obj.m_VolumeChangedDelegate != null && obj.m_VolumeChangedDelegate.Equals(A_1))
+					if (obj.m_VolumeChangedDelegate != null && obj.m_VolumeChangedDelegate.Equals(value))
 					{
 						break;
 					}
@@ -195,11 +200,14 @@ namespace EvleDex
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds a sink carrying only the connection-state handler.
 		/// </summary>
-		public void add_ConnectionStateChanged(_IDataStreamEvents_ConnectionStateChangedEventHandler A_1)
+		public event _IDataStreamEvents_ConnectionStateChangedEventHandler ConnectionStateChanged
+		{
+		add
 		{
 			bool lockTaken = false;
 			try
@@ -213,7 +221,7 @@ namespace EvleDex
 				int pdwCookie = 0;
 				m_ConnectionPoint.Advise(_IDataStreamEvents_SinkHelper, out pdwCookie);
 				_IDataStreamEvents_SinkHelper.m_dwCookie = pdwCookie;
-				_IDataStreamEvents_SinkHelper.m_ConnectionStateChangedDelegate = A_1;
+				_IDataStreamEvents_SinkHelper.m_ConnectionStateChangedDelegate = value;
 				m_aEventSinkHelpers.Add(_IDataStreamEvents_SinkHelper);
 			}
 			finally
@@ -229,7 +237,7 @@ namespace EvleDex
 		/// Detaches one ConnectionStateChanged handler; the last removal of any kind tears down the
 		/// connection point.
 		/// </summary>
-		public void remove_ConnectionStateChanged(_IDataStreamEvents_ConnectionStateChangedEventHandler A_1)
+		remove
 		{
 			bool lockTaken = false;
 			try
@@ -249,7 +257,7 @@ namespace EvleDex
 				while (true)
 				{
 					obj = (_IDataStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
-					if (obj.m_ConnectionStateChangedDelegate != null && obj.m_ConnectionStateChangedDelegate.Equals(A_1))
+					if (obj.m_ConnectionStateChangedDelegate != null && obj.m_ConnectionStateChangedDelegate.Equals(value))
 					{
 						break;
 					}
@@ -276,6 +284,7 @@ namespace EvleDex
 				}
 			}
 		}
+		}
 
 		public _IDataStreamEvents_EventProvider(object A_1)
 		{
@@ -287,8 +296,36 @@ namespace EvleDex
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_IDataStreamEvents_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_IDataStreamEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 	}
 }

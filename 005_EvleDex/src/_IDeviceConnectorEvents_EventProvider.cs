@@ -41,7 +41,8 @@ namespace EvleDex {
 		/// Advises the connection point before the delegate is stored, so a failing Advise leaves
 		/// no half-registered sink in the list.
 		/// </summary>
-		public void add_ConnectResult( _IDeviceConnectorEvents_ConnectResultEventHandler A_1 ) {
+		public event _IDeviceConnectorEvents_ConnectResultEventHandler ConnectResult {
+		add {
 			bool lockTaken = false;
 			try {
 				Monitor.Enter( this, ref lockTaken );
@@ -52,7 +53,7 @@ namespace EvleDex {
 				int dwCookie = 0;
 				this.m_ConnectionPoint.Advise( eventSinkHelper, out dwCookie );
 				eventSinkHelper.m_dwCookie = dwCookie;
-				eventSinkHelper.m_ConnectResultDelegate = A_1;
+				eventSinkHelper.m_ConnectResultDelegate = value;
 				this.m_aEventSinkHelpers.Add( eventSinkHelper );
 			}
 			finally {
@@ -66,7 +67,7 @@ namespace EvleDex {
 		/// Removes only the first sink whose delegate equals the handler. Removing a handler that
 		/// was never added does nothing.
 		/// </summary>
-		public void remove_ConnectResult( _IDeviceConnectorEvents_ConnectResultEventHandler A_1 ) {
+		remove {
 			bool lockTaken = false;
 			try {
 				Monitor.Enter( this, ref lockTaken );
@@ -76,7 +77,7 @@ namespace EvleDex {
 					if( 0 < count ) {
 						do {
 							_IDeviceConnectorEvents_SinkHelper eventSinkHelper = (_IDeviceConnectorEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							if( eventSinkHelper.m_ConnectResultDelegate != null && eventSinkHelper.m_ConnectResultDelegate.Equals( A_1 ) ) {
+							if( eventSinkHelper.m_ConnectResultDelegate != null && eventSinkHelper.m_ConnectResultDelegate.Equals( value ) ) {
 								this.m_aEventSinkHelpers.RemoveAt( num );
 								this.m_ConnectionPoint.Unadvise( eventSinkHelper.m_dwCookie );
 								// When other sinks remain, the connection point stays in use. When
@@ -101,14 +102,37 @@ namespace EvleDex {
 				}
 			}
 		}
+		}
 
 		public _IDeviceConnectorEvents_EventProvider( object A_1 )
 			: base() {
 			this.m_wkConnectionPointContainer = new WeakReference( (object)(IConnectionPointContainer)A_1, false );
 		}
 		public void Dispose() {
-			this.Finalize();
+			this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize( (object)this );
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_IDeviceConnectorEvents_EventProvider() {
+			lock (this) {
+				try {
+					if (this.m_ConnectionPoint != null) {
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++) {
+							this.m_ConnectionPoint.Unadvise(((_IDeviceConnectorEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception) {
+				}
+			}
 		}
 	}
 }

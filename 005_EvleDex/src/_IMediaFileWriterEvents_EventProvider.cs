@@ -57,7 +57,9 @@ namespace EvleDex
 		/// Init runs under the lock, so two threads adding at the same time cannot both create the
 		/// connection point.
 		/// </summary>
-		public void add_RecordingStopped(_IMediaFileWriterEvents_RecordingStoppedEventHandler A_1)
+		public event _IMediaFileWriterEvents_RecordingStoppedEventHandler RecordingStopped
+		{
+		add
 		{
 			bool lockTaken = false;
 			try
@@ -71,7 +73,7 @@ namespace EvleDex
 				// list. Nothing is left to clean up.
 				this.m_ConnectionPoint.Advise((object) eventSinkHelper, out dwCookie);
 				eventSinkHelper.m_dwCookie = dwCookie;
-				eventSinkHelper.m_RecordingStoppedDelegate = A_1;
+				eventSinkHelper.m_RecordingStoppedDelegate = value;
 				this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
 			}
 			finally
@@ -85,7 +87,7 @@ namespace EvleDex
 		/// Only sinks carrying a RecordingStopped delegate can match, because sinks for other
 		/// events hold null here.
 		/// </summary>
-		public void remove_RecordingStopped(_IMediaFileWriterEvents_RecordingStoppedEventHandler A_1)
+		remove
 		{
 			bool lockTaken = false;
 			try
@@ -101,7 +103,7 @@ namespace EvleDex
 					do
 					{
 						_IMediaFileWriterEvents_SinkHelper eventSinkHelper = (_IMediaFileWriterEvents_SinkHelper) this.m_aEventSinkHelpers[num];
-						if (eventSinkHelper.m_RecordingStoppedDelegate != null && eventSinkHelper.m_RecordingStoppedDelegate.Equals((object) A_1))
+						if (eventSinkHelper.m_RecordingStoppedDelegate != null && eventSinkHelper.m_RecordingStoppedDelegate.Equals((object) value))
 						{
 							// The sink is removed from the list before Unadvise. If Unadvise
 							// throws, the sink is already gone from the list.
@@ -131,11 +133,14 @@ namespace EvleDex
 					Monitor.Exit((object) this);
 			}
 		}
+		}
 
 		/// <summary>
 		/// Subscribes a Progress handler with its own sink and cookie.
 		/// </summary>
-		public void add_Progress(_IMediaFileWriterEvents_ProgressEventHandler A_1)
+		public event _IMediaFileWriterEvents_ProgressEventHandler Progress
+		{
+		add
 		{
 			bool lockTaken = false;
 			try
@@ -147,7 +152,7 @@ namespace EvleDex
 				int dwCookie = 0;
 				this.m_ConnectionPoint.Advise((object) eventSinkHelper, out dwCookie);
 				eventSinkHelper.m_dwCookie = dwCookie;
-				eventSinkHelper.m_ProgressDelegate = A_1;
+				eventSinkHelper.m_ProgressDelegate = value;
 				this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
 			}
 			finally
@@ -161,7 +166,7 @@ namespace EvleDex
 		/// Unsubscribes one Progress handler. The connection point is released when this was the
 		/// last sink of any kind.
 		/// </summary>
-		public void remove_Progress(_IMediaFileWriterEvents_ProgressEventHandler A_1)
+		remove
 		{
 			bool lockTaken = false;
 			try
@@ -176,7 +181,7 @@ namespace EvleDex
 					do
 					{
 						_IMediaFileWriterEvents_SinkHelper eventSinkHelper = (_IMediaFileWriterEvents_SinkHelper) this.m_aEventSinkHelpers[num];
-						if (eventSinkHelper.m_ProgressDelegate != null && eventSinkHelper.m_ProgressDelegate.Equals((object) A_1))
+						if (eventSinkHelper.m_ProgressDelegate != null && eventSinkHelper.m_ProgressDelegate.Equals((object) value))
 						{
 							this.m_aEventSinkHelpers.RemoveAt(num);
 							this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
@@ -199,11 +204,14 @@ namespace EvleDex
 					Monitor.Exit((object) this);
 			}
 		}
+		}
 
 		/// <summary>
 		/// Subscribes a NewFileCreated handler with its own sink and cookie.
 		/// </summary>
-		public void add_NewFileCreated(_IMediaFileWriterEvents_NewFileCreatedEventHandler A_1)
+		public event _IMediaFileWriterEvents_NewFileCreatedEventHandler NewFileCreated
+		{
+		add
 		{
 			bool lockTaken = false;
 			try
@@ -215,7 +223,7 @@ namespace EvleDex
 				int dwCookie = 0;
 				this.m_ConnectionPoint.Advise((object) eventSinkHelper, out dwCookie);
 				eventSinkHelper.m_dwCookie = dwCookie;
-				eventSinkHelper.m_NewFileCreatedDelegate = A_1;
+				eventSinkHelper.m_NewFileCreatedDelegate = value;
 				this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
 			}
 			finally
@@ -229,7 +237,7 @@ namespace EvleDex
 		/// Unsubscribes one NewFileCreated handler, following the same release rule as the other
 		/// remove methods.
 		/// </summary>
-		public void remove_NewFileCreated(_IMediaFileWriterEvents_NewFileCreatedEventHandler A_1)
+		remove
 		{
 			bool lockTaken = false;
 			try
@@ -244,7 +252,7 @@ namespace EvleDex
 					do
 					{
 						_IMediaFileWriterEvents_SinkHelper eventSinkHelper = (_IMediaFileWriterEvents_SinkHelper) this.m_aEventSinkHelpers[num];
-						if (eventSinkHelper.m_NewFileCreatedDelegate != null && eventSinkHelper.m_NewFileCreatedDelegate.Equals((object) A_1))
+						if (eventSinkHelper.m_NewFileCreatedDelegate != null && eventSinkHelper.m_NewFileCreatedDelegate.Equals((object) value))
 						{
 							this.m_aEventSinkHelpers.RemoveAt(num);
 							this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
@@ -266,6 +274,7 @@ namespace EvleDex
 				if (lockTaken)
 					Monitor.Exit((object) this);
 			}
+		}
 		}
 
 		/// <summary>
@@ -282,8 +291,36 @@ namespace EvleDex
 		/// </summary>
 		public void Dispose()
 		{
-			this.Finalize();
+			this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize((object) this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_IMediaFileWriterEvents_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_IMediaFileWriterEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 	}
 }

@@ -38,7 +38,8 @@ namespace EvleDex {
 		/// Every add under the lock follows the same order: Init if needed, then Advise, then store
 		/// the cookie and delegate, then add the sink to the list.
 		/// </summary>
-		public void add_ObjectTracked( _IObjectTrackerEvents_ObjectTrackedEventHandler A_1 ) {
+		public event _IObjectTrackerEvents_ObjectTrackedEventHandler ObjectTracked {
+		add {
 			bool lockTaken = false;
 			try {
 				Monitor.Enter( this, ref lockTaken );
@@ -50,7 +51,7 @@ namespace EvleDex {
 				// If Advise throws, the new sink never reaches the list.
 				this.m_ConnectionPoint.Advise( eventSinkHelper, out dwCookie );
 				eventSinkHelper.m_dwCookie = dwCookie;
-				eventSinkHelper.m_ObjectTrackedDelegate = A_1;
+				eventSinkHelper.m_ObjectTrackedDelegate = value;
 				this.m_aEventSinkHelpers.Add( eventSinkHelper );
 			}
 			finally {
@@ -64,7 +65,7 @@ namespace EvleDex {
 		/// Removes the first sink whose ObjectTracked delegate equals the handler. With no match,
 		/// the loop ends and nothing changes.
 		/// </summary>
-		public void remove_ObjectTracked( _IObjectTrackerEvents_ObjectTrackedEventHandler A_1 ) {
+		remove {
 			bool lockTaken = false;
 			try {
 				Monitor.Enter( this, ref lockTaken );
@@ -74,7 +75,7 @@ namespace EvleDex {
 					if( 0 < count ) {
 						do {
 							_IObjectTrackerEvents_SinkHelper eventSinkHelper = (_IObjectTrackerEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							if( eventSinkHelper.m_ObjectTrackedDelegate != null && eventSinkHelper.m_ObjectTrackedDelegate.Equals( A_1 ) ) {
+							if( eventSinkHelper.m_ObjectTrackedDelegate != null && eventSinkHelper.m_ObjectTrackedDelegate.Equals( value ) ) {
 								// Removing at index num is safe because the loop breaks right
 								// after and never revisits the list.
 								this.m_aEventSinkHelpers.RemoveAt( num );
@@ -102,11 +103,13 @@ namespace EvleDex {
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Subscribes an ObjectUntracked handler with its own sink.
 		/// </summary>
-		public void add_ObjectUntracked( _IObjectTrackerEvents_ObjectUntrackedEventHandler A_1 ) {
+		public event _IObjectTrackerEvents_ObjectUntrackedEventHandler ObjectUntracked {
+		add {
 			bool lockTaken = false;
 			try {
 				Monitor.Enter( this, ref lockTaken );
@@ -117,7 +120,7 @@ namespace EvleDex {
 				int dwCookie = 0;
 				this.m_ConnectionPoint.Advise( eventSinkHelper, out dwCookie );
 				eventSinkHelper.m_dwCookie = dwCookie;
-				eventSinkHelper.m_ObjectUntrackedDelegate = A_1;
+				eventSinkHelper.m_ObjectUntrackedDelegate = value;
 				this.m_aEventSinkHelpers.Add( eventSinkHelper );
 			}
 			finally {
@@ -131,7 +134,7 @@ namespace EvleDex {
 		/// Unsubscribes one ObjectUntracked handler and releases the connection point when no sinks
 		/// remain.
 		/// </summary>
-		public void remove_ObjectUntracked( _IObjectTrackerEvents_ObjectUntrackedEventHandler A_1 ) {
+		remove {
 			bool lockTaken = false;
 			try {
 				Monitor.Enter( this, ref lockTaken );
@@ -141,7 +144,7 @@ namespace EvleDex {
 					if( 0 < count ) {
 						do {
 							_IObjectTrackerEvents_SinkHelper eventSinkHelper = (_IObjectTrackerEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							if( eventSinkHelper.m_ObjectUntrackedDelegate != null && eventSinkHelper.m_ObjectUntrackedDelegate.Equals( A_1 ) ) {
+							if( eventSinkHelper.m_ObjectUntrackedDelegate != null && eventSinkHelper.m_ObjectUntrackedDelegate.Equals( value ) ) {
 								this.m_aEventSinkHelpers.RemoveAt( num );
 								this.m_ConnectionPoint.Unadvise( eventSinkHelper.m_dwCookie );
 								if( count > 1 ) {
@@ -163,11 +166,13 @@ namespace EvleDex {
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Subscribes an ObjectLost handler with its own sink.
 		/// </summary>
-		public void add_ObjectLost( _IObjectTrackerEvents_ObjectLostEventHandler A_1 ) {
+		public event _IObjectTrackerEvents_ObjectLostEventHandler ObjectLost {
+		add {
 			bool lockTaken = false;
 			try {
 				Monitor.Enter( this, ref lockTaken );
@@ -178,7 +183,7 @@ namespace EvleDex {
 				int dwCookie = 0;
 				this.m_ConnectionPoint.Advise( eventSinkHelper, out dwCookie );
 				eventSinkHelper.m_dwCookie = dwCookie;
-				eventSinkHelper.m_ObjectLostDelegate = A_1;
+				eventSinkHelper.m_ObjectLostDelegate = value;
 				this.m_aEventSinkHelpers.Add( eventSinkHelper );
 			}
 			finally {
@@ -191,7 +196,7 @@ namespace EvleDex {
 		/// <summary>
 		/// Unsubscribes one ObjectLost handler under the same release rule.
 		/// </summary>
-		public void remove_ObjectLost( _IObjectTrackerEvents_ObjectLostEventHandler A_1 ) {
+		remove {
 			bool lockTaken = false;
 			try {
 				Monitor.Enter( this, ref lockTaken );
@@ -201,7 +206,7 @@ namespace EvleDex {
 					if( 0 < count ) {
 						do {
 							_IObjectTrackerEvents_SinkHelper eventSinkHelper = (_IObjectTrackerEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							if( eventSinkHelper.m_ObjectLostDelegate != null && eventSinkHelper.m_ObjectLostDelegate.Equals( A_1 ) ) {
+							if( eventSinkHelper.m_ObjectLostDelegate != null && eventSinkHelper.m_ObjectLostDelegate.Equals( value ) ) {
 								this.m_aEventSinkHelpers.RemoveAt( num );
 								this.m_ConnectionPoint.Unadvise( eventSinkHelper.m_dwCookie );
 								if( count > 1 ) {
@@ -223,11 +228,13 @@ namespace EvleDex {
 				}
 			}
 		}
+		}
 		
 		/// <summary>
 		/// Subscribes a TrackModeChanged handler with its own sink.
 		/// </summary>
-		public void add_TrackModeChanged( _IObjectTrackerEvents_TrackModeChangedEventHandler A_1 ) {
+		public event _IObjectTrackerEvents_TrackModeChangedEventHandler TrackModeChanged {
+		add {
 			bool lockTaken = false;
 			try {
 				Monitor.Enter( this, ref lockTaken );
@@ -238,7 +245,7 @@ namespace EvleDex {
 				int dwCookie = 0;
 				this.m_ConnectionPoint.Advise( eventSinkHelper, out dwCookie );
 				eventSinkHelper.m_dwCookie = dwCookie;
-				eventSinkHelper.m_TrackModeChangedDelegate = A_1;
+				eventSinkHelper.m_TrackModeChangedDelegate = value;
 				this.m_aEventSinkHelpers.Add( eventSinkHelper );
 			}
 			finally {
@@ -252,7 +259,7 @@ namespace EvleDex {
 		/// Unsubscribes one TrackModeChanged handler. It matches only sinks whose mode delegate is
 		/// set.
 		/// </summary>
-		public void remove_TrackModeChanged( _IObjectTrackerEvents_TrackModeChangedEventHandler A_1 ) {
+		remove {
 			bool lockTaken = false;
 			try {
 				Monitor.Enter( this, ref lockTaken );
@@ -263,7 +270,7 @@ namespace EvleDex {
 						do {
 							_IObjectTrackerEvents_SinkHelper eventSinkHelper = (_IObjectTrackerEvents_SinkHelper)
 							   this.m_aEventSinkHelpers[num];
-							if( eventSinkHelper.m_TrackModeChangedDelegate != null && eventSinkHelper.m_TrackModeChangedDelegate.Equals( A_1 ) ) {
+							if( eventSinkHelper.m_TrackModeChangedDelegate != null && eventSinkHelper.m_TrackModeChangedDelegate.Equals( value ) ) {
 								this.m_aEventSinkHelpers.RemoveAt( num );
 								this.m_ConnectionPoint.Unadvise( eventSinkHelper.m_dwCookie );
 								if( count > 1 ) {
@@ -285,6 +292,7 @@ namespace EvleDex {
 				}
 			}
 		}
+		}
 		
 		/// <summary>
 		/// The container is held weakly, and the argument must implement IConnectionPointContainer.
@@ -296,8 +304,30 @@ namespace EvleDex {
 		/// Runs the finalizer logic now and stops the runtime from running it again.
 		/// </summary>
 		public void Dispose() {
-			this.Finalize();
+			this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize( (object)this );
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_IObjectTrackerEvents_EventProvider() {
+			lock (this) {
+				try {
+					if (this.m_ConnectionPoint != null) {
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++) {
+							this.m_ConnectionPoint.Unadvise(((_IObjectTrackerEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception) {
+				}
+			}
 		}
 	}
 }

@@ -43,7 +43,9 @@ namespace EvleDex
 		/// Advises a sink that only carries this handler, so DeviceRemoved and DeviceDetected2
 		/// calls on it do nothing.
 		/// </summary>
-		public void add_DeviceDetected(_IOpenDeviceDetectEvents_DeviceDetectedEventHandler A_1)
+		public event _IOpenDeviceDetectEvents_DeviceDetectedEventHandler DeviceDetected
+		{
+		add
 		{
 			Monitor.Enter(this);
 			try
@@ -56,7 +58,7 @@ namespace EvleDex
 				int pdwCookie = 0;
 				this.m_ConnectionPoint.Advise(iopenDeviceDetectEvents_SinkHelper, out pdwCookie);
 				iopenDeviceDetectEvents_SinkHelper.m_dwCookie = pdwCookie;
-				iopenDeviceDetectEvents_SinkHelper.m_DeviceDetectedDelegate = A_1;
+				iopenDeviceDetectEvents_SinkHelper.m_DeviceDetectedDelegate = value;
 				this.m_aEventSinkHelpers.Add(iopenDeviceDetectEvents_SinkHelper);
 			}
 			finally
@@ -68,7 +70,7 @@ namespace EvleDex
 		/// <summary>
 		/// Compares only the DeviceDetected delegate and removes the first match.
 		/// </summary>
-		public void remove_DeviceDetected(_IOpenDeviceDetectEvents_DeviceDetectedEventHandler A_1)
+		remove
 		{
 			Monitor.Enter(this);
 			try
@@ -82,7 +84,7 @@ namespace EvleDex
 						while (i < count)
 						{
 							_IOpenDeviceDetectEvents_SinkHelper iopenDeviceDetectEvents_SinkHelper = (_IOpenDeviceDetectEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (iopenDeviceDetectEvents_SinkHelper.m_DeviceDetectedDelegate != null && iopenDeviceDetectEvents_SinkHelper.m_DeviceDetectedDelegate.Equals(A_1))
+							if (iopenDeviceDetectEvents_SinkHelper.m_DeviceDetectedDelegate != null && iopenDeviceDetectEvents_SinkHelper.m_DeviceDetectedDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
 								this.m_ConnectionPoint.Unadvise(iopenDeviceDetectEvents_SinkHelper.m_dwCookie);
@@ -110,11 +112,14 @@ namespace EvleDex
 				Monitor.Exit(this);
 			}
 		}
+		}
 
 		/// <summary>
 		/// Same pattern as add_DeviceDetected with the removal delegate.
 		/// </summary>
-		public void add_DeviceRemoved(_IOpenDeviceDetectEvents_DeviceRemovedEventHandler A_1)
+		public event _IOpenDeviceDetectEvents_DeviceRemovedEventHandler DeviceRemoved
+		{
+		add
 		{
 			Monitor.Enter(this);
 			try
@@ -127,7 +132,7 @@ namespace EvleDex
 				int pdwCookie = 0;
 				this.m_ConnectionPoint.Advise(iopenDeviceDetectEvents_SinkHelper, out pdwCookie);
 				iopenDeviceDetectEvents_SinkHelper.m_dwCookie = pdwCookie;
-				iopenDeviceDetectEvents_SinkHelper.m_DeviceRemovedDelegate = A_1;
+				iopenDeviceDetectEvents_SinkHelper.m_DeviceRemovedDelegate = value;
 				this.m_aEventSinkHelpers.Add(iopenDeviceDetectEvents_SinkHelper);
 			}
 			finally
@@ -139,7 +144,7 @@ namespace EvleDex
 		/// <summary>
 		/// Removal and the release on the last sink follow remove_DeviceDetected.
 		/// </summary>
-		public void remove_DeviceRemoved(_IOpenDeviceDetectEvents_DeviceRemovedEventHandler A_1)
+		remove
 		{
 			Monitor.Enter(this);
 			try
@@ -153,7 +158,7 @@ namespace EvleDex
 						while (i < count)
 						{
 							_IOpenDeviceDetectEvents_SinkHelper iopenDeviceDetectEvents_SinkHelper = (_IOpenDeviceDetectEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (iopenDeviceDetectEvents_SinkHelper.m_DeviceRemovedDelegate != null && iopenDeviceDetectEvents_SinkHelper.m_DeviceRemovedDelegate.Equals(A_1))
+							if (iopenDeviceDetectEvents_SinkHelper.m_DeviceRemovedDelegate != null && iopenDeviceDetectEvents_SinkHelper.m_DeviceRemovedDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
 								this.m_ConnectionPoint.Unadvise(iopenDeviceDetectEvents_SinkHelper.m_dwCookie);
@@ -178,12 +183,15 @@ namespace EvleDex
 			{
 				Monitor.Exit(this);
 			}
+		}
 		}
 
 		/// <summary>
 		/// Same pattern with the DeviceDetected2 delegate.
 		/// </summary>
-		public void add_DeviceDetected2(_IOpenDeviceDetectEvents_DeviceDetected2EventHandler A_1)
+		public event _IOpenDeviceDetectEvents_DeviceDetected2EventHandler DeviceDetected2
+		{
+		add
 		{
 			Monitor.Enter(this);
 			try
@@ -196,7 +204,7 @@ namespace EvleDex
 				int pdwCookie = 0;
 				this.m_ConnectionPoint.Advise(iopenDeviceDetectEvents_SinkHelper, out pdwCookie);
 				iopenDeviceDetectEvents_SinkHelper.m_dwCookie = pdwCookie;
-				iopenDeviceDetectEvents_SinkHelper.m_DeviceDetected2Delegate = A_1;
+				iopenDeviceDetectEvents_SinkHelper.m_DeviceDetected2Delegate = value;
 				this.m_aEventSinkHelpers.Add(iopenDeviceDetectEvents_SinkHelper);
 			}
 			finally
@@ -208,7 +216,7 @@ namespace EvleDex
 		/// <summary>
 		/// Removal and the release on the last sink follow remove_DeviceDetected.
 		/// </summary>
-		public void remove_DeviceDetected2(_IOpenDeviceDetectEvents_DeviceDetected2EventHandler A_1)
+		remove
 		{
 			Monitor.Enter(this);
 			try
@@ -222,7 +230,7 @@ namespace EvleDex
 						while (i < count)
 						{
 							_IOpenDeviceDetectEvents_SinkHelper iopenDeviceDetectEvents_SinkHelper = (_IOpenDeviceDetectEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (iopenDeviceDetectEvents_SinkHelper.m_DeviceDetected2Delegate != null && iopenDeviceDetectEvents_SinkHelper.m_DeviceDetected2Delegate.Equals(A_1))
+							if (iopenDeviceDetectEvents_SinkHelper.m_DeviceDetected2Delegate != null && iopenDeviceDetectEvents_SinkHelper.m_DeviceDetected2Delegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
 								this.m_ConnectionPoint.Unadvise(iopenDeviceDetectEvents_SinkHelper.m_dwCookie);
@@ -247,6 +255,7 @@ namespace EvleDex
 			{
 				Monitor.Exit(this);
 			}
+		}
 		}
 
 		/// <summary>
@@ -259,8 +268,36 @@ namespace EvleDex
 
 		public void Dispose()
 		{
-			Finalize();
+			this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_IOpenDeviceDetectEvents_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_IOpenDeviceDetectEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 
 		private WeakReference m_wkConnectionPointContainer;

@@ -43,7 +43,9 @@ namespace EvleDex
 		/// Init runs when no connection point is held, either on first use or after the last sink
 		/// was removed.
 		/// </summary>
-		public void add_VcaConfigState(_IOpenVcaConfigurationEvents_VcaConfigStateEventHandler A_1)
+		public event _IOpenVcaConfigurationEvents_VcaConfigStateEventHandler VcaConfigState
+		{
+		add
 		{
 			Monitor.Enter(this);
 			try
@@ -56,7 +58,7 @@ namespace EvleDex
 				int pdwCookie = 0;
 				this.m_ConnectionPoint.Advise(iopenVcaConfigurationEvents_SinkHelper, out pdwCookie);
 				iopenVcaConfigurationEvents_SinkHelper.m_dwCookie = pdwCookie;
-				iopenVcaConfigurationEvents_SinkHelper.m_VcaConfigStateDelegate = A_1;
+				iopenVcaConfigurationEvents_SinkHelper.m_VcaConfigStateDelegate = value;
 				this.m_aEventSinkHelpers.Add(iopenVcaConfigurationEvents_SinkHelper);
 			}
 			finally
@@ -68,7 +70,7 @@ namespace EvleDex
 		/// <summary>
 		/// Only the first sink whose state delegate equals the handler is unadvised.
 		/// </summary>
-		public void remove_VcaConfigState(_IOpenVcaConfigurationEvents_VcaConfigStateEventHandler A_1)
+		remove
 		{
 			Monitor.Enter(this);
 			try
@@ -82,7 +84,7 @@ namespace EvleDex
 						while (i < count)
 						{
 							_IOpenVcaConfigurationEvents_SinkHelper iopenVcaConfigurationEvents_SinkHelper = (_IOpenVcaConfigurationEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (iopenVcaConfigurationEvents_SinkHelper.m_VcaConfigStateDelegate != null && iopenVcaConfigurationEvents_SinkHelper.m_VcaConfigStateDelegate.Equals(A_1))
+							if (iopenVcaConfigurationEvents_SinkHelper.m_VcaConfigStateDelegate != null && iopenVcaConfigurationEvents_SinkHelper.m_VcaConfigStateDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
 								this.m_ConnectionPoint.Unadvise(iopenVcaConfigurationEvents_SinkHelper.m_dwCookie);
@@ -110,11 +112,14 @@ namespace EvleDex
 				Monitor.Exit(this);
 			}
 		}
+		}
 
 		/// <summary>
 		/// A separate sink and cookie from any state subscription, even for the same target object.
 		/// </summary>
-		public void add_VcaConfigDownloadedInfo(_IOpenVcaConfigurationEvents_VcaConfigDownloadedInfoEventHandler A_1)
+		public event _IOpenVcaConfigurationEvents_VcaConfigDownloadedInfoEventHandler VcaConfigDownloadedInfo
+		{
+		add
 		{
 			Monitor.Enter(this);
 			try
@@ -127,7 +132,7 @@ namespace EvleDex
 				int pdwCookie = 0;
 				this.m_ConnectionPoint.Advise(iopenVcaConfigurationEvents_SinkHelper, out pdwCookie);
 				iopenVcaConfigurationEvents_SinkHelper.m_dwCookie = pdwCookie;
-				iopenVcaConfigurationEvents_SinkHelper.m_VcaConfigDownloadedInfoDelegate = A_1;
+				iopenVcaConfigurationEvents_SinkHelper.m_VcaConfigDownloadedInfoDelegate = value;
 				this.m_aEventSinkHelpers.Add(iopenVcaConfigurationEvents_SinkHelper);
 			}
 			finally
@@ -139,7 +144,7 @@ namespace EvleDex
 		/// <summary>
 		/// Stops after the first match; unmatched handlers leave everything unchanged.
 		/// </summary>
-		public void remove_VcaConfigDownloadedInfo(_IOpenVcaConfigurationEvents_VcaConfigDownloadedInfoEventHandler A_1)
+		remove
 		{
 			Monitor.Enter(this);
 			try
@@ -153,7 +158,7 @@ namespace EvleDex
 						while (i < count)
 						{
 							_IOpenVcaConfigurationEvents_SinkHelper iopenVcaConfigurationEvents_SinkHelper = (_IOpenVcaConfigurationEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-							if (iopenVcaConfigurationEvents_SinkHelper.m_VcaConfigDownloadedInfoDelegate != null && iopenVcaConfigurationEvents_SinkHelper.m_VcaConfigDownloadedInfoDelegate.Equals(A_1))
+							if (iopenVcaConfigurationEvents_SinkHelper.m_VcaConfigDownloadedInfoDelegate != null && iopenVcaConfigurationEvents_SinkHelper.m_VcaConfigDownloadedInfoDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
 								this.m_ConnectionPoint.Unadvise(iopenVcaConfigurationEvents_SinkHelper.m_dwCookie);
@@ -179,6 +184,7 @@ namespace EvleDex
 				Monitor.Exit(this);
 			}
 		}
+		}
 
 		/// <summary>
 		/// The weak reference avoids keeping the native source alive through its own event
@@ -191,8 +197,36 @@ namespace EvleDex
 
 		public void Dispose()
 		{
-			Finalize();
+			this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_IOpenVcaConfigurationEvents_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_IOpenVcaConfigurationEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 
 		private WeakReference m_wkConnectionPointContainer;

@@ -51,7 +51,9 @@ namespace EvleDex
 		/// <summary>
 		/// Advise comes before the list insertion, so a failed Advise leaves the state unchanged.
 		/// </summary>
-		public void add_StateChanged(_IVcaConfigEvents_StateChangedEventHandler A_1)
+		public event _IVcaConfigEvents_StateChangedEventHandler StateChanged
+		{
+		add
 		{
 			bool lockTaken = false;
 			try
@@ -63,7 +65,7 @@ namespace EvleDex
 				int dwCookie = 0;
 				this.m_ConnectionPoint.Advise((object) eventSinkHelper, out dwCookie);
 				eventSinkHelper.m_dwCookie = dwCookie;
-				eventSinkHelper.m_StateChangedDelegate = A_1;
+				eventSinkHelper.m_StateChangedDelegate = value;
 				this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
 			}
 			finally
@@ -77,7 +79,7 @@ namespace EvleDex
 		/// Removes and unadvises only the first matching sink. A handler that was added twice needs
 		/// two removes.
 		/// </summary>
-		public void remove_StateChanged(_IVcaConfigEvents_StateChangedEventHandler A_1)
+		remove
 		{
 			bool lockTaken = false;
 			try
@@ -92,7 +94,7 @@ namespace EvleDex
 					do
 					{
 						_IVcaConfigEvents_SinkHelper eventSinkHelper = (_IVcaConfigEvents_SinkHelper) this.m_aEventSinkHelpers[num];
-						if (eventSinkHelper.m_StateChangedDelegate != null && eventSinkHelper.m_StateChangedDelegate.Equals((object) A_1))
+						if (eventSinkHelper.m_StateChangedDelegate != null && eventSinkHelper.m_StateChangedDelegate.Equals((object) value))
 						{
 							this.m_aEventSinkHelpers.RemoveAt(num);
 							this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
@@ -118,6 +120,7 @@ namespace EvleDex
 					Monitor.Exit((object) this);
 			}
 		}
+		}
 
 		public _IVcaConfigEvents_EventProvider(object A_1) : base()
 		{
@@ -126,8 +129,36 @@ namespace EvleDex
 
 		public void Dispose()
 		{
-			this.Finalize();
+			this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize((object) this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_IVcaConfigEvents_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_IVcaConfigEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 	}
 }

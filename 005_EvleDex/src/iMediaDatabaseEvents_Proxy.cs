@@ -84,7 +84,9 @@ namespace EvleDex
 		/// Each add advises a new sink, so adding the same delegate twice yields two sinks and two
 		/// calls per event.
 		/// </summary>
-		public void add_Progress(_IMediaDatabaseEvents_ProgressEventHandler A_1)
+		public event _IMediaDatabaseEvents_ProgressEventHandler Progress
+		{
+		add
 		{
 			bool lockTaken = false;
 			try
@@ -100,7 +102,7 @@ namespace EvleDex
 				// list.
 				m_ConnectionPoint.Advise(_IMediaDatabaseEvents_SinkHelper, out pdwCookie);
 				_IMediaDatabaseEvents_SinkHelper.m_dwCookie = pdwCookie;
-				_IMediaDatabaseEvents_SinkHelper.m_ProgressDelegate = A_1;
+				_IMediaDatabaseEvents_SinkHelper.m_ProgressDelegate = value;
 				m_aEventSinkHelpers.Add(_IMediaDatabaseEvents_SinkHelper);
 			}
 			finally
@@ -116,7 +118,7 @@ namespace EvleDex
 		/// Removes only the first sink whose Progress delegate equals the argument; an unknown or
 		/// null delegate leaves everything unchanged.
 		/// </summary>
-		public void remove_Progress(_IMediaDatabaseEvents_ProgressEventHandler A_1)
+		remove
 		{
 			bool lockTaken = false;
 			try
@@ -136,7 +138,7 @@ namespace EvleDex
 				while (true)
 				{
 					obj = (_IMediaDatabaseEvents_SinkHelper)m_aEventSinkHelpers[index];
-					if (obj.m_ProgressDelegate != null && obj.m_ProgressDelegate.Equals(A_1))
+					if (obj.m_ProgressDelegate != null && obj.m_ProgressDelegate.Equals(value))
 					{
 						break;
 					}
@@ -167,11 +169,14 @@ namespace EvleDex
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Same scheme as add_Progress, but the sink carries only the Info delegate.
 		/// </summary>
-		public void add_Info(_IMediaDatabaseEvents_InfoEventHandler A_1)
+		public event _IMediaDatabaseEvents_InfoEventHandler Info
+		{
+		add
 		{
 			bool lockTaken = false;
 			try
@@ -185,7 +190,7 @@ namespace EvleDex
 				int pdwCookie = 0;
 				m_ConnectionPoint.Advise(_IMediaDatabaseEvents_SinkHelper, out pdwCookie);
 				_IMediaDatabaseEvents_SinkHelper.m_dwCookie = pdwCookie;
-				_IMediaDatabaseEvents_SinkHelper.m_InfoDelegate = A_1;
+				_IMediaDatabaseEvents_SinkHelper.m_InfoDelegate = value;
 				m_aEventSinkHelpers.Add(_IMediaDatabaseEvents_SinkHelper);
 			}
 			finally
@@ -201,7 +206,7 @@ namespace EvleDex
 		/// Matches on the Info delegate only, so a sink holding a Progress handler is never removed
 		/// here.
 		/// </summary>
-		public void remove_Info(_IMediaDatabaseEvents_InfoEventHandler A_1)
+		remove
 		{
 			bool lockTaken = false;
 			try
@@ -221,7 +226,7 @@ namespace EvleDex
 				while (true)
 				{
 					obj = (_IMediaDatabaseEvents_SinkHelper)m_aEventSinkHelpers[index];
-					if (obj.m_InfoDelegate != null && obj.m_InfoDelegate.Equals(A_1))
+					if (obj.m_InfoDelegate != null && obj.m_InfoDelegate.Equals(value))
 					{
 						break;
 					}
@@ -248,6 +253,7 @@ namespace EvleDex
 				}
 			}
 		}
+		}
 
 		public _IMediaDatabaseEvents_EventProvider(object A_1)
 		{
@@ -260,8 +266,36 @@ namespace EvleDex
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_IMediaDatabaseEvents_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_IMediaDatabaseEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 	}
 }

@@ -76,7 +76,9 @@ namespace EvleDex
 		/// The lock makes Init and Advise atomic with respect to concurrent add and remove calls on
 		/// this provider.
 		/// </summary>
-		public void add_PlaybackTime(_IPlaybackControllerEvents_PlaybackTimeEventHandler A_1)
+		public event _IPlaybackControllerEvents_PlaybackTimeEventHandler PlaybackTime
+		{
+		add
 		{
 			bool lockTaken = false;
 			try
@@ -92,7 +94,7 @@ namespace EvleDex
 				// before the sink is listed.
 				m_ConnectionPoint.Advise(_IPlaybackControllerEvents_SinkHelper, out pdwCookie);
 				_IPlaybackControllerEvents_SinkHelper.m_dwCookie = pdwCookie;
-				_IPlaybackControllerEvents_SinkHelper.m_PlaybackTimeDelegate = A_1;
+				_IPlaybackControllerEvents_SinkHelper.m_PlaybackTimeDelegate = value;
 				m_aEventSinkHelpers.Add(_IPlaybackControllerEvents_SinkHelper);
 			}
 			finally
@@ -108,7 +110,7 @@ namespace EvleDex
 		/// Linear search for the first sink with an equal PlaybackTime delegate; returns quietly
 		/// when none matches or the list is null.
 		/// </summary>
-		public void remove_PlaybackTime(_IPlaybackControllerEvents_PlaybackTimeEventHandler A_1)
+		remove
 		{
 			bool lockTaken = false;
 			try
@@ -128,7 +130,7 @@ namespace EvleDex
 				while (true)
 				{
 					obj = (_IPlaybackControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
-					if (obj.m_PlaybackTimeDelegate != null && obj.m_PlaybackTimeDelegate.Equals(A_1))
+					if (obj.m_PlaybackTimeDelegate != null && obj.m_PlaybackTimeDelegate.Equals(value))
 					{
 						break;
 					}
@@ -157,11 +159,14 @@ namespace EvleDex
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Same as add_PlaybackTime but for the speed handler; duplicates get separate sinks.
 		/// </summary>
-		public void add_PlaybackSpeed(_IPlaybackControllerEvents_PlaybackSpeedEventHandler A_1)
+		public event _IPlaybackControllerEvents_PlaybackSpeedEventHandler PlaybackSpeed
+		{
+		add
 		{
 			bool lockTaken = false;
 			try
@@ -175,7 +180,7 @@ namespace EvleDex
 				int pdwCookie = 0;
 				m_ConnectionPoint.Advise(_IPlaybackControllerEvents_SinkHelper, out pdwCookie);
 				_IPlaybackControllerEvents_SinkHelper.m_dwCookie = pdwCookie;
-				_IPlaybackControllerEvents_SinkHelper.m_PlaybackSpeedDelegate = A_1;
+				_IPlaybackControllerEvents_SinkHelper.m_PlaybackSpeedDelegate = value;
 				m_aEventSinkHelpers.Add(_IPlaybackControllerEvents_SinkHelper);
 			}
 			finally
@@ -190,7 +195,7 @@ namespace EvleDex
 		/// <summary>
 		/// Searches only the speed delegates, so time handlers are not touched.
 		/// </summary>
-		public void remove_PlaybackSpeed(_IPlaybackControllerEvents_PlaybackSpeedEventHandler A_1)
+		remove
 		{
 			bool lockTaken = false;
 			try
@@ -210,7 +215,7 @@ namespace EvleDex
 				while (true)
 				{
 					obj = (_IPlaybackControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
-					if (obj.m_PlaybackSpeedDelegate != null && obj.m_PlaybackSpeedDelegate.Equals(A_1))
+					if (obj.m_PlaybackSpeedDelegate != null && obj.m_PlaybackSpeedDelegate.Equals(value))
 					{
 						break;
 					}
@@ -237,6 +242,7 @@ namespace EvleDex
 				}
 			}
 		}
+		}
 
 		public _IPlaybackControllerEvents_EventProvider(object A_1)
 		{
@@ -249,8 +255,36 @@ namespace EvleDex
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, leaving the
+		/// provider as the last remove does. Dispose runs it at once, the collector otherwise.
+		/// </summary>
+		~_IPlaybackControllerEvents_EventProvider()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (this.m_ConnectionPoint != null)
+					{
+						for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+						{
+							this.m_ConnectionPoint.Unadvise(((_IPlaybackControllerEvents_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+						}
+						Marshal.ReleaseComObject(this.m_ConnectionPoint);
+						this.m_ConnectionPoint = null;
+						this.m_aEventSinkHelpers = null;
+					}
+				}
+				// A finalizer must not throw; a sink the source already dropped is left as it is.
+				catch (Exception)
+				{
+				}
+			}
 		}
 	}
 }

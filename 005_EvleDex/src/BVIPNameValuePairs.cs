@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+namespace EvleDex
+{
+    [ComImport]
+    [Guid("58C8E473-C78B-4287-B40C-69D5D3215DCD")]
+    [CoClass(typeof(BVIPNameValuePairsClass))]
+    public interface BVIPNameValuePairs : INameValuePairs
+    {
+    }
+}

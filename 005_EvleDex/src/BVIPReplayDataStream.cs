@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+namespace EvleDex
+{
+    [ComImport]
+    [Guid("3F767CAA-3BF6-4DF2-B8FC-49268713BD1C")]
+    [CoClass(typeof(BVIPReplayDataStreamClass))]
+    public interface BVIPReplayDataStream : IDataStream, _IDataStreamEvents_Event
+    {
+    }
+}

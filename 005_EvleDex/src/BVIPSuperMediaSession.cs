@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+namespace EvleDex
+{
+    [ComImport]
+    [Guid("F86FADE9-BB18-4FA1-A336-4B9F899AED89")]
+    [CoClass(typeof(BVIPSuperMediaSessionClass))]
+    public interface BVIPSuperMediaSession : IMediaSession
+    {
+    }
+}

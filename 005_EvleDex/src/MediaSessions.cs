@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+namespace EvleDex
+{
+    [ComImport]
+    [Guid("E49E8003-22EF-409C-B258-04844118D2A6")]
+    [CoClass(typeof(MediaSessionsClass))]
+    public interface MediaSessions : IMediaSessions
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+namespace EvleDex
+{
+    [ComImport]
+    [Guid("65D53395-636C-417B-952C-ECAAE56F9411")]
+    [CoClass(typeof(OpenStreamItemsClass))]
+    public interface OpenStreamItems : IOpenMediaItems
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+namespace EvleDex
+{
+    [ComImport]
+    [Guid("D8E652A8-FFDF-4899-9540-FA3B9F8BEED1")]
+    [CoClass(typeof(VideoInputClass))]
+    public interface VideoInput : IVideoInput, _IVideoInputEvents_Event
+    {
+    }
+}

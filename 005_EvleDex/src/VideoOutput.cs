@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+namespace EvleDex
+{
+    [ComImport]
+    [Guid("35D561D7-AFEE-49EF-AFB6-30F0DFA5D290")]
+    [CoClass(typeof(VideoOutputClass))]
+    public interface VideoOutput : IVideoOutput, _IVideoOutputEvents_Event
+    {
+    }
+}
