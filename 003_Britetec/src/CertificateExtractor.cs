@@ -36,7 +36,7 @@ namespace Britetec
 				EvleDex.IDeviceProxy proxy = connector.Connect(certificateUrl, "GCA.VIP.DeviceProxy");
 				if (proxy != null)
 				{
-					if (proxy.ConnectionState == EvleDex.ConnectResultEnum.Connected)
+					if (proxy.ConnectionState == EvleDex.ConnectResultEnum.creConnected)
 					{
 						EvleDex.IDeviceInfo3 info3 = proxy.Info as EvleDex.IDeviceInfo3;
 						if (info3 != null)
@@ -65,7 +65,7 @@ namespace Britetec
 								certificateRawDataSha256 = sb256.ToString();
 
 								//the certificate has to be X509 encoded to be parsed by X509Certificate2
-								if (certificate.Encoding == EvleDex.CertificateEncodingEnum.X509)
+								if (certificate.Encoding == EvleDex.CertificateEncodingEnum.ceeX509_ASN)
 								{
 									X509Certificate2 x509 = new X509Certificate2(certificate.Buffer);
 									certificateInfo = x509.ToString();

@@ -260,7 +260,7 @@ namespace Britetec
 			{
 				//forward the connection state
 				//outer forms should be able to react
-				if (state != ConnectResultEnum.Connected)
+				if (state != ConnectResultEnum.creConnected)
 				{
 					if (ConnectionLost != null)
 						ConnectionLost(proxy);

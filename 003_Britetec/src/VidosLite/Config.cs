@@ -494,7 +494,7 @@ namespace Britetec.VidosLite
 		}
 
 		//////////////////////////////////////////////////////////////////////
-		public static string GetString(string name, string defVal)
+		public static string GetString(string name, string defVal = "")
 		{
 			// "&amp;" is decoded last, so a stored "&amp;lt;" comes back as "&lt;" rather than
 			// "<". This keeps it the exact inverse of SetString.
@@ -570,7 +570,7 @@ namespace Britetec.VidosLite
 		}
 
 		/// //////////////////////////////////////////////////////////////////////
-		public static void SetString(string name, string val, bool relevantForSeal)
+		public static void SetString(string name, string val, bool relevantForSeal = false)
 		{
 			// '&' has to be escaped first, otherwise the '&' in the entities added afterwards
 			// would be escaped again. GetString reverses this and decodes "&amp;" last for the

@@ -268,7 +268,7 @@ namespace Britetec.VidosLite
         private static void SetDnsServerIPsSync()
         {
             if (LicenseManager.GetInstance().GetLicenseCount(LicenseManager.LicenseType.MIVOTRADevice) <= 0 ||
-                LicenseManager.GetInstance().GetLicenseCount(LicenseManager.LicenseType.BoschDevice) <= 0)
+                LicenseManager.GetInstance().GetLicenseCount(LicenseManager.LicenseType.IxdalinDevice) <= 0)
                 return;
 
             uint ownIp = Config.GetUInt32("ipAddress", 0);

@@ -177,7 +177,7 @@ namespace Britetec.VidosLite.Viewer
         public static extern int getMaxNumSupportedLines();
 
         [DllImport("user32.dll")]
-        static extern bool EnumDisplaySettings(string deviceName, int modeNum, ref Devmode devMode);
+        internal static extern bool EnumDisplaySettings(string deviceName, int modeNum, ref Devmode devMode);
 
         /// <summary>
         /// Defaults of "Unknown" mark fields that no source supplied; GetDisplaysByLine saves those
@@ -262,7 +262,7 @@ namespace Britetec.VidosLite.Viewer
         /// <summary>
         /// Applies the configured orientation for each line's screen. Any licensed
         /// "numLicensedVctsCoders" count above 0 forces landscape on every line regardless of the
-        /// per-line setting. FollowDesktop leaves the screen untouched, and the changer is only
+        /// per-line setting. None leaves the screen untouched, and the changer is only
         /// created when something needs to change.
         /// </summary>
         public static void SetOrientation()
@@ -277,8 +277,8 @@ namespace Britetec.VidosLite.Viewer
                 {
                     DisplayOrientationMode mode;
                     if (Config.GetInt32("numLicensedVctsCoders", 0) > 0) mode = DisplayOrientationMode.Landscape;
-                    else mode = (DisplayOrientationMode)Config.GetInt32((string.Format("targetDisplayOrientation{0}", lineId)), (int)DisplayOrientationMode.FollowDesktop);
-                    if (mode != DisplayOrientationMode.FollowDesktop)
+                    else mode = (DisplayOrientationMode)Config.GetInt32((string.Format("targetDisplayOrientation{0}", lineId)), (int)DisplayOrientationMode.None);
+                    if (mode != DisplayOrientationMode.None)
                     {
                         if (changer == null) changer = new VideoResolutionChanger();
                         if (!changer.SetOrientation(mode, screen.DeviceName)) Logger.Log(Logger.LogType.Error, "Failed to set display orientation to {0}", mode.ToString());
@@ -291,10 +291,10 @@ namespace Britetec.VidosLite.Viewer
         {
             //Set best screen-resolution
             AutomaticVideoResolutionMode mode = (AutomaticVideoResolutionMode)Config.GetInt32("automaticDisplayResolutionChange", 1);
-            // Values outside the enum range, including Current and above, fall back to Off rather
+            // Values outside the enum range, including Undefined and above, fall back to Off rather
             // than being passed to the changer.
             if (mode < AutomaticVideoResolutionMode.Off) mode = AutomaticVideoResolutionMode.Off;
-            else if (mode >= AutomaticVideoResolutionMode.Current)  mode = AutomaticVideoResolutionMode.Off;
+            else if (mode >= AutomaticVideoResolutionMode.Undefined)  mode = AutomaticVideoResolutionMode.Off;
             if (mode == AutomaticVideoResolutionMode.Off)
             {
                 Size PSize = Screen.PrimaryScreen.Bounds.Size;
@@ -1195,7 +1195,7 @@ namespace Britetec.VidosLite.Viewer
         {
             int maxNumLines = getMaxNumSupportedLines();
             string tokenList = Config.GetString(name);
-            if (tokenList == "")
+            if (tokenList == "" && maxNumLines > 1)
             {
                 // An empty list is seeded with maxNumLines-1 separators so that splitting yields
                 // exactly maxNumLines empty tokens; with 4 lines the stored value is
@@ -1203,7 +1203,7 @@ namespace Britetec.VidosLite.Viewer
                 for (int i = 1; i < maxNumLines; i++) tokenList += "@||@";
                 Config.SetString(name, tokenList); // @|| should not be inside 'id's (EDID contains @'s and |'s but unlikely to sequence @||@ together)
                 // The recursion ends because the value just saved has the right token count and is
-                // no longer empty when maxNumLines is above 1.
+                // no longer empty; with one line "" already is the one empty token.
                 return GetMonitorTokenOrder(name);
             }
             // Tokens are joined by the four-character sequence "@||@" rather than one character

@@ -32,6 +32,35 @@ namespace Britetec.VidosLite.Viewer
 
         private const uint FAVORITEACTIONPUSH = 15;
 
+        /// <summary>
+        /// Actions of the DCZ keyboard, named by the logical key value that starts them.
+        /// </summary>
+        public enum MessageId : uint
+        {
+            FAV = FAVORITEACTIONPUSH,   // favorite push
+            SHIFT = 16,                 // mode shift: favorite recall
+            FLIP_KEYBOARD = 32,
+            PRESETS = 38,
+            SALVOS = 39,
+            CONNECT = 42,               // connect salvo (cam lane)
+            HIGHLIGHT = 68,
+            LOCKKBD = 69
+        }
+
+        /// <summary>
+        /// Actions of the Intuikey keyboard; highlight and preset are the key codes that start them.
+        /// </summary>
+        public enum SelCmdType : uint
+        {
+            SEL_FAVORITE_STORE = FAVORITEACTIONPUSH,
+            SEL_FAVORITE = 16,
+            SEL_HIGHLIGHT = 32,         // key '<'
+            SEL_PRESET = 39,            // key 'C'
+            SEL_CONNECT_SALVO = 42,
+            SEL_MON_CAM = 68,           // camera to the current monitor
+            SEL_FAVORITE_DATA = SEL_MON_CAM // the same, to the monitor just highlighted
+        }
+
         private volatile bool m_abortRcpRequestSender = false;
         private object m_mutexRcpRequests = new object();
         private List<RcpRequest> m_rcpRequests = new List<RcpRequest>();

@@ -53,6 +53,12 @@ namespace Britetec.VidosLite.Viewer
 
             ExitTerminalMode = 0x88, // not a real message from the ls
 
+            // Names used by the display drawing code for the display messages above
+            DisplayClean = ClearDisplay,
+            DisplayRenderText = PrintSoftkey,
+            StatusDisplayRenderText = PrintStatus,
+            DisplayRenderFilledRectangle = Draw,
+
         }
         
         const int MaxTextLenSoftkey = 21;

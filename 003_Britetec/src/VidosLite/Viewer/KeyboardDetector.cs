@@ -12,7 +12,7 @@ namespace Britetec.VidosLite.Viewer
     /// s_mutexKeyboards. WMI events and Scan both change them, and attachment stays within
     /// numLicensedKeyboards.
     /// </summary>
-    public class KeyboardDetector
+    public partial class KeyboardDetector
     {      
         public enum MatrixKeyboardType { DCZ, Intui }
 
@@ -53,7 +53,7 @@ namespace Britetec.VidosLite.Viewer
             m_keyboardQuery = "SELECT * FROM Win32_PNPEntity WHERE PNPClass='Ports'";
 
             // With no config entry the limit is 0, so no keyboard is ever attached.
-            m_keyboardLicenseCount = (int)Britetec.Util.Config.GetInt32("numLicensedKeyboards", 0);
+            m_keyboardLicenseCount = (int)Config.GetInt32("numLicensedKeyboards", 0);
 
             // The map is static; clearing it keeps it in step with this instance's fresh index
             // pool.

@@ -16,10 +16,10 @@ namespace Britetec.VidosLite.Viewer
 
         public KeyboardLocker(string unlockPin = DefaultPin, double timeout_MilliSeconds = DefaultTimeoutMs)
         {
-            m_pin = Britetec.Util.Config.GetString("keyboard/password", unlockPin);
+            m_pin = Config.GetString("keyboard/password", unlockPin);
             // The config value is in minutes; the default parameter is in milliseconds, so 600000
             // ms gives 10.
-            m_timeoutMinutes = Britetec.Util.Config.GetInt32("keyboard/timeout", Convert.ToInt32(timeout_MilliSeconds) / 60000);
+            m_timeoutMinutes = Config.GetInt32("keyboard/timeout", Convert.ToInt32(timeout_MilliSeconds) / 60000);
 
             // One tick per 2 s, so 10 minutes gives 60000 * 10 / 2000 = 300 ticks. With no timeout
             // the counter still starts positive, so the locker reads as unlocked.
@@ -73,14 +73,14 @@ namespace Britetec.VidosLite.Viewer
 
         public void UpdatePassword()
         {
-            m_pin = Britetec.Util.Config.GetString("keyboard/password", DefaultPin);
+            m_pin = Config.GetString("keyboard/password", DefaultPin);
         }
 
         public void UpdateTimeout()
         {
             // The default here is 10 minutes, while the constructor derives its default from its
             // argument.
-            m_timeoutMinutes = Util.Config.GetInt32("keyboard/timeout", 10);
+            m_timeoutMinutes = Config.GetInt32("keyboard/timeout", 10);
             m_timer.Stop();
 
             if (m_timeoutMinutes > 0)

@@ -200,7 +200,7 @@ namespace Britetec.VidosLite.Viewer
 			{
 				try
 				{
-					if (stat.StatisticType == WEvleDex.StatisticTypeEnum.STATISTIC_RECORDING)
+					if (stat.StatisticType == WEvleDex.StatisticTypeEnum.steWindow)
 					{
 						if (stat.Avg != null)
 							res = (ulong)(double)stat.Avg;

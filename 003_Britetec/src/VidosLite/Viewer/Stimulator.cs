@@ -910,9 +910,9 @@ namespace Britetec.VidosLite.Viewer
                                     catch { videoStream = device.VideoInputs[connectInfo.Encoder.LineId].Stream; }
                                     try
                                     {
-                                        EvleDex.AudioChannelFlags audioChannelFlags = EvleDex.AudioChannelFlags.AudioChannel_None;
-                                        if (connectInfo.Encoder.Audio == true) audioChannelFlags |= EvleDex.AudioChannelFlags.AudioChannel_Media;
-                                        if (connectInfo.Encoder.AudioBackchannel == true) audioChannelFlags |= EvleDex.AudioChannelFlags.AudioChannel_Backchannel;
+                                        EvleDex.AudioChannelFlags audioChannelFlags = EvleDex.AudioChannelFlags.acfNone;
+                                        if (connectInfo.Encoder.Audio == true) audioChannelFlags |= EvleDex.AudioChannelFlags.acfIncludeAudio;
+                                        if (connectInfo.Encoder.AudioBackchannel == true) audioChannelFlags |= EvleDex.AudioChannelFlags.acfBackChannelAudio;
                                         videoOutputChannel.ConnectTo(videoStream, audioChannelFlags);
                                         ++m_numPendingConnects;
                                         disconnectOnFailOnly = false;
@@ -1012,7 +1012,7 @@ namespace Britetec.VidosLite.Viewer
                                     }
                                     else
                                     {
-                                        DigitalZoomPersistenceMode digitalZoomPersistenceMode = (DigitalZoomPersistenceMode)Config.GetInt32("digitalZoomPersistenceMode", (int)DigitalZoomPersistenceMode.Default);
+                                        DigitalZoomPersistenceMode digitalZoomPersistenceMode = (DigitalZoomPersistenceMode)Config.GetInt32("digitalZoomPersistenceMode", (int)DigitalZoomPersistenceMode.Ignore);
                                         if (digitalZoomPersistenceMode == DigitalZoomPersistenceMode.PerCameraKey)
                                         {
                                             string digitalZoom = Config.GetString(string.Format("streamDZSettings/ID_{0}/digitalZoom", encoderInfo.CameraIndex), "");
@@ -1467,7 +1467,7 @@ namespace Britetec.VidosLite.Viewer
                             {
                                 // RTSP unicast is forced, and the setter is only called when the
                                 // value actually differs.
-                                if (videoStream2.Protocol != EvleDex.StreamingProtocolEnum.StreamingProtocol_Rtsp) videoStream2.Protocol = EvleDex.StreamingProtocolEnum.StreamingProtocol_Rtsp;
+                                if (videoStream2.Protocol != EvleDex.StreamingProtocolEnum.speTCP) videoStream2.Protocol = EvleDex.StreamingProtocolEnum.speTCP;
                                 if (videoStream2.Multicast) videoStream2.Multicast = false;
                             }
                         }
@@ -1488,7 +1488,7 @@ namespace Britetec.VidosLite.Viewer
                             {
                                 // For file sources, session -1 is requested from the media
                                 // database.
-                                videoStream2 = device.MediaDatabase.GetMediaSession(-1).GetVideoStream();
+                                videoStream2 = device.MediaDatabase.GetMediaSession(-1, null).GetVideoStream();
                             }
                             catch
                             {
@@ -1498,10 +1498,10 @@ namespace Britetec.VidosLite.Viewer
                         else
                         {
                             videoStream2 = device.VideoInputs[1].Stream;
-                            videoStream2.Protocol = EvleDex.StreamingProtocolEnum.StreamingProtocol_Rtsp;
+                            videoStream2.Protocol = EvleDex.StreamingProtocolEnum.speTCP;
                         }
                     }
-                    if (videoStream2 != null) m_monitorWall.VideoOutputs[lineIndex2 + 1].Channels[(short)(coderIndex2 + 1)].ConnectTo(videoStream2);
+                    if (videoStream2 != null) m_monitorWall.VideoOutputs[lineIndex2 + 1].Channels[(short)(coderIndex2 + 1)].ConnectTo(videoStream2, EvleDex.AudioChannelFlags.acfNone);
                     // This is counted even when no stream was connected. In that case no
                     // connection event comes to decrement it, and later steps keep waiting.
                     ++m_numPendingConnects;
@@ -1805,7 +1805,7 @@ namespace Britetec.VidosLite.Viewer
                 // runs to the same report.
                 if (m_testReport == null)
                 {
-                    RenderingModeType renderingMode = (RenderingModeType)Config.GetInt32("renderingMode", (int)RenderingModeType.GPURendering);
+                    RenderingModeType renderingMode = (RenderingModeType)Config.GetInt32("renderingMode", (int)RenderingModeType.Default);
                     m_testSetupInfo = new CTQTestSetupInfo(MonitorWallCarrier.GetModel(), string.Format("0x{0:x8}", Config.GetUInt32("softwareVersion", 0)), horzTileAspect, vertTileAspect, renderingMode);
                     foreach (int lineId in displaysByLine.Keys)
                     {
@@ -2080,7 +2080,7 @@ namespace Britetec.VidosLite.Viewer
                             {
                                 try
                                 {
-                                    videoStream = device.MediaDatabase.GetMediaSession(-1).GetVideoStream();
+                                    videoStream = device.MediaDatabase.GetMediaSession(-1, null).GetVideoStream();
                                 }
                                 catch
                                 {
@@ -2088,7 +2088,7 @@ namespace Britetec.VidosLite.Viewer
                                 }
                             }
                             else videoStream = device.VideoInputs[1].Stream;
-                            if (videoStream != null) m_monitorWall.VideoOutputs[lineIndex + 1].Channels[(short)(videoIndex + 1)].ConnectTo(videoStream);
+                            if (videoStream != null) m_monitorWall.VideoOutputs[lineIndex + 1].Channels[(short)(videoIndex + 1)].ConnectTo(videoStream, EvleDex.AudioChannelFlags.acfNone);
                             ++m_numPendingConnects;
                         }
                     }
@@ -2188,7 +2188,7 @@ namespace Britetec.VidosLite.Viewer
                         {
                             try
                             {
-                                videoStream = device.MediaDatabase.GetMediaSession(-1).GetVideoStream();
+                                videoStream = device.MediaDatabase.GetMediaSession(-1, null).GetVideoStream();
                             }
                             catch
                             {
@@ -2196,7 +2196,7 @@ namespace Britetec.VidosLite.Viewer
                             }
                         }
                         else videoStream = device.VideoInputs[Math.Max(Math.Min(testSource.Line, device.VideoInputs.Count), 1)].Stream;
-                        if (videoStream != null) m_monitorWall.VideoOutputs[lineId].Channels[(short)coderId].ConnectTo(videoStream);
+                        if (videoStream != null) m_monitorWall.VideoOutputs[lineId].Channels[(short)coderId].ConnectTo(videoStream, EvleDex.AudioChannelFlags.acfNone);
                         ++m_numPendingConnects;
                     }
                     if (++m_testSalvoIndex[key] >= m_testSourceSalvos[m_testSalvoIds[key]].SourceIds.Length) m_testSalvoIndex[key] = 0;
@@ -2295,7 +2295,7 @@ namespace Britetec.VidosLite.Viewer
                         {
                             try
                             {
-                                videoStream = device.MediaDatabase.GetMediaSession(-1).GetVideoStream();
+                                videoStream = device.MediaDatabase.GetMediaSession(-1, null).GetVideoStream();
                             }
                             catch
                             {
@@ -2303,7 +2303,7 @@ namespace Britetec.VidosLite.Viewer
                             }
                         }
                         else videoStream = device.VideoInputs[Math.Max(Math.Min(testSource.Line, device.VideoInputs.Count), 1)].Stream;
-                        if (videoStream != null) m_monitorWall.VideoOutputs[lineId].Channels[(short)coderId].ConnectTo(videoStream);
+                        if (videoStream != null) m_monitorWall.VideoOutputs[lineId].Channels[(short)coderId].ConnectTo(videoStream, EvleDex.AudioChannelFlags.acfNone);
                         ++m_numPendingConnects;
                     }
                     if (++m_testSalvoIndex[key] >= m_testSourceSalvos[m_testSalvoIds[key]].SourceIds.Length) m_testSalvoIndex[key] = 0;
@@ -2420,7 +2420,7 @@ namespace Britetec.VidosLite.Viewer
             {
                 try
                 {
-                    if (recv.StatisticType == EvleDex.StatisticTypeEnum.StatisticAverage)
+                    if (recv.StatisticType == EvleDex.StatisticTypeEnum.steWindow)
                     {
                         // The average is truncated to a whole number.
                         if (recv.Avg != null) value = (UInt64)(double)recv.Avg;

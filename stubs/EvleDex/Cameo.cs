@@ -1,0 +1,146 @@
+// Stand-in for the video SDK's Cameo ActiveX control (EvleDex.CameoClass, CLSID of AxEvleDex.AxCameo),
+// compiled into Interop.EvleDex on Linux in place of the ComImport declaration. Why: the SDK's native
+// renderer is not in the tree and Mono's AxHost creates no ActiveX control; the AxHost stand-in
+// (stubs/AxHost) creates this class for the CLSID and has it paint. It renders no video: its
+// picture is a plain placeholder that names the source of the stream it was given, and a capture
+// saves that picture. A stream of the SDK stand-in is shown at once: VideoStatus reports the
+// connection (creConnected) and then the first frame. The video has no size (0 x 0) and no view.
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
+
+namespace EvleDex
+{
+    [Guid("DB74C0E8-23CB-4DF9-AEFC-8F2FFF087A16")]
+    public class CameoClass : Cameo
+    {
+        private string source;
+        private Size size;
+
+        public event _ICameoEvents_MouseActionEventHandler MouseAction;
+        public event _ICameoEvents_VideoStatusEventHandler VideoStatus;
+        public event _ICameoEvents_InformationChangedEventHandler InformationChanged;
+        public event _ICameoEvents_KeyActionEventHandler KeyAction;
+
+        public uint BackColor { get; set; }
+        public uint ForeColor { get; set; } = 0xFFFFFF;
+        public bool EnableContextMenu { get; set; }
+        public bool MouseEventsEnabled { get; set; }
+        public bool KeepAspectRatio { get; set; }
+        public ImageFormatEnum CaptureFormat { get; set; }
+        public int NativeVideoWidth => 0;
+        public int NativeVideoHeight => 0;
+        public object View => null;
+
+        /// <summary>
+        /// Whether the picture and the VCA overlay are frozen, as FreezeFrame set them.
+        /// </summary>
+        public bool FrozenVideo { get; private set; }
+        public bool FrozenVca { get; private set; }
+
+        public void SetVideoStream(object pDataStream)
+        {
+            DataStreamStandIn stream = pDataStream as DataStreamStandIn;
+            if (pDataStream != null && stream == null)
+                throw new ArgumentException("The source is not a stream of the video SDK.", nameof(pDataStream));
+            source = stream?.Source;
+            if (stream != null)
+                StandIn.Later(() =>
+                {
+                    VideoStatus?.Invoke(VideoStatusEnum.vseConnectionStatus, (int)ConnectResultEnum.creConnected, null);
+                    VideoStatus?.Invoke(VideoStatusEnum.vseFirstFrame, null, null);
+                });
+        }
+
+        public void ClearDisplay()
+        {
+            source = null;
+        }
+
+        public void FreezeFrame(bool Video, bool Vca)
+        {
+            FrozenVideo = Video;
+            FrozenVca = Vca;
+        }
+
+        /// <summary>
+        /// Saves the picture, at the size it was last painted, when a stream is shown.
+        /// </summary>
+        public bool CaptureSingleFrame(string FilePath)
+        {
+            if (source == null || size.IsEmpty)
+                return false;
+            using (Bitmap bitmap = new Bitmap(size.Width, size.Height))
+            {
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                    Paint(graphics, new Rectangle(Point.Empty, size));
+                bitmap.Save(FilePath, CaptureFormat == ImageFormatEnum.ifeJPEG ? ImageFormat.Jpeg : ImageFormat.Bmp);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Paints the placeholder: the background, and the name of the source shown.
+        /// </summary>
+        public void Paint(Graphics graphics, Rectangle bounds)
+        {
+            if (bounds.Width > 0 && bounds.Height > 0)
+                size = bounds.Size;
+            using (SolidBrush back = new SolidBrush(ColorTranslator.FromOle((int)BackColor)))
+            using (SolidBrush fore = new SolidBrush(ColorTranslator.FromOle((int)ForeColor)))
+            using (StringFormat centred = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+            {
+                graphics.FillRectangle(back, bounds);
+                if (source != null)
+                    graphics.DrawString(source, SystemFonts.DefaultFont, fore, bounds, centred);
+            }
+        }
+
+        stdole.IFontDisp ICameo.Font { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        uint ICameo.FillColor { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        short ICameo.BorderWidth { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        uint ICameo.BorderColor { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        object ICameo.VcaConfig => throw StandIn.Absent();
+        uint ICameo.ActiveBorderColor { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        uint ICameo.InactiveBorderColor { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        stdole.IPictureDisp ICameo.BackgroundPicture { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        uint ICameo.InfoBackColor { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        uint ICameo.InfoForeColor { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        stdole.IFontDisp ICameo.InfoFont { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        bool ICameo.EnableInWinPTZ { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        bool ICameo.Active { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        DateFormatEnum ICameo.DateFormat { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        bool ICameo.Use24HourTimeFormat { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        int ICameo.TextBackStyle { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        uint ICameo.TextBackColor { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        bool ICameo.DisplayPlayback { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        bool ICameo.CaptureDetails { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        RendererEnum ICameo.PreferredRenderer { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        bool ICameo.EnableOverlay { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        bool ICameo.EnableRendererFallback { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        bool ICameo.SnapVideoToWindow { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        short ICameo.VideoResolutionWidth => throw StandIn.Absent();
+        short ICameo.VideoResolutionHeight => throw StandIn.Absent();
+        short ICameo.VideoResolutionAspectX => throw StandIn.Absent();
+        short ICameo.VideoResolutionAspectY => throw StandIn.Absent();
+        CameoInformation ICameo.CameoInformation => throw StandIn.Absent();
+        TimeFormatEnum ICameo.TimeFormat { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        TimeZoneDisplayEnum ICameo.TimeZoneDisplay { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        CameoImageObject ICameo.ImageObject => throw StandIn.Absent();
+        OverlayModeEnum ICameo.OverlayMode { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        stdole.IPictureDisp ICameo.ConnectionLossPicture { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        stdole.IPictureDisp ICameo.GapPicture { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        ClickModeEnum ICameo.ClickMode { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        object ICameo.ObjectTracker => throw StandIn.Absent();
+        IImageAdjustments ICameo.ImageAdjustments => throw StandIn.Absent();
+        ITextOverlay ICameo.TextOverlay => throw StandIn.Absent();
+        bool ICameo.SupportFullscreenMode { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        void ICameo.DigitalZoom(short X, short Y, short W, short H) => throw StandIn.Absent();
+        void ICameo.SetMouseCursor(MouseCursorEnum CursorType) => throw StandIn.Absent();
+        void ICameo.SetMetaDataIcon(MetaDataIconEnum IconType, stdole.IPictureDisp pPicture) => throw StandIn.Absent();
+        void ICameo.AddIntermediateFilter(object pFilter) => throw StandIn.Absent();
+        void ICameo.SetMetaDataIconPosition(MetaDataIconEnum IconType, int XInPercent, int YInPercent) => throw StandIn.Absent();
+        void ICameo.SetMetaDataIcon2(MetaDataIconEnum IconType, stdole.IPictureDisp pPicture, int XInPercent, int YInPercent) => throw StandIn.Absent();
+    }
+}
