@@ -37,37 +37,6 @@ namespace Britetec.Tests
             "qoLQfhT0gYMtAtlz0UeP8PuEuioxJTAjBgkqhkiG9w0BCRUxFgQUFxI9yrBUap5wRQkwS7l57ehZHl8wLTAhMAkGBSsOAwIa" +
             "BQAEFGc1Sd/Ise4Si97varUeK/watU9lBAj0GQwOiaeEGA==";
 
-        /// <summary>
-        /// Hands the source to a tile's monitor and pumps the messages that carry the SDK's events
-        /// until the monitor leaves Idle.
-        /// </summary>
-        private static Monitor Show(string url)
-        {
-            Monitor monitor = new Monitor(new LayoutTile(1, new Size(320, 240), false));
-            monitor.Source = new SourceInfo { Url = url };
-            for (DateTime end = DateTime.Now.AddSeconds(10); monitor.State == DisplayStateEnum.Idle && DateTime.Now < end; Thread.Sleep(10))
-                Application.DoEvents();
-            return monitor;
-        }
-
-        [Fact]
-        public void TileShowsTheCameraAndTakesItsCommands()
-        {
-            Monitor monitor = Show("https://user:secret@127.0.0.1");
-
-            Assert.Equal(DisplayStateEnum.Display, monitor.State);
-            Assert.True(monitor.SetPreset(false, 3));
-            Assert.True(monitor.SetRelayState(1, true));
-            Assert.True(monitor.Freeze(true, false));
-            Assert.True(monitor.SetPlaybackSpeed(0, 50));
-        }
-
-        [Fact]
-        public void UrlWithoutHostEndsInConnectError()
-        {
-            Assert.Equal(DisplayStateEnum.ConnectError, Show("https://user:secret@").State);
-        }
-
         [Fact]
         public void ThermalOverloadTurnsLoadBalancingOff()
         {

@@ -533,7 +533,7 @@ namespace Britetec
 
                 // A file is a recording, so it plays from the device's media database.
                 if (url.ToLower().StartsWith("file"))
-                    StartPlayback(-1);
+                    StartPlayback(-1, 100);
                 else
                     StartLive();
             }
@@ -1358,18 +1358,19 @@ namespace Britetec
 
             try
             {
-                if (!EnterPlayback())
-                    return false;
-
-                if (steps != 0)
+                int speed = (steps != 0) ? 0 : playbackSpeed;
+                if (m_playbackController == null)
                 {
-                    m_playbackController.Step(m_playbackStream, steps);
-                    playbackSpeed = 0;
+                    if (!EnterPlayback(speed))
+                        return false;
                 }
-                else
+                else if (steps == 0)
                     m_playbackController.Play(playbackSpeed);
 
-                OnPlaybackSpeed(playbackSpeed);
+                if (steps != 0)
+                    m_playbackController.Step(m_playbackStream, steps);
+
+                OnPlaybackSpeed(speed);
                 return true;
             }
             catch (Exception ex)
@@ -1393,7 +1394,7 @@ namespace Britetec
                     return true;
                 }
 
-                if (!EnterPlayback())
+                if (!EnterPlayback(m_playbackSpeed))
                     return false;
                 return Seek(playbackTimeUtc);
             }
@@ -1415,7 +1416,7 @@ namespace Britetec
 
             try
             {
-                if (!EnterPlayback())
+                if (!EnterPlayback(m_playbackSpeed))
                     return false;
 
                 Time64 currentTime = m_playbackController.GetCurrentDisplayTime();
@@ -1523,14 +1524,14 @@ namespace Britetec
             return (m_liveStream != null) ? m_source.EncoderLine : -1;
         }
 
-        private bool EnterPlayback()
+        private bool EnterPlayback(int playbackSpeed)
         {
             if (m_playbackController != null)
                 return true;
             if (m_proxy == null || m_source == null)
                 return false;
 
-            StartPlayback(GetTrackId());
+            StartPlayback(GetTrackId(), playbackSpeed);
             return true;
         }
 
@@ -1538,7 +1539,7 @@ namespace Britetec
         /// Replaces the video with the recording of the track. Coming from live video, the playback
         /// starts at the time of the last live frame.
         /// </summary>
-        private void StartPlayback(int trackId)
+        private void StartPlayback(int trackId, int playbackSpeed)
         {
             m_playbackController = new PlaybackControllerClass();
             m_playbackControllerEvents = m_playbackController as _IPlaybackControllerEvents_Event;
@@ -1554,7 +1555,7 @@ namespace Britetec
 
                 if (m_liveStream != null && m_timeStampUtc != DateTime.MinValue)
                     Seek(m_timeStampUtc);
-                m_playbackController.Play(m_playbackSpeed);
+                m_playbackController.Play(playbackSpeed);
             }
             catch
             {
@@ -1567,6 +1568,7 @@ namespace Britetec
             }
 
             m_isPlayback = true;
+            m_playbackSpeed = playbackSpeed;
             FirePlaybackStateChanged();
             FirePlaybackSpeedChanged();
         }

@@ -4,7 +4,9 @@
 // (stubs/AxHost) creates this class for the CLSID and has it paint. It renders no video: its
 // picture is a plain placeholder that names the source of the stream it was given, and a capture
 // saves that picture. A stream of the SDK stand-in is shown at once: VideoStatus reports the
-// connection (creConnected) and then the first frame. The video has no size (0 x 0) and no view.
+// connection (creConnected) and then the first frame. Each picture painted is a frame: its size is
+// the video's size, and InformationChanged reports for it the source's name and the time of this
+// machine's clock. The video has no view.
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -29,8 +31,8 @@ namespace EvleDex
         public bool MouseEventsEnabled { get; set; }
         public bool KeepAspectRatio { get; set; }
         public ImageFormatEnum CaptureFormat { get; set; }
-        public int NativeVideoWidth => 0;
-        public int NativeVideoHeight => 0;
+        public int NativeVideoWidth => source == null ? 0 : size.Width;
+        public int NativeVideoHeight => source == null ? 0 : size.Height;
         public object View => null;
 
         /// <summary>
@@ -50,6 +52,7 @@ namespace EvleDex
                 {
                     VideoStatus?.Invoke(VideoStatusEnum.vseConnectionStatus, (int)ConnectResultEnum.creConnected, null);
                     VideoStatus?.Invoke(VideoStatusEnum.vseFirstFrame, null, null);
+                    RaiseInformationChanged(stream.Source);
                 });
         }
 
@@ -85,8 +88,17 @@ namespace EvleDex
         /// </summary>
         public void Paint(Graphics graphics, Rectangle bounds)
         {
-            if (bounds.Width > 0 && bounds.Height > 0)
+            if (bounds.Width > 0 && bounds.Height > 0 && bounds.Size != size)
+            {
                 size = bounds.Size;
+                if (source != null)
+                    StandIn.Later(() => VideoStatus?.Invoke(VideoStatusEnum.vseNativeVideoSizeChanged, null, null));
+            }
+            if (source != null)
+            {
+                string shown = source;
+                StandIn.Later(() => RaiseInformationChanged(shown));
+            }
             using (SolidBrush back = new SolidBrush(ColorTranslator.FromOle((int)BackColor)))
             using (SolidBrush fore = new SolidBrush(ColorTranslator.FromOle((int)ForeColor)))
             using (StringFormat centred = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
@@ -95,6 +107,15 @@ namespace EvleDex
                 if (source != null)
                     graphics.DrawString(source, SystemFonts.DefaultFont, fore, bounds, centred);
             }
+        }
+
+        /// <summary>
+        /// Reports the frame of the source's stream, unless another source is shown by now.
+        /// </summary>
+        private void RaiseInformationChanged(string shown)
+        {
+            if (shown == source)
+                InformationChanged?.Invoke(new CameoInformationStandIn(shown, DateTime.UtcNow));
         }
 
         stdole.IFontDisp ICameo.Font { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
@@ -142,5 +163,32 @@ namespace EvleDex
         void ICameo.AddIntermediateFilter(object pFilter) => throw StandIn.Absent();
         void ICameo.SetMetaDataIconPosition(MetaDataIconEnum IconType, int XInPercent, int YInPercent) => throw StandIn.Absent();
         void ICameo.SetMetaDataIcon2(MetaDataIconEnum IconType, stdole.IPictureDisp pPicture, int XInPercent, int YInPercent) => throw StandIn.Absent();
+    }
+
+    /// <summary>
+    /// The information of one frame: the name of its source, and the time it was shown (UTC) with
+    /// this machine's zone offset in minutes.
+    /// </summary>
+    internal sealed class CameoInformationStandIn : CameoInformation
+    {
+        public CameoInformationStandIn(string cameraName, DateTime time)
+        {
+            CameraName = cameraName;
+            Time = time;
+            TimeZoneOffset = (int)TimeZoneInfo.Local.GetUtcOffset(time).TotalMinutes;
+        }
+
+        public string CameraName { get; }
+        public DateTime Time { get; }
+        public int TimeZoneOffset { get; }
+
+        AuthenticityEnum ICameoInformation.AuthenticationStatus => throw StandIn.Absent();
+        string ICameoInformation.DeviceName => throw StandIn.Absent();
+        string ICameoInformation.MacAddress => throw StandIn.Absent();
+        string ICameoInformation.UniqueID => throw StandIn.Absent();
+        double ICameoInformation.CompressionRatio => throw StandIn.Absent();
+        int ICameoInformation.Coding => throw StandIn.Absent();
+        int ICameoInformation.Flags => throw StandIn.Absent();
+        bool ICameoInformation.Discontinuity => throw StandIn.Absent();
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in for the video SDK's Core coclass (EvleDex.CoreClass), compiled into Interop.EvleDex on
 // Linux in place of the ComImport declaration, which Mono can't create (no COM). The core's state is
 // global to the process, as the SDK's is: its load balancing switch, and its statistics, which hold
-// no samples because the stand-in decodes no video.
+// no samples because the stand-in decodes no video, but for the count of decoders: one for each video
+// output channel that shows a stream.
 using System.Collections.Generic;
 
 namespace EvleDex
@@ -34,7 +35,8 @@ namespace EvleDex
         }
 
         /// <summary>
-        /// A statistic without samples: the count is 0 and there is no average.
+        /// A statistic without samples: the count is 0 (the decoder count: the channels that show a
+        /// stream) and there is no average.
         /// </summary>
         private sealed class Statistic : IStatistic
         {
@@ -45,7 +47,7 @@ namespace EvleDex
 
             public string Name { get; }
             public StatisticTypeEnum StatisticType => StatisticTypeEnum.steUnknown;
-            public object SampleCount => 0UL;
+            public object SampleCount => Name == "core.decoder.video.totalNumDecoderInstances" ? (ulong)VideoOutputChannelStandIn.Sessions : 0UL;
             public object Avg => null;
 
             public void Reset()

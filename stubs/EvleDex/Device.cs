@@ -1,9 +1,10 @@
 // Stand-in for a device behind the video SDK's device proxies (EvleDex), compiled into Interop.EvleDex
 // on Linux. Why: the SDK's native COM server is not in the tree, and real devices are not rebuilt.
-// One stand-in device answers for each host (or file) that a proxy reaches: one video input (none for
-// a file) without audio, one relay, a media database, and the video outputs of this machine
-// (VideoOutputs.cs). It sends and decodes no video: a stream only names its source. What is set on
-// it (stream settings, relay state, preset) reads back as set.
+// One stand-in device answers for each host (or file) that a proxy reaches: one video input and one
+// audio input (none for a file), one relay, a media database without recordings, and the video
+// outputs of this machine (VideoOutputs.cs). It sends and decodes no video: a stream only names its
+// source. What is set on it (stream settings and volume, relay state, preset, camera speeds) reads
+// back as set.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,6 +18,7 @@ namespace EvleDex
         private static readonly Dictionary<string, DeviceStandIn> devices = new Dictionary<string, DeviceStandIn>(StringComparer.OrdinalIgnoreCase);
         private readonly VideoInputsStandIn videoInputs = new VideoInputsStandIn();
         private readonly RelaysStandIn relays = new RelaysStandIn();
+        private readonly AudioInputsStandIn audioInputs = new AudioInputsStandIn();
         private VideoOutputsStandIn videoOutputs;
 
         private DeviceStandIn(string name, string address, bool file)
@@ -24,7 +26,10 @@ namespace EvleDex
             Name = name;
             Address = address;
             if (!file)
+            {
                 videoInputs.Add(new VideoInputStandIn(this));
+                audioInputs.Add(new AudioInputStandIn(new DataStreamStandIn(name)));
+            }
             MediaDatabase = new MediaDatabaseStandIn(this);
             relays.Add(new RelayStandIn());
         }
@@ -34,7 +39,7 @@ namespace EvleDex
         public VideoInputs VideoInputs => videoInputs;
         public IMediaDatabase MediaDatabase { get; }
         public Relays Relays => relays;
-        public AudioInputs AudioInputs { get; } = new AudioInputsStandIn();
+        public AudioInputs AudioInputs => audioInputs;
         public VideoOutputs VideoOutputs => videoOutputs ?? (videoOutputs = new VideoOutputsStandIn());
 
         /// <summary>
@@ -121,6 +126,18 @@ namespace EvleDex
     {
     }
 
+    internal sealed class AudioInputStandIn : IAudioInput
+    {
+        public AudioInputStandIn(IDataStream stream)
+        {
+            Stream = stream;
+        }
+
+        public IDataStream Stream { get; }
+
+        string IAudioInput.Name => throw StandIn.Absent();
+    }
+
     internal sealed class RelayStandIn : Relay
     {
         private bool state;
@@ -184,10 +201,10 @@ namespace EvleDex
         public int Encoder { get; set; } = 1;
         public StreamingProtocolEnum Protocol { get; set; } = StreamingProtocolEnum.speUDP;
         public bool Multicast { get; set; }
+        public int Volume { get; set; }
 
         CodingEnum IDataStream.Coding { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
         object IDataStream.Filter { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
-        int IDataStream.Volume { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
         object IDataStream.MetaDataFilter { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
         bool IDataStream.EnableLipSync { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
         int IDataStream.KeyFrameMode { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
@@ -205,17 +222,33 @@ namespace EvleDex
         public void GotoPreset(int Preset) => this.Preset = Preset;
         public void SetPreset(int Preset) => this.Preset = Preset;
 
+        /// <summary>
+        /// The camera moves at up to 100 in each direction; the speeds it was given last (0: still).
+        /// </summary>
+        public int MaxAbsolutePanSpeed => 100;
+        public int MaxAbsoluteTiltSpeed => 100;
+        public int PanSpeed { get; private set; }
+        public int TiltSpeed { get; private set; }
+        public int ZoomSpeed { get; private set; }
+        public int IrisSpeed { get; private set; }
+        public int FocusSpeed { get; private set; }
+
+        public void PTZ(int PanSpeed, int TiltSpeed, int ZoomSpeed, PTZModeEnum Mode)
+        {
+            this.PanSpeed = PanSpeed;
+            this.TiltSpeed = TiltSpeed;
+            this.ZoomSpeed = ZoomSpeed;
+        }
+
+        public void Iris(int Speed) => IrisSpeed = Speed;
+        public void Focus(int Speed) => FocusSpeed = Speed;
+
         AuxCommands ICameraController.AuxCommands => throw StandIn.Absent();
         INameValuePairs ICameraController.Parameters => throw StandIn.Absent();
         BVIPGCACollection ICameraController.ModelNames => throw StandIn.Absent();
         bool ICameraController.IsControllable => throw StandIn.Absent();
-        int ICameraController.MaxAbsolutePanSpeed => throw StandIn.Absent();
         int ICameraController.MinAbsolutePanSpeed => throw StandIn.Absent();
-        int ICameraController.MaxAbsoluteTiltSpeed => throw StandIn.Absent();
         int ICameraController.MinAbsoluteTiltSpeed => throw StandIn.Absent();
-        void ICameraController.Iris(int Speed) => throw StandIn.Absent();
-        void ICameraController.Focus(int Speed) => throw StandIn.Absent();
-        void ICameraController.PTZ(int PanSpeed, int TiltSpeed, int ZoomSpeed, PTZModeEnum Mode) => throw StandIn.Absent();
         void ICameraController.SetController(string ModelName, string XmlConfig, int ComPortNumber) => throw StandIn.Absent();
         void ICameraController.SendData(byte[] Data, int DataLength) => throw StandIn.Absent();
         void ICameraController.SendData2(ref byte[] pData, int DataLength) => throw StandIn.Absent();
@@ -241,13 +274,65 @@ namespace EvleDex
             return new MediaSessionStandIn(new DataStreamStandIn(device.Name));
         }
 
+        public ISearchSession CreateSearchSession(SearchTypeEnum SearchType) => new SearchSessionStandIn();
+
         MediaDatabaseCapabilitiesEnum IMediaDatabase.Capabilities => throw StandIn.Absent();
-        ISearchSession IMediaDatabase.CreateSearchSession(SearchTypeEnum SearchType) => throw StandIn.Absent();
         int IMediaDatabase.EraseTrack(int TrackID, Time64 pStartTime, Time64 pEndTime, int Occurrence) => throw StandIn.Absent();
         int IMediaDatabase.ProtectTrack(int TrackID, Time64 StartTime, Time64 pEndTime, int Occurrence) => throw StandIn.Absent();
         int IMediaDatabase.UnprotectTrack(int TrackID, Time64 pStartTime, Time64 pEndTime, int Occurrence) => throw StandIn.Absent();
         int IMediaDatabase.PerformAuthentication(Time64 pStartTime, Time64 pEndTime) => throw StandIn.Absent();
         void IMediaDatabase.CancelOperation(int TransactionID) => throw StandIn.Absent();
+    }
+
+    /// <summary>
+    /// A search of a database without recordings: it finds nothing, and reports its completion
+    /// (progress 100) after Start has returned, unless Stop comes first. Its filters narrow nothing.
+    /// </summary>
+    internal sealed class SearchSessionStandIn : SearchSession
+    {
+        private bool started;
+
+        public event _ISearchSessionEvents_ProgressEventHandler Progress;
+        public event _ISearchSessionEvents_ResultAvailableEventHandler ResultAvailable;
+        public event _ISearchSessionEvents_TimelineAvailableEventHandler TimelineAvailable;
+        public event _ISearchSessionEvents_TrackAvailableEventHandler TrackAvailable;
+        public event _ISearchSessionEvents_VcaConfigResultAvailableEventHandler VcaConfigResultAvailable;
+        public event _ISearchSessionEvents_DataSizeResultAvailableEventHandler DataSizeResultAvailable;
+
+        public bool IsComplete { get; private set; }
+
+        public void AddEventFilter(EventTypeEnum EventType)
+        {
+        }
+
+        public void AddIdentifierFilter(int TrackID)
+        {
+        }
+
+        public void Start(int Timeout = 0)
+        {
+            started = true;
+            IsComplete = false;
+            StandIn.Later(() =>
+            {
+                if (!started)
+                    return;
+                IsComplete = true;
+                Progress?.Invoke(100, this);
+            });
+        }
+
+        public void Stop() => started = false;
+
+        SearchTypeEnum ISearchSession.SearchType => throw StandIn.Absent();
+        string ISearchSession.StringFilter { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        int ISearchSession.TimelineGranularity { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        Time64 ISearchSession.StartTimeFilter { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        Time64 ISearchSession.EndTimeFilter { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        bool ISearchSession.FirstAndLastOnly { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        VcaConfigData ISearchSession.VcaConfigDataFilter { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        void ISearchSession.ClearEventFilter() => throw StandIn.Absent();
+        void ISearchSession.ClearIdentifierFilter() => throw StandIn.Absent();
     }
 
     /// <summary>

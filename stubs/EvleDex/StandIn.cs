@@ -18,11 +18,16 @@ namespace EvleDex
 
         /// <summary>
         /// Runs an event later on the caller's context (the UI thread under a message loop, else the
-        /// thread pool), as the SDK's events arrive after the call that caused them has returned.
+        /// thread pool), as the SDK's events arrive after the call that caused them has returned. A
+        /// caller on an STA thread gets them through that thread's message loop, as from a COM object
+        /// created there, also before the thread has a control (Mono's loop then has a plain context).
         /// </summary>
         internal static void Later(Action raise)
         {
-            (SynchronizationContext.Current ?? new SynchronizationContext()).Post(_ => raise(), null);
+            SynchronizationContext context = SynchronizationContext.Current;
+            if (Thread.CurrentThread.GetApartmentState() == ApartmentState.STA && !(context is System.Windows.Forms.WindowsFormsSynchronizationContext))
+                context = new System.Windows.Forms.WindowsFormsSynchronizationContext();
+            (context ?? new SynchronizationContext()).Post(_ => raise(), null);
         }
     }
 }

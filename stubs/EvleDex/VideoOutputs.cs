@@ -87,6 +87,13 @@ namespace EvleDex
         public event _IVideoOutputChannelEvents_ConnectionEventHandler Connection;
         public event _IVideoOutputChannelEvents_DisconnectionEventHandler Disconnection;
 
+        private static int sessions;
+
+        /// <summary>
+        /// The channels of all stand-in devices that show a stream.
+        /// </summary>
+        internal static int Sessions => sessions;
+
         public short Index { get; }
         public IMediaSession MediaSession { get; private set; }
 
@@ -99,6 +106,8 @@ namespace EvleDex
             DataStreamStandIn stream = pVideoSource as DataStreamStandIn;
             if (stream == null)
                 throw new ArgumentException("The source is not a stream of the video SDK.", nameof(pVideoSource));
+            if (MediaSession == null)
+                System.Threading.Interlocked.Increment(ref sessions);
             IMediaSession session = MediaSession = new MediaSessionStandIn(stream);
             StandIn.Later(() => Connection?.Invoke(session));
         }
@@ -108,7 +117,10 @@ namespace EvleDex
             IMediaSession session = MediaSession;
             MediaSession = null;
             if (session != null)
+            {
+                System.Threading.Interlocked.Decrement(ref sessions);
                 StandIn.Later(() => Disconnection?.Invoke(session, 0));
+            }
         }
 
         string IVideoOutputChannel.Name => throw StandIn.Absent();

@@ -2,10 +2,16 @@
 // System.Management throws NotImplementedException from every query and watcher, and Linux has
 // no WMI. These types answer as WMI does on a machine with nothing to report: every searcher
 // and class returns an empty collection and the event watchers never fire, so the viewer's own
-// "not found" paths run. Declared in the assembly, they take precedence over Mono's (CS0436).
+// "not found" paths run. The one exception is Win32_NetworkAdapterConfiguration, which this
+// machine can tell: it lists the network adapters that are up with IPv4 (addresses, subnet masks,
+// gateways, MAC address), as WMI lists those with IPEnabled. Declared in the assembly, these types
+// take precedence over Mono's (CS0436).
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
 
 namespace System.Management
 {
@@ -44,6 +50,13 @@ namespace System.Management
     public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private readonly List<ManagementBaseObject> m_objects = new List<ManagementBaseObject>();
+
+        internal ManagementObjectCollection() { }
+
+        internal ManagementObjectCollection(IEnumerable<ManagementBaseObject> objects)
+        {
+            m_objects.AddRange(objects);
+        }
 
         public ManagementObjectEnumerator GetEnumerator()
         {
@@ -95,7 +108,12 @@ namespace System.Management
 
     public class ObjectQuery
     {
-        public ObjectQuery(string queryString) { }
+        public ObjectQuery(string queryString)
+        {
+            QueryString = queryString;
+        }
+
+        public string QueryString { get; private set; }
     }
 
     public class WqlEventQuery : ObjectQuery
@@ -109,11 +127,38 @@ namespace System.Management
 
         public ManagementObjectSearcher(string scope, string queryString) : this(new ObjectQuery(queryString)) { }
 
-        public ManagementObjectSearcher(ObjectQuery query) { }
+        public ManagementObjectSearcher(ObjectQuery query)
+        {
+            m_query = query;
+        }
 
         public ManagementObjectCollection Get()
         {
+            if (m_query.QueryString.IndexOf("Win32_NetworkAdapterConfiguration", StringComparison.OrdinalIgnoreCase) >= 0)
+                return new ManagementObjectCollection(GetNetworkAdapterConfigurations());
             return new ManagementObjectCollection();
+        }
+
+        private readonly ObjectQuery m_query;
+
+        private static IEnumerable<ManagementBaseObject> GetNetworkAdapterConfigurations()
+        {
+            foreach (NetworkInterface adapter in NetworkInterface.GetAllNetworkInterfaces())
+            {
+                if (adapter.OperationalStatus != OperationalStatus.Up || adapter.NetworkInterfaceType == NetworkInterfaceType.Loopback)
+                    continue;
+                IPInterfaceProperties properties = adapter.GetIPProperties();
+                UnicastIPAddressInformation[] addresses = properties.UnicastAddresses.Where(a => a.Address.AddressFamily == AddressFamily.InterNetwork).ToArray();
+                if (addresses.Length == 0)
+                    continue;
+                ManagementObject configuration = new ManagementObject();
+                configuration["IPAddress"] = addresses.Select(a => a.Address.ToString()).ToArray();
+                configuration["IPSubnet"] = addresses.Select(a => a.IPv4Mask.ToString()).ToArray();
+                string[] gateways = properties.GatewayAddresses.Where(g => g.Address.AddressFamily == AddressFamily.InterNetwork).Select(g => g.Address.ToString()).ToArray();
+                configuration["DefaultIPGateway"] = gateways.Length > 0 ? gateways : null;
+                configuration["MACAddress"] = string.Join(":", adapter.GetPhysicalAddress().GetAddressBytes().Select(b => b.ToString("X2")));
+                yield return configuration;
+            }
         }
 
         public void Dispose() { }

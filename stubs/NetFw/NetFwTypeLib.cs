@@ -1,9 +1,12 @@
 // Stand-in for NetFwTypeLib, the COM interop of the Windows firewall (HNetCfg.FwPolicy2), which
 // is not there to reference on this machine. It declares the members the viewer reads and a
-// policy that keeps its rules in memory. NetUtilVL still creates the policy by its ProgID, so on
-// Windows and under Mono its firewall query ends in its own error handling, as before.
+// policy that keeps the rules of the process in memory, as the firewall keeps those of the machine:
+// every policy object sees the same rules. NetUtilVL creates the policy by its ProgID; under Mono
+// stubs/Mono/ProgId.cs finds this class by the ProgID it carries, while on Windows the ProgID still
+// names the system's COM class.
 using System.Collections;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 
 namespace NetFwTypeLib
 {
@@ -88,13 +91,14 @@ namespace NetFwTypeLib
     /// Firewall policy whose rules live in memory; CurrentProfileTypes is a bit mask of
     /// domain (1), private (2) and public (4).
     /// </summary>
+    [ProgId("HNetCfg.FwPolicy2")]
     public class NetFwPolicy2Class : INetFwPolicy2
     {
-        private readonly RuleList m_rules = new RuleList();
+        private static readonly RuleList s_rules = new RuleList();
 
         public int CurrentProfileTypes { get; set; } = 2;
 
-        public INetFwRules Rules { get { return m_rules; } }
+        public INetFwRules Rules { get { return s_rules; } }
 
         private class RuleList : INetFwRules
         {

@@ -46,9 +46,8 @@ namespace Britetec.Util
                 try
                 {
                     string dir = Britetec.VidosLite.Config.LogDir;
-                    // Config.Init creates the folder; until then only the console gets the line.
-                    if (Directory.Exists(dir))
-                        File.AppendAllText(dir + "\\" + c_fileName, line + Environment.NewLine);
+                    Directory.CreateDirectory(dir);
+                    File.AppendAllText(dir + "\\" + c_fileName, line + Environment.NewLine);
                 }
                 catch
                 {

@@ -99,12 +99,14 @@ namespace Britetec.VidosLite
                     }
                     else
                     {
-                        PropertyItem propertyItem = m_gifImage.GetPropertyItem(PropertyTagFrameDelay);
                         for (int i = 0; i < FrameCount; i++)
                         {
                             // Each delay is a 4-byte integer in hundredths of a second, so a
-                            // stored 5 becomes 50 ms.
-                            int frameDelay = BitConverter.ToInt32(propertyItem.Value, i * 4) * 10;
+                            // stored 5 becomes 50 ms. GDI+ lists the delays of all frames, while
+                            // libgdiplus (Mono) holds only the delay of the active frame.
+                            m_gifImage.SelectActiveFrame(m_dimension, i);
+                            PropertyItem propertyItem = m_gifImage.GetPropertyItem(PropertyTagFrameDelay);
+                            int frameDelay = BitConverter.ToInt32(propertyItem.Value, Math.Min(i * 4, propertyItem.Value.Length - 4)) * 10;
                             DurationMs += frameDelay;
                         }
                         Logger.Log(Logger.LogType.Info, "Animated gif duration {0}ms, frame count {1}, frame delay {2}ms, size {3}x{4}", DurationMs, FrameCount, FrameDelayMs, m_gifImage.Width, m_gifImage.Height);

@@ -267,7 +267,7 @@ namespace Britetec.VidosLite
 
         private static void SetDnsServerIPsSync()
         {
-            if (LicenseManager.GetInstance().GetLicenseCount(LicenseManager.LicenseType.MIVOTRADevice) <= 0 ||
+            if (LicenseManager.GetInstance().GetLicenseCount(LicenseManager.LicenseType.MIVOTRADevice) <= 0 &&
                 LicenseManager.GetInstance().GetLicenseCount(LicenseManager.LicenseType.IxdalinDevice) <= 0)
                 return;
 

@@ -53,8 +53,9 @@ namespace Britetec.VidosLite.Viewer
     public override void CreateSerialPortForKbd(string portName)
     {
       // Any previous port is closed first, so calling this again reopens the port on the new name
-      // instead of leaking the old one.
-      RemoveSerialPortForKbd();
+      // instead of leaking the old one. A new handler has none: removing would stop its matrix
+      // controller.
+      if (m_serialPort != null) RemoveSerialPortForKbd();
       lock (m_spMutex)
       {
         try

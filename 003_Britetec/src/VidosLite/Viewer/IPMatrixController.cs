@@ -37,8 +37,8 @@ namespace Britetec.VidosLite.Viewer
         /// </summary>
         public enum MessageId : uint
         {
-            FAV = FAVORITEACTIONPUSH,   // favorite push
-            SHIFT = 16,                 // mode shift: favorite recall
+            FAV = FAVORITEACTIONPUSH,   // favorite key: load the favorite (FAVORITEPUSH)
+            SHIFT = 16,                 // mode shift: store the favorite (FAVORITERECALL)
             FLIP_KEYBOARD = 32,
             PRESETS = 38,
             SALVOS = 39,
@@ -52,8 +52,8 @@ namespace Britetec.VidosLite.Viewer
         /// </summary>
         public enum SelCmdType : uint
         {
-            SEL_FAVORITE_STORE = FAVORITEACTIONPUSH,
-            SEL_FAVORITE = 16,
+            SEL_FAVORITE = FAVORITEACTIONPUSH, // "Select Favorite": load (FAVORITEPUSH)
+            SEL_FAVORITE_STORE = 16,    // "Store Favorite": store (FAVORITERECALL)
             SEL_HIGHLIGHT = 32,         // key '<'
             SEL_PRESET = 39,            // key 'C'
             SEL_CONNECT_SALVO = 42,

@@ -115,11 +115,11 @@ namespace Britetec.VidosLite.Viewer
         }
         /// <summary>
         /// Any existing port is removed first, so calling this twice reopens cleanly instead of
-        /// leaking a port.
+        /// leaking a port. A new handler has none: removing would stop its matrix controller.
         /// </summary>
         public override void CreateSerialPortForKbd(string portName)
         {
-            RemoveSerialPortForKbd();
+            if (m_serialPort != null) RemoveSerialPortForKbd();
 
             lock (m_spMutex)
             {
@@ -165,9 +165,8 @@ namespace Britetec.VidosLite.Viewer
                 {
                     if (m_intuiKbd != null)
                     {
-                        // Terminal mode exited.
-                        m_intuiKbd.SendMessageToKbd(
-                            new IntuiKeyboardMsg(IntuiKeyboardMsg.MsgType.ExitTerminalMode));
+                        // Terminal mode exited: written at once, as the port closes below.
+                        WriteSerialData(IntuiKeyboardMsg.ExitTerminalMode, 0, IntuiKeyboardMsg.ExitTerminalMode.Length);
 
                         // Explicit dispose would be another option
                         m_intuiKbd = null;

@@ -59,7 +59,7 @@ namespace Britetec.VidosLite.Viewer
 		private const uint CONTEXT_MENU_MODE_RENDERING					= 0x00080000;
 		private const uint CONTEXT_MENU_MODE_ZOOM						= 0x00100000;
 		private const uint CONTEXT_MENU_MODE_DIGITALZOOM_PERSISTENCE	= 0x00200000;
-		private const uint CONTEXT_MENU_MODE_TEXT_OVERLAY				= 0x00800000;
+		private const uint CONTEXT_MENU_MODE_TEXT_OVERLAY				= 0x00400000;
 		private const uint CONTEXT_MENU_MODE_VCAPLUGIN_OVERLAY			= 0x00800000;
 		private const uint CONTEXT_MENU_MODE_INSIGHTS_OVERLAY			= 0x01000000;
 		private const uint CONTEXT_MENU_MODE_HARDWARE_DECODING			= 0x02000000;

@@ -50,6 +50,7 @@ namespace Britetec.VidosLite.Viewer
             s_uiContext = new WindowsFormsSynchronizationContext();
 
             Logger.Log(Logger.LogType.Info, "Viewer starting");
+            rcpplus.StandInDevice.Log = line => Logger.Log(Logger.LogType.Info, "{0}", line);
             if (!Config.Init())
                 Logger.Log(Logger.LogType.Error, "Failed to open the configuration in {0}", Config.GetConfDir());
 
@@ -59,7 +60,8 @@ namespace Britetec.VidosLite.Viewer
             Config.SetUInt32("softwareVersion", device.MonitorWallSoftwareVersionUint32, false);
 
             s_licenseManager = LicenseManager.GetInstance();
-            Logger.Log(Logger.LogType.Info, "Licences: {0}", s_licenseManager.GetLicenseInfoLong());
+            string licenseInfo = s_licenseManager.GetLicenseInfoLong();
+            Logger.Log(Logger.LogType.Info, "Licences: {0}", licenseInfo == "" ? "none" : licenseInfo);
             IsEmbeddedDevice = s_licenseManager.GetLicenseCount(LicenseManager.LicenseType.MIVOTRADevice) > 0 ||
                                s_licenseManager.GetLicenseCount(LicenseManager.LicenseType.IxdalinDevice) > 0;
             Config.SetInt32("numLicensedKeyboards", s_licenseManager.GetLicenseCount(LicenseManager.LicenseType.MatrixKeyboard), false);
@@ -81,7 +83,7 @@ namespace Britetec.VidosLite.Viewer
             TemperatureInfo = s_temperatureRegulator;
             s_loadChecker = new LoadChecker(s_frameRateLimitHz, 1000);
             LoadInfo = s_loadChecker;
-            MemoryInfo = new IMemoryInfo();
+            MemoryInfo = new MemoryChecker();
         }
 
         /// <summary>
@@ -290,7 +292,7 @@ namespace Britetec.VidosLite.Viewer
             if (s_shutdownStarted)
                 return;
             s_shutdownStarted = true;
-            Logger.Log(Logger.LogType.Info, "Viewer {0}: {1}", restart ? "restarting" : "shutting down", s_runtimeEndReason);
+            Logger.Log(Logger.LogType.Info, "Viewer {0}: {1}", restart ? "restarting" : "shutting down", s_runtimeEndReason == "" ? "no reason given" : s_runtimeEndReason);
 
             if (s_udpServer != null)
                 s_udpServer.Close();

@@ -62,6 +62,7 @@ namespace Britetec.VidosLite.Viewer
                         process.StartInfo.RedirectStandardOutput = true;
                         process.StartInfo.Verb = "runas";
                         process.StartInfo.CreateNoWindow = true;
+                        Logger.Log(Logger.LogType.Warning, "Rebooting: {0} {1}", process.StartInfo.FileName, process.StartInfo.Arguments);
                         process.Start();
                     }
                 }

@@ -275,6 +275,81 @@ namespace Britetec.VidosLite.Viewer
             m_mitaLiaFrameRateLimitHz = mitaLiaFrameRateLimitHz;
             m_timer.Interval = 1000; // 1s
             m_timer.Tick += new EventHandler(Timer_Tick);
+            m_deviceConnectorEvents.ConnectResult += new EvleDex._IDeviceConnectorEvents_ConnectResultEventHandler(DeviceConnector_ConnectResult);
+            m_deviceConnector.ConnectAsync(m_monitorWallUrl, "GCA.VIP.DeviceProxy");
+        }
+
+        /// <summary>
+        /// The monitor wall comes first: its channels are watched, then the test's devices are
+        /// connected. The timer starts once every one of them has answered. A device that answers
+        /// later (a salvo camera) takes over the tiles that wait for it.
+        /// </summary>
+        private void DeviceConnector_ConnectResult(EvleDex.ConnectResultEnum connectResult, string url, EvleDex.IDeviceProxy proxy)
+        {
+            bool connected = (connectResult == EvleDex.ConnectResultEnum.creConnected) && (proxy != null);
+            if (!connected) Logger.Log(Logger.LogType.Warning, "Stimulator failed to connect {0}: {1}", url, connectResult);
+            if (url == m_monitorWallUrl)
+            {
+                if (!connected) return;
+                m_monitorWall = proxy;
+                foreach (EvleDex.VideoOutput videoOutput in m_monitorWall.VideoOutputs)
+                {
+                    foreach (EvleDex.IVideoOutputChannel videoOutputChannel in videoOutput.Channels)
+                    {
+                        EvleDex._IVideoOutputChannelEvents_Event videoOutputChannelEvents = (EvleDex._IVideoOutputChannelEvents_Event)videoOutputChannel;
+                        videoOutputChannelEvents.Connection += new EvleDex._IVideoOutputChannelEvents_ConnectionEventHandler(VideoOutputChannel_Connection);
+                        videoOutputChannelEvents.Disconnection += new EvleDex._IVideoOutputChannelEvents_DisconnectionEventHandler(VideoOutputChannel_Disconnection);
+                        m_videoOutputChannels.Add(videoOutputChannel);
+                        m_videoOutputChannelsEvents.Add(videoOutputChannelEvents);
+                    }
+                }
+                if (m_writeLog)
+                {
+                    try { CreateTestExamples(Config.LogDir + "\\TestExamples"); }
+                    catch (Exception e) { if (m_logWriter != null) m_logWriter.WriteLine("Error: Failed to create test examples: " + e.Message); }
+                }
+                foreach (List<string> urls in m_deviceUrls)
+                {
+                    foreach (string deviceUrl in urls)
+                    {
+                        ++m_numExpectedConnections;
+                        m_deviceConnector.ConnectAsync(deviceUrl, m_progIds[deviceUrl]);
+                    }
+                }
+            }
+            else
+            {
+                lock (m_salvoMutex)
+                {
+                    ++m_numConnections;
+                    m_connecting[url] = false;
+                    if (connected) m_devices[url] = proxy;
+                    else if (m_logWriter != null) m_logWriter.WriteLine("Error: Failed to connect " + url);
+                    if (url == m_vocsRtpClientUrl) m_vocsRtpClient = proxy;
+                    foreach (int lineId in m_vocsRtspClientUrls.Keys)
+                    {
+                        foreach (int coderId in m_vocsRtspClientUrls[lineId].Keys)
+                        {
+                            if (m_vocsRtspClientUrls[lineId][coderId] != url) continue;
+                            if (!m_vocsRtspClients.ContainsKey(lineId)) m_vocsRtspClients[lineId] = new SortedDictionary<int, EvleDex.IDeviceProxy>();
+                            m_vocsRtspClients[lineId][coderId] = proxy;
+                        }
+                    }
+                    Dictionary<int, Dictionary<int, ConnectInfo>> pendingConnectInfos;
+                    if (m_pendingConnectInfos.TryGetValue(url, out pendingConnectInfos))
+                    {
+                        m_pendingConnectInfos.Remove(url);
+                        foreach (Dictionary<int, ConnectInfo> coderConnectInfos in pendingConnectInfos.Values)
+                        {
+                            foreach (ConnectInfo connectInfo in coderConnectInfos.Values)
+                            {
+                                if (connected) ConnectVideo(connectInfo, false);
+                            }
+                        }
+                    }
+                }
+            }
+            if (m_numConnections >= m_numExpectedConnections) m_timer.Start();
         }
 
         private string GetTimeStamp()
@@ -298,7 +373,7 @@ namespace Britetec.VidosLite.Viewer
                     testSource.ProgId = "GCA.VIP.DeviceProxy";
                     testSource.Line = -1;
                     testSource.Coder = 0;
-                    testSource.Id = fileName.Substring(fileName.LastIndexOf("\\") + 1).Replace(".mp4", "");
+                    testSource.Id = fileName.Substring(fileName.Replace('/', '\\').LastIndexOf("\\") + 1).Replace(".mp4", "");
                     testSource.Serialize(examplesDirectoryName);
                     sourceIds.Add(testSource.Id);
                 }
@@ -428,7 +503,7 @@ namespace Britetec.VidosLite.Viewer
                     string[] fileNames = Directory.GetFiles(m_testDirectoryName, "*.xml");
                     foreach (string fileName in fileNames)
                     {
-                        int startPos = fileName.LastIndexOf("\\") + 1;
+                        int startPos = fileName.Replace('/', '\\').LastIndexOf("\\") + 1;
                         int endPos = fileName.IndexOf("_", startPos) - 1;
                         if ((startPos > 0) && (endPos > startPos))
                         {
@@ -651,6 +726,7 @@ namespace Britetec.VidosLite.Viewer
                         return;
                     }
                 }
+                else if (m_logWriter != null) { m_logWriter.WriteLine("Error: Failed to deserialize test control file " + testControlFileName); m_logWriter.Flush(); }
             }
             catch
             {

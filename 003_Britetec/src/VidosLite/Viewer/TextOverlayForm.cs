@@ -20,7 +20,7 @@ namespace Britetec.VidosLite.Viewer
 		public TextOverlayForm()
 		{
 			InitializeComponent();
-			LabelText = new Label();
+			LabelText = new StampLabel();
 			LabelText.AutoSize = false;
 			LabelText.TextAlign = ContentAlignment.MiddleCenter;
 			// The stamp code disposes the font before it sets a new one, so each label owns its font.
@@ -89,6 +89,25 @@ namespace Britetec.VidosLite.Viewer
 					format.Alignment = StringAlignment.Center;
 					format.LineAlignment = StringAlignment.Center;
 					e.Graphics.DrawString(LabelText.Text, LabelText.Font, foreBrush, LabelText.Bounds, format);
+				}
+			}
+		}
+
+		/// <summary>
+		/// A label that draws its text centred and clipped to its bounds, as the Windows label does.
+		/// Mono's label leaves out a line taller than the label, and the time stamp's label is only
+		/// as tall as its font's pixel size.
+		/// </summary>
+		private sealed class StampLabel : Label
+		{
+			protected override void OnPaint(PaintEventArgs e)
+			{
+				using (SolidBrush foreBrush = new SolidBrush(ForeColor))
+				using (StringFormat format = new StringFormat())
+				{
+					format.Alignment = StringAlignment.Center;
+					format.LineAlignment = StringAlignment.Center;
+					e.Graphics.DrawString(Text, Font, foreBrush, ClientRectangle, format);
 				}
 			}
 		}

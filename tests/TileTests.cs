@@ -1,0 +1,181 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Britetec.VidosLite;
+using Britetec.VidosLite.Viewer;
+using EvleDex;
+using Xunit;
+
+namespace Britetec.Tests
+{
+    /// <summary>
+    /// Video in a tile: a main form is opened for a line as the carrier opens a licensed one (debug
+    /// mode 1 keeps the watchdog unarmed), and its first tile is given a source of the video SDK's
+    /// stand-in (stubs/EvleDex).
+    /// </summary>
+    public class TileTests
+    {
+        private const string Camera = "https://user:secret@127.0.0.1";
+
+        /// <summary>
+        /// Pumps the messages that carry the SDK's events until done() holds, for 10 s at most.
+        /// </summary>
+        private static bool Pump(Func<bool> done)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(10); !done() && DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                Application.DoEvents();
+            return done();
+        }
+
+        private static Monitor MonitorOf(LayoutTile tile)
+        {
+            return tile.Controls.OfType<Monitor>().Single();
+        }
+
+        private static LayoutTile Connect(MainForm form, string url, int flags)
+        {
+            form.Show();
+            LayoutTile tile = form.LayoutManagerInstance.GetTileByCoderId(1);
+            tile.ConnectVideo(url, 0, 1, flags, true, "", 0, 0, 0, 0, 0, 0, 0, "", "");
+            Pump(() => MonitorOf(tile).State != DisplayStateEnum.Idle);
+            return tile;
+        }
+
+        private static object StateOf(object standIn, string name)
+        {
+            return standIn.GetType().GetProperty(name).GetValue(standIn);
+        }
+
+        [Fact]
+        public void TileShowsItsSourceUntilItIsEmptied()
+        {
+            using (MainForm form = new MainForm(new Rectangle(0, 0, 640, 480), 1, true, false, 1))
+            {
+                LayoutTile tile = Connect(form, Camera, 0);
+                Monitor monitor = MonitorOf(tile);
+                List<int> disconnected = new List<int>();
+                LayoutTile.TileDisconnectedDelegate onDisconnected = (lineId, coderId) => disconnected.Add(coderId);
+
+                Assert.Equal(DisplayStateEnum.Display, monitor.State);
+                Assert.IsType<MitaLiaDisplay>(monitor.CurrentControl);
+                // The video's size (the picture painted) is that of a tile of a 640 x 480 screen.
+                Assert.True(Pump(() => tile.VideoMemoryLoad == (int)VideoMemoryCostIndicator.SubHD));
+                Assert.Equal(tile.VideoMemoryLoad, form.LayoutManagerInstance.VideoMemoryLoad);
+
+                LayoutTile.TileDisconnected += onDisconnected;
+                tile.Disconnect(true);
+                LayoutTile.TileDisconnected -= onDisconnected;
+
+                Assert.IsType<EmptyDisplay>(monitor.CurrentControl);
+                Assert.Null(tile.Source);
+                Assert.Equal(new[] { 1 }, disconnected);
+                Assert.Equal(0, tile.VideoMemoryLoad);
+            }
+        }
+
+        [Fact]
+        public void UrlWithoutHostEndsInConnectError()
+        {
+            using (MainForm form = new MainForm(new Rectangle(0, 0, 640, 480), 1, true, false, 1))
+                Assert.Equal(DisplayStateEnum.ConnectError, MonitorOf(Connect(form, "https://user:secret@", 0)).State);
+        }
+
+        [Fact]
+        public void TileCommandsReachTheSdkAndReturnItsResults()
+        {
+            using (MainForm form = new MainForm(new Rectangle(0, 0, 640, 480), 1, true, false, 1))
+            {
+                // The program's start creates the videos folder.
+                Directory.CreateDirectory(Config.GetVideosDir());
+                string[] videos = Directory.GetFiles(Config.GetVideosDir());
+                // Flag 2048 asks for the audio of the line.
+                LayoutTile tile = Connect(form, Camera, 2048);
+                CameoClass cameo = (CameoClass)MonitorOf(tile).AxCameoControl.GetOcx();
+                IDeviceProxy device = new DeviceConnectorClass().Connect(Camera, "GCA.VIP.DeviceProxy");
+                ICameraController camera = device.VideoInputs[1].CameraController;
+                IDataStream live = tile.Source.VideoDataStream;
+
+                Assert.True(tile.SetPTZIF(0.5, -2, 0.25, 0, 0));
+                Assert.Equal(new object[] { 50, -100, 25 }, new[] { "PanSpeed", "TiltSpeed", "ZoomSpeed" }.Select(name => StateOf(camera, name)));
+                tile.StopPTZIF();
+                Assert.Equal(0, StateOf(camera, "PanSpeed"));
+                Assert.True(tile.SetPreset(true, 7));
+                Assert.Equal(7, StateOf(camera, "Preset"));
+                Assert.True(tile.SetRelayState(1, true));
+                Assert.True(device.Relays[1].GetState());
+                Assert.False(tile.SetRelayState(2, true));
+                Assert.True(tile.NotifyPTZKeyboardEvent(1));
+                Assert.Equal(100, tile.Source.AudioDataStream.Volume);
+                tile.Mute(true);
+                Assert.Equal(0, tile.Source.AudioDataStream.Volume);
+
+                Assert.True(tile.Freeze(false, true));
+                Assert.True(cameo.FrozenVca && !cameo.FrozenVideo);
+                Assert.True(tile.SetRecordingMode(1));
+                Assert.True(tile.SetRecordingMode(0));
+                string[] recorded = Directory.GetFiles(Config.GetVideosDir(), "Line1_Tile1_*.mp4").Except(videos).ToArray();
+                Array.ForEach(recorded, File.Delete);
+                Assert.Single(recorded);
+
+                DateTime timeStampUtc;
+                int localTimeOffsetS;
+                Bitmap snapshot;
+                Assert.True(Pump(() => cameo.NativeVideoWidth > 0));
+                tile.GetSnapshot(out timeStampUtc, out localTimeOffsetS, out snapshot);
+                Assert.Equal(new Size(cameo.NativeVideoWidth, cameo.NativeVideoHeight), snapshot.Size);
+                Assert.InRange(timeStampUtc, DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow);
+
+                int playbackSpeed;
+                Assert.True(tile.SetPlaybackSpeed(0, -50));
+                Assert.True(LayoutManager.TryGetPlaybackSpeed(1, 1, out playbackSpeed) && playbackSpeed == -50);
+                Assert.NotSame(live, tile.Source.VideoDataStream);
+                Assert.True(tile.SetPlaybackSkip(1));
+                Assert.True(tile.SetPlaybackTime(DateTime.UtcNow.AddMinutes(1)));
+                Assert.Same(live, tile.Source.VideoDataStream);
+            }
+        }
+
+        [Fact]
+        public void TileEventsShowInTheOverlay()
+        {
+            Config.Init();
+            Config.SetInt32("stamping/name/mode", (int)TextOverlayHandler.StampingModeType.Bottom, false);
+            Config.SetInt32("stamping/time/mode", (int)TextOverlayHandler.StampingModeType.Top, false);
+            Config.SetInt32("stamping/alarm/mode", (int)TextOverlayHandler.StampingModeType.Bottom, false);
+            Config.SetString("stamping/alarm/text[@id='0']", "ALARM", false);
+            KeyValuePair<int, Display> line = Display.GetDisplaysByLine().First();
+            TextOverlayHandler.Instance = null;
+            TextOverlayHandler.Create();
+            TextOverlayHandler.Instance.Init(new SortedDictionary<int, Display> { { line.Key, line.Value } });
+            TextOverlayHandler.Instance.Start();
+            Func<Func<string, bool>, bool> shown = text => Pump(() => Application.OpenForms.OfType<TextOverlayForm>().Any(form => form.Visible && text(form.LabelText.Text)));
+            try
+            {
+                using (MainForm form = new MainForm(line.Value.RelatedScreen.Bounds, line.Key, true, false, 1))
+                {
+                    LayoutTile tile = Connect(form, Camera, 0);
+
+                    Assert.True(shown(text => text == "127.0.0.1"));
+                    Assert.True(shown(text => Regex.IsMatch(text, @"^\d\d:\d\d:\d\d$")));
+                    Assert.True(tile.Freeze(true, false));
+                    Assert.True(shown(text => text == "FREEZE"));
+                    Assert.True(tile.TriggerCameoAlarm(60));
+                    Assert.True(shown(text => text == "ALARM"));
+                    Assert.True(tile.SetPlaybackSpeed(0, 50));
+                    Assert.True(shown(text => text == "R 0.5x"));
+                }
+            }
+            finally
+            {
+                TextOverlayHandler.Instance.Stop();
+                foreach (string name in new[] { "stamping/name/mode", "stamping/time/mode", "stamping/alarm/mode", "stamping/alarm/text[@id='0']" })
+                    Config.RemoveElement(name, false);
+                Config.Close();
+            }
+        }
+    }
+}
