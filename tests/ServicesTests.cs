@@ -349,7 +349,7 @@ namespace Britetec.Tests
                 layoutManager.Controls.Add(tile);
                 layoutManager.ActiveControls.Add(tile);
                 tile.ConnectVideo("https://user:secret@127.0.0.1", 1, 1, 0, false, "", 0, 0, 0, 0, 0, 0, -1, "", "");
-                for (DateTime end = DateTime.Now.AddSeconds(10); tile.Source.ProxyInfo == null && DateTime.Now < end; Thread.Sleep(10))
+                for (DateTime end = DateTime.Now.AddSeconds(10); tile.Controls.OfType<Monitor>().Single().State != DisplayStateEnum.Display && DateTime.Now < end; Thread.Sleep(10))
                     Application.DoEvents();
                 Assert.True(tile.TriggerCameoAlarm(5));
                 List<DrawJob> drawJobs = new List<DrawJob>();

@@ -218,7 +218,8 @@ namespace Britetec.VidosLite
             {
                 License licenseIxdalin = new License( "IxdalinDevice", LicenseType.IxdalinDevice, 1 );
                 m_licenses.Add( licenseIxdalin );
-            }
+            } else
+                Logger.Log( Logger.LogType.Info, "No device licence for model \"{0}\", board \"{1} {2}\", product \"{3}\"", model, baseBoardManufacturer, baseBoardProduct, systemProductName );
         }
 
         /// <summary>

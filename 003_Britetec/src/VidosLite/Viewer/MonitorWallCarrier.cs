@@ -74,6 +74,7 @@ namespace Britetec.VidosLite.Viewer
 
             Display.SetBestResolution(0); // no screen count limits 4k at 60 Hz
             Display.SetOrientation();
+            GraphicsAdapterInfo.CheckGraphicsAdapters();
 
             // The rendering mode limits the display refresh rate (it takes effect on a restart).
             RenderingModeType renderingMode = (RenderingModeType)Config.GetInt32("renderingMode", 0);
