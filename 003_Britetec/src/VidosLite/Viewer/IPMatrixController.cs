@@ -48,7 +48,7 @@ namespace Britetec.VidosLite.Viewer
         }
 
         /// <summary>
-        /// Actions of the Intuikey keyboard; highlight and preset are the key codes that start them.
+        /// Actions of the Intui keyboard; highlight and preset are the key codes that start them.
         /// </summary>
         public enum SelCmdType : uint
         {
