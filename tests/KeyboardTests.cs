@@ -203,11 +203,7 @@ namespace Britetec.Tests
         /// </summary>
         private static void DeviceGets(uint opCode, ushort num, string hex)
         {
-            string data = null;
-            for (DateTime end = DateTime.Now.AddSeconds(5); DateTime.Now < end && data != hex; Thread.Sleep(20))
-                new RcpClient("https://user@127.0.0.1").sendRequest(5000, unchecked((OpCode)(opCode & ~1u)), 0, num, new RcpOutputStream(),
-                    new RcpCallback((obj, hdr, ris) => { byte[] b = new byte[ris.available()]; ris.read(b, 0, b.Length); data = BitConverter.ToString(b).Replace("-", ""); }), null);
-            Assert.Equal(hex, data);
+            Assert.Equal(hex, DeviceStore.WaitFor("127.0.0.1", opCode, num, hex));
         }
     }
 
