@@ -209,6 +209,62 @@ namespace Britetec.Tests
         }
 
         [Fact]
+        public void TestControlFileRunsRandomPatternThroughItsLayouts()
+        {
+            string directory = TestDirectory();
+            new TestSource { Id = "A", Url = "https://127.0.0.1", ProgId = "GCA.VIP.DeviceProxy", Line = 1, Coder = 1 }.Serialize(directory);
+            new TestSourceSalvo { Id = "S", SourceIds = new[] { "A" }, DwellTimeS = 1 }.Serialize(directory);
+            new TestLayout { Id = "L2", Line = 1, Columns = 2, Rows = 2 }.Serialize(directory);
+            new TestLayout { Id = "L3", Line = 1, Columns = 3, Rows = 3 }.Serialize(directory);
+            new TestPatternRandom { Id = "R", LayoutIds = new[] { "L2", "L3" }, SourceSalvoIds = new[] { "S" }, DwellTimeS = 2 }.Serialize(directory);
+            new TestControl { Name = "T", PatternType = TestPatternTypeEnum.Random, PatternRandomId = "R" }.Serialize(directory);
+
+            Run(new List<string> { "testControlFile=" + directory + @"\TestControl.xml" }, (stimulator, tick) =>
+            {
+                tick();
+                Assert.Equal("2x2", Wall().GetDisplayConfiguration().Layout.Description);
+                AssertShows("https://127.0.0.1", 4);
+                tick();
+                tick();
+                Assert.Equal("3x3", Wall().GetDisplayConfiguration().Layout.Description);
+                AssertShows("https://127.0.0.1", 9);
+            });
+        }
+
+        [Fact]
+        public void CtqRampAddsStreamsOfEachFormatUntilLayoutLimitOrOverloadAndReportsThem()
+        {
+            string videos = Config.GetVideosDir();
+            string directory = TestDirectory();
+            File.WriteAllText(directory + @"\a.mp4", "");
+            File.WriteAllText(directory + @"\b.mp4", "");
+            Directory.CreateDirectory(videos);
+            File.WriteAllText(videos + @"\MediaFileStreamingServerInfo.txt", "H264_IP_640x480_25fps_1000kbps;file://" + directory + "\\a.mp4\nH265_IBP_1920x1080_60fps_8000kbps;file://" + directory + "\\b.mp4\n");
+            string results = null, report = Path.GetTempFileName();
+            try
+            {
+                Run(new List<string> { "ctq" }, (stimulator, tick) =>
+                {
+                    for (DateTime end = DateTime.Now.AddSeconds(60); DateTime.Now < end && stimulator.WriteCTQTestReport(report) && !File.ReadAllText(report).Contains("<VideoCount>"); Thread.Sleep(50))
+                        tick();
+                    results = Field<string>(stimulator, "m_resultFileName");
+                });
+            }
+            finally
+            {
+                File.Delete(videos + @"\MediaFileStreamingServerInfo.txt");
+            }
+
+            string text = File.ReadAllText(results);
+            Assert.Contains("640x480 (307kPix, 1000kbps, 25fps, IP, H264), one line: At least 16 cameos supported (layout limit was reached)", text);
+            // The stand-in renders 25 frames a second, less than 0.8 of 60.
+            Assert.Contains("1920x1080 (2073kPix, 8000kbps, 60fps, IBP, H265), one line: Up to 0 cameos supported on first trial before overload", text);
+            Assert.Contains("640x480p25: 16 streams supported", text);
+            Assert.Contains("1920x1080p60: 0 streams supported", text);
+            Assert.Contains("<VideoCount>16</VideoCount>", File.ReadAllText(report));
+        }
+
+        [Fact]
         public void MalformedTestControlFileIsLoggedAndThePerformanceTestRunsInstead()
         {
             string directory = TestDirectory();

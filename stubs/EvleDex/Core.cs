@@ -1,8 +1,10 @@
 // Stand-in for the video SDK's Core coclass (EvleDex.CoreClass), compiled into Interop.EvleDex on
 // Linux in place of the ComImport declaration, which Mono can't create (no COM). The core's state is
-// global to the process, as the SDK's is: its load balancing switch, and its statistics, which hold
-// no samples because the stand-in decodes no video, but for the count of decoders: one for each video
-// output channel that shows a stream.
+// global to the process, as the SDK's is: its load balancing switch, and its statistics. Of these only
+// the count of decoders (one for each video output channel that shows a stream) and the counts of
+// received and rendered frames hold samples: both count the frames of Rendering since either of them
+// was last Reset, as the stand-in's channels render every frame they receive. It decodes no video, so
+// no frame is aborted or fails.
 using System.Collections.Generic;
 
 namespace EvleDex
@@ -35,11 +37,14 @@ namespace EvleDex
         }
 
         /// <summary>
-        /// A statistic without samples: the count is 0 (the decoder count: the channels that show a
-        /// stream) and there is no average.
+        /// A statistic whose count is that of the channels that show a stream (decoders), of the
+        /// frames rendered since the last Reset of a frame count (received and rendered frames), or
+        /// 0; there is no average.
         /// </summary>
         private sealed class Statistic : IStatistic
         {
+            private static ulong framesStart;
+
             public Statistic(string name)
             {
                 Name = name;
@@ -47,11 +52,26 @@ namespace EvleDex
 
             public string Name { get; }
             public StatisticTypeEnum StatisticType => StatisticTypeEnum.steUnknown;
-            public object SampleCount => Name == "core.decoder.video.totalNumDecoderInstances" ? (ulong)VideoOutputChannelStandIn.Sessions : 0UL;
             public object Avg => null;
+
+            public object SampleCount
+            {
+                get
+                {
+                    switch (Name)
+                    {
+                        case "core.decoder.video.totalNumDecoderInstances": return (ulong)Rendering.Sessions;
+                        case "global.mediastream.video.nbReceivedFrames":
+                        case "global.mediastream.video.nbRenderJobs": return Rendering.Frames - framesStart;
+                        default: return 0UL;
+                    }
+                }
+            }
 
             public void Reset()
             {
+                if (Name == "global.mediastream.video.nbReceivedFrames" || Name == "global.mediastream.video.nbRenderJobs")
+                    framesStart = Rendering.Frames;
             }
 
             string IStatistic.Units => throw StandIn.Absent();

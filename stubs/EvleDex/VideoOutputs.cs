@@ -3,7 +3,8 @@
 // real decoders are not rebuilt. A stand-in device has one video output for each screen of this
 // machine, each with 16 channels and the N x N layouts for N = 1 to 4 (layout ID N, "Single" or
 // "NxN", N * N cameos); the layout set reads back as set, and a channel holds the session of the
-// stream connected to it, with Connection / Disconnection events. No video is shown.
+// stream connected to it, with Connection / Disconnection events. No video is shown, but a channel
+// that shows a stream counts as rendering it at 25 frames a second (Rendering), for the statistics.
 using System;
 using System.Windows.Forms;
 
@@ -87,13 +88,6 @@ namespace EvleDex
         public event _IVideoOutputChannelEvents_ConnectionEventHandler Connection;
         public event _IVideoOutputChannelEvents_DisconnectionEventHandler Disconnection;
 
-        private static int sessions;
-
-        /// <summary>
-        /// The channels of all stand-in devices that show a stream.
-        /// </summary>
-        internal static int Sessions => sessions;
-
         public short Index { get; }
         public IMediaSession MediaSession { get; private set; }
 
@@ -107,7 +101,7 @@ namespace EvleDex
             if (stream == null)
                 throw new ArgumentException("The source is not a stream of the video SDK.", nameof(pVideoSource));
             if (MediaSession == null)
-                System.Threading.Interlocked.Increment(ref sessions);
+                Rendering.Change(1);
             IMediaSession session = MediaSession = new MediaSessionStandIn(stream);
             StandIn.Later(() => Connection?.Invoke(session));
         }
@@ -118,12 +112,57 @@ namespace EvleDex
             MediaSession = null;
             if (session != null)
             {
-                System.Threading.Interlocked.Decrement(ref sessions);
+                Rendering.Change(-1);
                 StandIn.Later(() => Disconnection?.Invoke(session, 0));
             }
         }
 
         string IVideoOutputChannel.Name => throw StandIn.Absent();
         bool IVideoOutputChannel.IsDecoder => throw StandIn.Absent();
+    }
+
+    /// <summary>
+    /// What the channels of all stand-in devices render: each one that shows a stream receives and
+    /// renders 25 frames a second. It decodes nothing, so no frame is aborted or fails.
+    /// </summary>
+    internal static class Rendering
+    {
+        private const int FramesPerSecond = 25;
+        private static readonly object mutex = new object();
+        private static int sessions;
+        private static double frames;
+        private static DateTime since = DateTime.UtcNow;
+
+        /// <summary>
+        /// The channels that show a stream.
+        /// </summary>
+        internal static int Sessions
+        {
+            get { lock (mutex) return sessions; }
+        }
+
+        /// <summary>
+        /// The whole frames rendered since the process started.
+        /// </summary>
+        internal static ulong Frames
+        {
+            get { lock (mutex) { Advance(); return (ulong)frames; } }
+        }
+
+        internal static void Change(int delta)
+        {
+            lock (mutex)
+            {
+                Advance();
+                sessions += delta;
+            }
+        }
+
+        private static void Advance()
+        {
+            DateTime now = DateTime.UtcNow;
+            frames += sessions * FramesPerSecond * (now - since).TotalSeconds;
+            since = now;
+        }
     }
 }

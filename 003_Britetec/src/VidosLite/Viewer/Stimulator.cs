@@ -4,6 +4,7 @@ using System.IO;
 using System.IO.Ports;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Timers;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -349,7 +350,46 @@ namespace Britetec.VidosLite.Viewer
                     }
                 }
             }
-            if (m_numConnections >= m_numExpectedConnections) m_timer.Start();
+            if (m_numConnections >= m_numExpectedConnections)
+            {
+                if (m_mode == StimulatorMode.PerformanceTest) SortDevicesByFormat();
+                m_timer.Start();
+            }
+        }
+
+        /// <summary>
+        /// Files the connected devices of the performance test by format. The devices of one
+        /// identifier in MediaFileStreamingServerInfo.txt stream one file, and the identifier names
+        /// its format: codec_gop_WIDTHxHEIGHT_FPSfps_KBPSkbps, for example H264_IP_1920x1080_25fps_4000kbps.
+        /// The key is the identifier's place in that file, so a saved test state resumes at the same
+        /// format.
+        /// </summary>
+        private void SortDevicesByFormat()
+        {
+            for (int index = 0; index < m_deviceUrls.Count; ++index)
+            {
+                string identifier = null;
+                List<EvleDex.IDeviceProxy> devices = new List<EvleDex.IDeviceProxy>();
+                foreach (string url in m_deviceUrls[index])
+                {
+                    EvleDex.IDeviceProxy device;
+                    if (m_mediaFileIdentifiers.TryGetValue(url, out identifier) && m_devices.TryGetValue(url, out device)) devices.Add(device);
+                }
+                if (devices.Count == 0) continue;
+                Match format = Regex.Match(identifier, @"^([^_]+)_([^_]+)_(\d+)x(\d+)_(\d+)fps_(\d+)kbps$", RegexOptions.IgnoreCase);
+                if (!format.Success)
+                {
+                    if (m_logWriter != null) m_logWriter.WriteLine("Error: No format in media file identifier " + identifier);
+                    continue;
+                }
+                m_sortedCodecs[index] = format.Groups[1].Value;
+                m_sortedGopStructures[index] = format.Groups[2].Value;
+                m_sortedWidths[index] = int.Parse(format.Groups[3].Value);
+                m_sortedHeights[index] = int.Parse(format.Groups[4].Value);
+                m_sortedFrameRates[index] = int.Parse(format.Groups[5].Value);
+                m_sortedBitRates[index] = int.Parse(format.Groups[6].Value);
+                m_sortedDevices[index] = devices;
+            }
         }
 
         private string GetTimeStamp()
