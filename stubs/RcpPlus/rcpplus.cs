@@ -261,11 +261,6 @@ namespace rcpplus
             Write("RCP+ firmware upload to " + c.host + " aborted, the uploaded image is dropped", false);
         }
 
-        internal static int Connections(Device d)
-        {
-            lock (Sync) return s_clients.Values.Count(c => c.device == d);
-        }
-
         static uint Pack(IPAddress address)
         {
             byte[] a = address.GetAddressBytes();
