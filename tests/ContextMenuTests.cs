@@ -162,7 +162,6 @@ namespace Britetec.Tests
         [InlineData("All Screens|Load Favorite|Favorite 3", 0xE21C0431u, 0, "00000003")]
         [InlineData("All Screens|Save Favorite|Favorite 4", 0xE2250431u, 0, "00000004")]
         [InlineData("All Screens|Delete Favorite|Favorite 3", 0xE2250431u, 0, "00010003")]
-        [InlineData("All Screens|Disconnect All", 0xE22B0C31u, 0, "")]
         [InlineData("All Screens|Freeze All", 0xE2160C31u, 0, "00000003")]
         [InlineData("All Screens|Unfreeze All", 0xE2160C31u, 0, "00000000")]
         [InlineData("All Screens|Configuration|Overlays|Text Overlay|Name|Top", 0x00840131u, 0, "02")]

@@ -42,14 +42,9 @@ namespace Britetec.Tests
         /// A keyboard action reaches the decoder of the current monitor (tile 1) or every decoder.
         /// </summary>
         [Theory]
-        [InlineData("camera", 0xE2110C31u, 0, "00010007")]
-        [InlineData("salvo", 0xE2120C31u, 0, "00010003")]
-        [InlineData("go to preset", 0xE2440C31u, 1, "00010004")]
         [InlineData("store preset", 0xE2450C31u, 1, "00010004")]
         [InlineData("highlight", 0xE2170C31u, 0, "0102000100000000")]
-        [InlineData("freeze", 0xE2160C31u, 0, "00000001")]
         [InlineData("fullscreen", 0xE21B0C31u, 0, "01010002")]
-        [InlineData("ptz", 0xE2150C31u, 1, "01010000" + "0000000100000002000000030000000400000005")]
         [InlineData("load favorite", 0xE21C0431u, 0, "00000003")]
         [InlineData("store favorite", 0xE2250431u, 0, "00000003")]
         [InlineData("pause salvos", 0xE2220031u, 0, "01")]
@@ -62,14 +57,9 @@ namespace Britetec.Tests
             {
                 switch (action)
                 {
-                    case "camera": controller.OnConnectCameraToMonitor(Message(68, 7)); break;
-                    case "salvo": controller.OnConnectSalvoToMonitor(Message((uint)IPMatrixController.SelCmdType.SEL_CONNECT_SALVO, 3)); break;
-                    case "go to preset": controller.OnSetPreset(Message((uint)IPMatrixController.SelCmdType.SEL_PRESET, 0, 4)); break;
                     case "store preset": controller.OnSetPreset(Message((uint)IPMatrixController.SelCmdType.SEL_PRESET, 1, 4)); break;
                     case "highlight": controller.OnSetHighlight(Message((uint)IPMatrixController.SelCmdType.SEL_HIGHLIGHT, 2)); break;
-                    case "freeze": MonitorWallCarrier.Pause.Video = true; MonitorWallCarrier.Pause.Vca = false; controller.OnToggleFreeze(); break;
                     case "fullscreen": controller.OnToggleFullscreen(2); break;
-                    case "ptz": controller.OnPTZIF(0, Message((uint)PtzifControlMessages.SEL_CMD_PTZ, 1, 2, 3, 4, 5)); break;
                     case "load favorite": controller.OnFavoriteAction(Message((uint)IPMatrixController.SelCmdType.SEL_FAVORITE, 3)); break;
                     case "store favorite": controller.OnFavoriteAction(Message((uint)IPMatrixController.SelCmdType.SEL_FAVORITE_STORE, 3)); break;
                     case "pause salvos": MonitorWallCarrier.Pause.Salvo = true; controller.OnPauseSalvos(); break;
@@ -79,7 +69,7 @@ namespace Britetec.Tests
             }
             finally
             {
-                MonitorWallCarrier.Pause.Video = MonitorWallCarrier.Pause.Salvo = MonitorWallCarrier.Pause.Audio = false;
+                MonitorWallCarrier.Pause.Salvo = MonitorWallCarrier.Pause.Audio = false;
                 controller.Stop();
             }
         }

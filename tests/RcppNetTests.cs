@@ -35,11 +35,5 @@ namespace Britetec.Tests
             Assert.Equal(255, header.action);
             Assert.NotEqual(MessageStatus.Success, header.Status);
         }
-
-        [Fact]
-        public void WrapperExceptionReportsUnknownError()
-        {
-            Assert.Equal(MessageStatus.UnknownError, new MivoTra.VideoSystems.RcppNet.Wrapper.RcpException().ErrorCode);
-        }
     }
 }

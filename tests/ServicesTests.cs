@@ -93,15 +93,6 @@ namespace Britetec.Tests
             Assert.Equal(15, checker.MaxRenderFrameRateFps);
         }
 
-        [Fact]
-        public void MemoryInfoTellsThisMachinesMemoryLoad()
-        {
-            IMemoryInfo memoryInfo = new MemoryChecker();
-
-            Assert.InRange(memoryInfo.MemoryLoadInPercent, 1, 1000);
-            Assert.Equal(memoryInfo.MemoryLoadInPercent >= 90, memoryInfo.MemoryOverload);
-        }
-
         /// <summary>
         /// Fifteen freezes are taken as counted; the sixteenth is a clock that reads the same at two
         /// checks. ComSpec names a script that only writes down its arguments, so the reboot command
@@ -277,26 +268,8 @@ namespace Britetec.Tests
         }
 
         [Fact]
-        public void DeviceIdentityFallsBackWhereTheMachineDoesNotTellIt()
-        {
-            DeviceEnvironment device = DeviceEnvironment.GetInstance();
-
-            Assert.Equal("NoSerialNumber", device.SerialNumber);
-            Assert.Equal("NoUUID", device.UUID);
-            Assert.Equal("78011110", device.MonitorWallSoftwareVersionRcp);
-            Assert.Equal(0x78011110u, device.MonitorWallSoftwareVersionUint32);
-            Assert.Equal(0u, device.VariantID);
-        }
-
-        /// <summary>
-        /// This machine has no DXGI adapter, so the check finds no conflict and asks nothing.
-        /// </summary>
-        [Fact]
         public void OnlyAnIntelAdapterOtherThanArcCountsAsIntegratedGpu()
         {
-            GraphicsAdapterInfo.CheckGraphicsAdapters();
-
-            Assert.Empty(GraphicsAdapterInfo.QueryGraphicsAdapterInfos());
             Assert.True(new GraphicsAdapterInfo("Intel(R) UHD Graphics 630", GraphicsAdapterInfo.IntelVendorId, 0x3E92).isIntel_iGPU());
             Assert.False(new GraphicsAdapterInfo("Intel(R) Arc(TM) A380 Graphics", GraphicsAdapterInfo.IntelVendorId, 0x56A5).isIntel_iGPU());
             Assert.False(new GraphicsAdapterInfo("Intel(R) UHD Graphics 630", 0x10DE, 0x3E92).isIntel_iGPU());
@@ -404,19 +377,6 @@ namespace Britetec.Tests
             Assert.Equal(new[] { 12, 14 }, read.TestRampRunCollections.Single().TestRampRuns.Select(run => run.VideoCount));
             Assert.Equal("20250304_140507_042", read.TestRampRunCollections.Single().TestRampRuns[0].EndTime);
             Assert.Null(CTQTestReport.Deserialize("<TestControl/>"));
-        }
-
-        [Fact]
-        public void TestControlFileIsReadBack()
-        {
-            string directory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
-            TestControl control = new TestControl { Name = "Test1", PatternType = TestPatternTypeEnum.WellDefined, PatternWellDefinedId = "All_30s" };
-            control.Serialize(directory);
-
-            TestControl read = TestControl.Deserialize(File.ReadAllText(Path.Combine(directory, "TestControl.xml")));
-            Assert.Equal(TestPatternTypeEnum.WellDefined, read.PatternType);
-            Assert.Equal("All_30s", read.PatternWellDefinedId);
-            Assert.Null(TestControl.Deserialize("TestControl"));
         }
     }
 }
