@@ -79,9 +79,18 @@ namespace Britetec.Tests
             var loop = new LoopContext();
             SynchronizationContext.SetSynchronizationContext(loop);
             Tile.ConnectVideo("https://user:secret@127.0.0.1", 1, 1, 0, false, "", 0, 0, 0, 0, 0, 0, 0, "", "");
-            for (DateTime end = DateTime.Now.AddSeconds(10); Tile.Source.ProxyInfo == null && DateTime.Now < end; Thread.Sleep(10))
+            for (DateTime end = DateTime.Now.AddSeconds(10); !HasDeviceInfo() && DateTime.Now < end; Thread.Sleep(10))
                 loop.Run();
             SynchronizationContext.SetSynchronizationContext(context);
+            if (!HasDeviceInfo())
+                throw new TimeoutException("Tile 1 got no device information for the menu within 10 s (state " + Tile.Controls.OfType<Monitor>().Single().State + ")");
+        }
+
+        /// <summary>The menu's Modify Connection entries need the line and encoder of the device.</summary>
+        private bool HasDeviceInfo()
+        {
+            DeviceProxyInfo info = Tile.Source == null ? null : Tile.Source.ProxyInfo;
+            return info != null && info.Encoders != null && info.Encoders.ContainsKey(1);
         }
 
         private class LoopContext : SynchronizationContext

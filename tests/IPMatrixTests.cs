@@ -78,7 +78,7 @@ namespace Britetec.Tests
         /// This machine is the master (decoder 0) of a group with one slave, both reached on this
         /// machine; each device holds its number of licensed channels.
         /// </summary>
-        private static void DecoderGroup(string servicePassword)
+        internal static void DecoderGroup(string servicePassword)
         {
             Config.Init();
             Config.SetString("users/service", servicePassword);
@@ -93,16 +93,6 @@ namespace Britetec.Tests
             DeviceStore.Write(Slave, 0xE21D0C31u, 0, "");
             DeviceStore.Write(Own, 0xE21F0431u, 0, "00000004");
             DeviceStore.Write(Slave, 0xE21F0431u, 0, "00000003");
-        }
-
-        [Fact]
-        public void MasterCopiesTheDecoderGroupToTheSlaveAndTotalsLicensedChannels()
-        {
-            DecoderGroup("");
-            IPMatrixConfigHandler.SynchronizeConfig(IPMatrixConfigSectionType.DecoderGroup);
-
-            Assert.Equal(DeviceStore.Read(Own, 0xE21D0C31u, 0), DeviceStore.Read(Slave, 0xE21D0C31u, 0));
-            Assert.Equal(7, Config.GetInt32("decoderGroupLicensedChannels", 0));
         }
 
         /// <summary>

@@ -195,7 +195,13 @@ namespace Britetec.Tests
             {
                 int tcpPort = ((IPEndPoint)listener.LocalEndpoint).Port, udpPort = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
                 int pid = System.Diagnostics.Process.GetCurrentProcess().Id;
-                List<NetUtilVL.PortInfo> tcp = NetUtilVL.GetTcpPorts()[pid], udpPorts = NetUtilVL.GetUdpPorts()[pid];
+                // A table that grows between the size query and the read comes back empty: read again.
+                List<NetUtilVL.PortInfo> tcp = null, udpPorts = null;
+                for (int i = 0; i < 5 && (tcp == null || udpPorts == null); i++)
+                {
+                    NetUtilVL.GetTcpPorts().TryGetValue(pid, out tcp);
+                    NetUtilVL.GetUdpPorts().TryGetValue(pid, out udpPorts);
+                }
                 listener.Stop();
 
                 NetUtilVL.PortInfo tcpPortInfo = tcp.Single(p => p.LocalPort == tcpPort);

@@ -18,13 +18,17 @@ namespace Britetec.Tests
     public class StartTests
     {
         /// <summary>
-        /// No line is licensed on this machine, so the first line is opened the way the carrier
-        /// opens a licensed one; then the program is shut down.
+        /// The start synchronises the decoder group: this machine, its master, copies the group to
+        /// its slave and totals the licensed channels. No line is licensed on this machine, so the
+        /// first line is opened the way the carrier opens a licensed one; then the program is shut down.
         /// </summary>
         [Fact]
         public void LicensedLineShowsMainFormWithLayoutAndTilesUntilShutdown()
         {
+            IPMatrixTests.DecoderGroup("");
             MonitorWallCarrier.Prepare(new string[0]);
+            Assert.Equal(DeviceStore.Read("127.0.0.1", 0xE21D0C31u, 0), DeviceStore.Read("127.0.0.2", 0xE21D0C31u, 0));
+            Assert.Equal(7, Config.GetInt32("decoderGroupLicensedChannels", 0));
             SortedDictionary<int, Display> displaysByLine = Display.GetDisplaysByLine();
             int lineId = displaysByLine.Keys.First();
 

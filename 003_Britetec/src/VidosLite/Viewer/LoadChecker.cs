@@ -181,7 +181,7 @@ namespace Britetec.VidosLite.Viewer
 			}
 		}
 		/// <summary>
-		/// Recording statistics yield their average, others their sample count. A missing value or
+		/// Window statistics yield their average, others their sample count. A missing value or
 		/// a library error yields 0.
 		/// </summary>
 		private ulong ReadStatistic(string name)

@@ -50,7 +50,6 @@ namespace Britetec.VidosLite.Viewer
             s_uiContext = new WindowsFormsSynchronizationContext();
 
             Logger.Log(Logger.LogType.Info, "Viewer starting");
-            rcpplus.StandInDevice.Log = line => Logger.Log(Logger.LogType.Info, "{0}", line);
             if (!Config.Init())
                 Logger.Log(Logger.LogType.Error, "Failed to open the configuration in {0}", Config.GetConfDir());
 
@@ -71,6 +70,7 @@ namespace Britetec.VidosLite.Viewer
             CameraConfigurationChangedTime = DateTime.Now;
             SalvoConfigurationChangedTime = DateTime.Now;
             IPMatrixController.GetIpMatrixFromConfig();
+            IPMatrixConfigHandler.SynchronizeConfig(IPMatrixConfigSectionType.DecoderGroup);
 
             Display.SetBestResolution(0); // no screen count limits 4k at 60 Hz
             Display.SetOrientation();
