@@ -19,6 +19,7 @@ namespace Britetec.VidosLite
         public volatile bool Activated = false;
         public List<Control> ActiveControls = new List<Control>();
         private List<Control> m_inactiveControls = new List<Control>();
+        private static readonly bool s_isMono = System.Type.GetType("Mono.Runtime") != null;
         private object m_activeTileLayoutInfoMutex = new object();
         LayoutInfo m_activeTileLayoutInfo = null;
         private Dictionary<int, Blink> m_blinkers = new Dictionary<int, Blink>();
@@ -1131,6 +1132,11 @@ namespace Britetec.VidosLite
             control.Region = new Region(region);
             if (oldRegion != null)
                 oldRegion.Dispose();
+            // Mono does not cut a window by its Region. There a tile with an empty one is hidden
+            // instead, its child windows with it, so the buffer shows and the mouse reaches the
+            // LayoutManager.
+            if (s_isMono && control is LayoutTile)
+                control.Visible = !region.IsEmpty;
         }
 
         /// <summary>
