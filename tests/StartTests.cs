@@ -1,5 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Britetec.VidosLite;
 using Britetec.VidosLite.Viewer;
@@ -19,7 +23,9 @@ namespace Britetec.Tests
     {
         /// <summary>
         /// No line is licensed on this machine, so the first line is opened the way the carrier
-        /// opens a licensed one; then the program is shut down.
+        /// opens a licensed one. A right click inside an empty tile, sent to the window under that
+        /// point as the mouse message arrives, opens the line's context menu. Then the program is
+        /// shut down.
         /// </summary>
         [Fact]
         public void LicensedLineShowsMainFormWithLayoutAndTilesUntilShutdown()
@@ -40,6 +46,23 @@ namespace Britetec.Tests
             Assert.Equal(displaysByLine[lineId].RelatedScreen.Bounds.Size, layoutManager.Size);
             Assert.NotEqual(0, layoutManager.TilesCount);
             Assert.Equal(layoutManager.TilesCount, layoutManager.ActiveControls.OfType<LayoutTile>().Count(tile => tile.Parent == layoutManager));
+
+            Config.SetUInt32("contextMenuMode", (uint)ContextMenuOption.MaskAll, false);
+            Point inside = layoutManager.PointToScreen(layoutManager.GetTileBounds(1).Location + new Size(50, 50));
+            Cursor.Position = inside;
+            for (DateTime end = DateTime.Now.AddSeconds(10); form.ContextMenuStrip == null && DateTime.Now < end; Thread.Sleep(10))
+            {
+                Control target = form;
+                for (Control child; (child = target.GetChildAtPoint(target.PointToClient(inside), GetChildAtPointSkip.Invisible)) != null; )
+                    target = child;
+                Point point = target.PointToClient(inside);
+                foreach (int msg in new[] { 0x204, 0x205 }) // WM_RBUTTONDOWN, WM_RBUTTONUP
+                    typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target,
+                        new object[] { Message.Create(target.Handle, msg, (IntPtr)2, (IntPtr)((point.Y << 16) | point.X)) });
+                Application.DoEvents();
+            }
+            Assert.Equal("Monitor 1.1", form.ContextMenuStrip?.Items[0].Text);
+            form.CloseContextMenu();
 
             MonitorWallCarrier.InitiateShutdown();
             Assert.True(form.IsDisposed);
