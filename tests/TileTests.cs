@@ -85,6 +85,13 @@ namespace Britetec.Tests
         }
 
         [Fact]
+        public void UrlRefusedBySecuritySettingsEndsInConnectError()
+        {
+            using (MainForm form = new MainForm(new Rectangle(0, 0, 640, 480), 1, true, false, 1))
+                Assert.Equal(DisplayStateEnum.ConnectError, MonitorOf(Connect(form, "http://user:secret@127.0.0.1", 0)).State);
+        }
+
+        [Fact]
         public void TileCommandsReachTheSdkAndReturnItsResults()
         {
             using (MainForm form = new MainForm(new Rectangle(0, 0, 640, 480), 1, true, false, 1))

@@ -213,9 +213,14 @@ namespace Britetec
             ((IDisplay)m_initializingControl).StateChanged += InitializingDisplay_StateChanged;
 
             // Some displays are already ready after ResetState, such as the empty display, so the
-            // swap happens at once without waiting for an event.
+            // swap happens at once without waiting for an event. A video display that failed while
+            // its source was set (e.g. a URL refused by the security settings) keeps its state.
             if (((IDisplay)m_initializingControl).State == DisplayStateEnum.Display || ((IDisplay)m_initializingControl).State == DisplayStateEnum.ConnectError)
+            {
+                if (pfDisplay != null)
+                    m_displayState = pfDisplay.State;
                 Replace();
+            }
         }
 
         public void InitializingDisplay_StateChanged(object sender, EventArgs e)
@@ -272,7 +277,7 @@ namespace Britetec
             if (CurrentControl as IDisplay != null)
                 ((IDisplay)CurrentControl).DecodeAudio = true;
 
-            if (m_source != null)
+            if (m_source != null && m_displayState == DisplayStateEnum.Display)
                 Logger.Log(Logger.LogType.Debug, "Successfully connected to {0}", m_source.HostWithPort);
 
             if (DisplayStateChanged != null)
