@@ -42,6 +42,31 @@ namespace Britetec
 		public event ConnectionLostEvent ConnectionLost;
 		#endregion
 
+		/// <summary>
+		/// Creates the device connector and the maps for the supported progIDs
+		/// </summary>
+		public ProxyCollection()
+		{
+			m_mutex = new object();
+			m_progIDs = new List<string> { "GCA.VIP.DeviceProxy", "GCA.ONVIF.DeviceProxy", "GCA.RTSP.DeviceProxy" };
+			m_transactionIds = m_progIDs.ToDictionary(progID => progID, progID => new Dictionary<string, List<long>>());
+			m_deviceProxies = m_progIDs.ToDictionary(progID => progID, progID => new Dictionary<string, IDeviceProxy>());
+			m_deviceProxiesEvents = m_progIDs.ToDictionary(progID => progID, progID => new Dictionary<string, _IDeviceProxyEvents_Event>());
+			m_deviceProxyRefCounts = m_progIDs.ToDictionary(progID => progID, progID => new Dictionary<string, uint>());
+
+			try
+			{
+				m_deviceConnector = new DeviceConnectorClass();
+				m_deviceConnectorEvents = (_IDeviceConnectorEvents_Event)m_deviceConnector;
+				m_deviceConnectorEvents.ConnectResult += DeviceConnector_ConnectResult;
+			}
+			catch (Exception ex)
+			{
+				m_deviceConnector = null;
+				Logger.Log(Logger.LogType.Error, "Failed to create the device connector: {0}", ex.Message);
+			}
+		}
+
 		public static string GetPlainURL(string url)
 		{
 			return url.Replace("/onvif/device_service", "");
@@ -177,6 +202,40 @@ namespace Britetec
 		}
 
 		/// <summary>
+		/// Release a proxy got from GetProxy or ConnectResult, the last reference disconnects it
+		/// </summary>
+		/// <param name="proxy"></param>
+		public void ReleaseProxy(IDeviceProxy proxy)
+		{
+			if (proxy == null)
+				return;
+			string progID = GetProgID(proxy);
+			string plainUrl = GetPlainURL(proxy.Info.URL);
+
+			lock (m_mutex)
+			{
+				IDeviceProxy pooledProxy;
+				if (!m_deviceProxies.ContainsKey(progID) || !m_deviceProxies[progID].TryGetValue(plainUrl, out pooledProxy) || pooledProxy != proxy)
+					return;
+				if (--m_deviceProxyRefCounts[progID][plainUrl] == 0)
+					RemoveProxy(progID, plainUrl);
+			}
+		}
+
+		//removes a connected proxy from the maps and disconnects it
+		private void RemoveProxy(string progID, string plainUrl)
+		{
+			IDeviceProxy proxy = m_deviceProxies[progID][plainUrl];
+			if (m_deviceProxiesEvents[progID][plainUrl] != null)
+				m_deviceProxiesEvents[progID][plainUrl].ConnectionStateChanged -= ProxyCollection_ConnectionStateChanged;
+			m_deviceProxies[progID].Remove(plainUrl);
+			m_deviceProxiesEvents[progID].Remove(plainUrl);
+			m_deviceProxyRefCounts[progID].Remove(plainUrl);
+			try { proxy.Disconnect(); }
+			catch { }
+		}
+
+		/// <summary>
 		/// removes password from URL
 		/// </summary>
 		/// <param name="url">URL to remove password from</param>
@@ -238,6 +297,66 @@ namespace Britetec
 		}
 
 		#region event handler
+		/// <summary>
+		/// Passes the result of the connector to all transactions waiting for the URL. The handlers count up
+		/// refCount for each reference they keep, a proxy that is not kept is disconnected again.
+		/// </summary>
+		private void DeviceConnector_ConnectResult(ConnectResultEnum connectResult, string url, IDeviceProxy proxy)
+		{
+			string plainUrl = GetPlainURL(url);
+			lock (m_mutex)
+			{
+				//find the proxy that is connecting with this URL
+				string progID = m_progIDs.FirstOrDefault(id => m_deviceProxies[id].ContainsKey(plainUrl) && m_deviceProxies[id][plainUrl] == null
+					&& (url != plainUrl) == (id == "GCA.ONVIF.DeviceProxy"));
+				if (progID == null)
+				{
+					if (proxy != null)
+					{
+						try { proxy.Disconnect(); }
+						catch { }
+					}
+					return;
+				}
+				List<long> transactionIds = m_transactionIds[progID][plainUrl];
+				m_transactionIds[progID].Remove(plainUrl);
+
+				if (connectResult == ConnectResultEnum.creConnected && proxy != null)
+				{
+					m_deviceProxies[progID][plainUrl] = proxy;
+					m_deviceProxiesEvents[progID][plainUrl] = proxy as _IDeviceProxyEvents_Event;
+					if (m_deviceProxiesEvents[progID][plainUrl] != null)
+						m_deviceProxiesEvents[progID][plainUrl].ConnectionStateChanged += ProxyCollection_ConnectionStateChanged;
+					m_deviceProxyRefCounts[progID][plainUrl] = 0;
+				}
+				else
+				{
+					m_deviceProxies[progID].Remove(plainUrl);
+					m_deviceProxiesEvents[progID].Remove(plainUrl);
+					if (proxy != null)
+					{
+						try { proxy.Disconnect(); }
+						catch { }
+					}
+					proxy = null;
+				}
+
+				uint refCount = 0;
+				foreach (long transactionId in transactionIds)
+				{
+					if (ConnectResult != null)
+						ConnectResult(proxy, transactionId, ref refCount, connectResult.ToString());
+				}
+
+				if (proxy != null)
+				{
+					m_deviceProxyRefCounts[progID][plainUrl] += refCount;
+					if (m_deviceProxyRefCounts[progID][plainUrl] == 0)
+						RemoveProxy(progID, plainUrl);
+				}
+			}
+		}
+
 		public void ProxyCollection_ConnectionStateChanged(object eventSource, ConnectResultEnum state)
 		{
 			IDeviceProxy proxy = eventSource as IDeviceProxy;
