@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Britetec.VidosLite;
@@ -36,10 +37,10 @@ namespace Britetec.Tests
             return tile.Controls.OfType<Monitor>().Single();
         }
 
-        private static LayoutTile Connect(MainForm form, string url, int flags)
+        private static LayoutTile Connect(MainForm form, string url, int flags, int coderId = 1)
         {
             form.Show();
-            LayoutTile tile = form.LayoutManagerInstance.GetTileByCoderId(1);
+            LayoutTile tile = form.LayoutManagerInstance.GetTileByCoderId(coderId);
             tile.ConnectVideo(url, 0, 1, flags, true, "", 0, 0, 0, 0, 0, 0, 0, "", "");
             Pump(() => MonitorOf(tile).State != DisplayStateEnum.Idle);
             return tile;
@@ -89,6 +90,24 @@ namespace Britetec.Tests
         {
             using (MainForm form = new MainForm(new Rectangle(0, 0, 640, 480), 1, true, false, 1))
                 Assert.Equal(DisplayStateEnum.ConnectError, MonitorOf(Connect(form, "http://user:secret@127.0.0.1", 0)).State);
+        }
+
+        [Fact]
+        public void TilesOfOneDeviceShareItsProxyUntilTheLastIsEmptied()
+        {
+            using (MainForm form = new MainForm(new Rectangle(0, 0, 640, 480), 1, true, false, 1))
+            {
+                LayoutTile first = Connect(form, Camera, 0);
+                LayoutTile second = Connect(form, Camera, 0, 2);
+                FieldInfo proxyField = typeof(MitaLiaDisplay).GetField("m_proxy", BindingFlags.NonPublic | BindingFlags.Instance);
+                IDeviceProxy proxy = (IDeviceProxy)proxyField.GetValue(MonitorOf(first).CurrentControl);
+
+                Assert.Same(proxy, proxyField.GetValue(MonitorOf(second).CurrentControl));
+                first.Disconnect(true);
+                Assert.Equal(ConnectResultEnum.creConnected, proxy.ConnectionState);
+                second.Disconnect(true);
+                Assert.Equal(ConnectResultEnum.creConnectionTerminated, proxy.ConnectionState);
+            }
         }
 
         [Fact]

@@ -97,14 +97,15 @@ namespace Britetec
         private bool m_decodeAudio = false;
         private int m_videoMemoryLoad = 0;
 
-        private IDeviceConnector m_deviceConnector = null;
-        private _IDeviceConnectorEvents_Event m_deviceConnectorEvents = null;
         /// <summary>
-        /// Set while a connect is pending; a connect result for any other URL is stale.
+        /// The device proxies of all displays, so the tiles of one device share its connection.
         /// </summary>
-        private string m_connectUrl = null;
+        private static ProxyCollection s_proxyCollection = null;
+        /// <summary>
+        /// Set while a connect is pending; a connect result of any other transaction is stale.
+        /// </summary>
+        private long m_transactionId = -1;
         private IDeviceProxy m_proxy = null;
-        private _IDeviceProxyEvents_Event m_proxyEvents = null;
         private IVideoInput m_videoInput = null;
         private _IVideoInputEvents_Event m_videoInputEvents = null;
         private IDataStream m_liveStream = null;
@@ -146,6 +147,11 @@ namespace Britetec
 
             m_cameoAlarmTimer = new Timer();
             m_cameoAlarmTimer.Tick += CameoAlarmTimer_Tick;
+
+            if (s_proxyCollection == null)
+                s_proxyCollection = new ProxyCollection();
+            s_proxyCollection.ConnectResult += ProxyCollection_ConnectResult;
+            s_proxyCollection.ConnectionLost += ProxyCollection_ConnectionLost;
 
             try
             {
@@ -411,8 +417,8 @@ namespace Britetec
         }
 
         /// <summary>
-        /// Starts the device connection. The proxy, the security policy and the URL form are those
-        /// of ProxyCollection.GetProxy.
+        /// Gets the device proxy from the shared ProxyCollection, which applies the security policy:
+        /// a proxy already connected comes at once, else its ConnectResult follows.
         /// </summary>
         private void Connect()
         {
@@ -422,106 +428,48 @@ namespace Britetec
                 return;
             }
 
-            string plainUrl = ProxyCollection.GetPlainURL(m_source.Url);
-            string progId = m_source.MitaLiaConnectProgID;
-            if (progId == "")
-                progId = plainUrl.ToLower().StartsWith("rt") ? "GCA.RTSP.DeviceProxy" : "GCA.VIP.DeviceProxy";
-
-            if (!IsConnectAllowed(plainUrl))
-            {
-                SetConnectError("the URL does not meet the security settings");
-                return;
-            }
-
-            try
-            {
-                if (m_deviceConnector == null)
-                {
-                    m_deviceConnector = new DeviceConnectorClass();
-                    m_deviceConnectorEvents = (_IDeviceConnectorEvents_Event)m_deviceConnector;
-                    m_deviceConnectorEvents.ConnectResult += DeviceConnector_ConnectResult;
-                }
-
-                m_deviceConnector.EnablePing = !plainUrl.ToLower().StartsWith("http");
-                m_connectUrl = plainUrl + (progId == "GCA.ONVIF.DeviceProxy" ? "/onvif/device_service" : "");
-                m_deviceConnector.ConnectAsync(m_connectUrl, progId);
-            }
-            catch (Exception ex)
-            {
-                m_connectUrl = null;
-                SetConnectError(ex.Message);
-            }
+            IDeviceProxy proxy;
+            long transactionId;
+            if (!s_proxyCollection.GetProxy(m_source.Url, m_source.MitaLiaConnectProgID, out proxy, out transactionId))
+                SetConnectError("no device proxy");
+            else if (proxy != null)
+                OnConnectResult(proxy);
+            else
+                m_transactionId = transactionId;
         }
 
         /// <summary>
-        /// The policy of ProxyCollection.GetProxy: unless the security exceptions allow otherwise,
-        /// a device must be reached over https and with a password. Files are always allowed.
+        /// Keeps the proxy of its own pending transaction; results of other transactions are not
+        /// counted, so the collection disconnects a proxy that no display keeps.
         /// </summary>
-        private static bool IsConnectAllowed(string plainUrl)
+        private void ProxyCollection_ConnectResult(IDeviceProxy proxy, long transactionId, ref uint refCount, string message)
         {
-            string url = plainUrl.ToLower();
-            if (url == "")
-                return false;
-            if (url.StartsWith("file"))
-                return true;
+            if (transactionId != m_transactionId)
+                return;
+            if (proxy != null)
+                refCount++;
 
-            if (!SecurityExceptions.IsSet(SecurityExceptionEnum.AllowUnencrypedClientConnections)
-                || !SecurityExceptions.IsSet(SecurityExceptionEnum.AllowUnencryptedMediaDataOnNetwork))
+            RunOnUiThread(delegate
             {
-                if (!url.StartsWith("https"))
-                    return false;
-            }
-
-            if (!SecurityExceptions.IsSet(SecurityExceptionEnum.AllowEmptyClientPasswords))
-            {
-                // The password is what stands between the ':' after the scheme and the '@'.
-                int index = plainUrl.IndexOf("://");
-                if (index > 0)
-                    index = plainUrl.IndexOf(":", index + 2);
-                if (index <= 0 || plainUrl.IndexOf("@", index) <= index + 1)
-                    return false;
-            }
-
-            return true;
+                // The source changed meanwhile: the kept proxy goes back.
+                if (transactionId != m_transactionId)
+                {
+                    s_proxyCollection.ReleaseProxy(proxy);
+                    return;
+                }
+                m_transactionId = -1;
+                if (proxy == null)
+                    SetConnectError(message);
+                else
+                    OnConnectResult(proxy);
+            });
         }
 
-        private void DeviceConnector_ConnectResult(ConnectResultEnum connectResult, string url, IDeviceProxy proxy)
+        private void OnConnectResult(IDeviceProxy proxy)
         {
-            RunOnUiThread(delegate { OnConnectResult(connectResult, url, proxy); });
-        }
-
-        private void OnConnectResult(ConnectResultEnum connectResult, string url, IDeviceProxy proxy)
-        {
-            // A result for an earlier source is dropped, and its proxy released.
-            if (m_connectUrl == null || m_source == null || string.Compare(url, m_connectUrl, true) != 0)
-            {
-                if (proxy != null)
-                {
-                    try { proxy.Disconnect(); }
-                    catch { }
-                }
-                return;
-            }
-            m_connectUrl = null;
-
-            if (connectResult != ConnectResultEnum.creConnected || proxy == null)
-            {
-                if (proxy != null)
-                {
-                    try { proxy.Disconnect(); }
-                    catch { }
-                }
-                SetConnectError(connectResult.ToString());
-                return;
-            }
-
             m_proxy = proxy;
             try
             {
-                m_proxyEvents = proxy as _IDeviceProxyEvents_Event;
-                if (m_proxyEvents != null)
-                    m_proxyEvents.ConnectionStateChanged += DeviceProxy_ConnectionStateChanged;
-
                 try
                 {
                     m_source.ProxyInfo = GetProxyInfo(proxy, m_source);
@@ -532,7 +480,7 @@ namespace Britetec
                 }
 
                 // A file is a recording, so it plays from the device's media database.
-                if (url.ToLower().StartsWith("file"))
+                if (m_source.Url.ToLower().StartsWith("file"))
                     StartPlayback(-1, 100);
                 else
                     StartLive();
@@ -711,12 +659,7 @@ namespace Britetec
             m_cameoAlarm = false;
             m_frozen = false;
 
-            if (m_connectUrl != null)
-            {
-                try { m_deviceConnector.CancelConnect(m_connectUrl); }
-                catch { }
-                m_connectUrl = null;
-            }
+            m_transactionId = -1;
 
             StopSearch();
             StopRecording();
@@ -741,17 +684,8 @@ namespace Britetec
                 m_videoInputEvents.SignalStateChanged -= VideoInput_SignalStateChanged;
                 m_videoInputEvents = null;
             }
-            if (m_proxyEvents != null)
-            {
-                m_proxyEvents.ConnectionStateChanged -= DeviceProxy_ConnectionStateChanged;
-                m_proxyEvents = null;
-            }
-            if (m_proxy != null)
-            {
-                try { m_proxy.Disconnect(); }
-                catch { }
-                m_proxy = null;
-            }
+            s_proxyCollection.ReleaseProxy(m_proxy);
+            m_proxy = null;
 
             if (m_source != null)
             {
@@ -773,12 +707,12 @@ namespace Britetec
             m_videoMemoryLoad = 0;
         }
 
-        private void DeviceProxy_ConnectionStateChanged(object eventSource, ConnectResultEnum state)
+        private void ProxyCollection_ConnectionLost(IDeviceProxy proxy)
         {
             RunOnUiThread(delegate
             {
-                if (state != ConnectResultEnum.creConnected && state != ConnectResultEnum.creInitialized)
-                    SetConnectError(state.ToString());
+                if (proxy == m_proxy)
+                    SetConnectError("connection lost");
             });
         }
 
@@ -1636,8 +1570,8 @@ namespace Britetec
             {
                 Disconnect();
                 m_cameoAlarmTimer.Dispose();
-                if (m_deviceConnectorEvents != null)
-                    m_deviceConnectorEvents.ConnectResult -= DeviceConnector_ConnectResult;
+                s_proxyCollection.ConnectResult -= ProxyCollection_ConnectResult;
+                s_proxyCollection.ConnectionLost -= ProxyCollection_ConnectionLost;
             }
             base.Dispose(disposing);
         }
