@@ -153,10 +153,11 @@ namespace Britetec.VidosLite.Viewer
             char key;
             if (s_keyboardEmulator == null)
                 return;
-            if (e.KeyCode == Keys.Pause)
-                s_keyboardEmulator.ToggleFreeze();
-            else if (s_emulatedKeys.TryGetValue(e.KeyCode, out key))
+            if (s_emulatedKeys.TryGetValue(e.KeyCode, out key))
+            {
                 s_keyboardEmulator.DataReceivedHandler(key);
+                e.Handled = true; // the key preview of the main form handles it; the focused control does not again
+            }
         }
 
         /// <summary>
@@ -351,7 +352,7 @@ namespace Britetec.VidosLite.Viewer
         {
             { Keys.Up, '^' }, { Keys.Down, 'V' }, { Keys.Left, '<' }, { Keys.Right, '>' },
             { Keys.Add, '+' }, { Keys.Oemplus, '+' }, { Keys.Subtract, '-' }, { Keys.OemMinus, '-' },
-            { Keys.Space, '.' },
+            { Keys.Space, '.' }, { Keys.Pause, 'x' }, // x: the freeze key K+85
         };
 
         private static List<string> s_args = new List<string>();
