@@ -3392,6 +3392,15 @@ namespace Britetec.VidosLite.Viewer
         }
 
         /// <summary>
+        /// The arrow keys are the emulated keyboard's joystick: they reach the key preview instead
+        /// of moving the focus.
+        /// </summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            return (keyData < Keys.Left || keyData > Keys.Down) && base.ProcessDialogKey(keyData);
+        }
+
+        /// <summary>
         /// Control requests target the service on the loopback address as user "service". The
         /// configured password is added only when it is not empty.
         /// </summary>
