@@ -139,6 +139,30 @@ namespace Britetec.Tests
             }
         }
 
+        /// <summary>
+        /// A source with the metadata flag shows the configured metadata overlay from its first frame.
+        /// </summary>
+        [Fact]
+        public void MetadataSourceSetsTheOverlayMode()
+        {
+            Config.Init();
+            Config.SetUInt32("metadataOverlayMode", MitaLiaDisplay.DefaultMetadataOverlayMode, false);
+            try
+            {
+                using (MainForm form = new MainForm(new Rectangle(0, 0, 640, 480), 1, true, false, 1))
+                {
+                    LayoutTile tile = Connect(form, Camera, (int)EncoderFlagsEnum.Metadata);
+                    IVcaConfig vcaConfig = (IVcaConfig)MonitorOf(tile).AxCameoControl.VcaConfig;
+                    Assert.Equal(MitaLiaDisplay.DefaultMetadataOverlayMode, (uint)vcaConfig.DisplayMode);
+                }
+            }
+            finally
+            {
+                Config.RemoveElement("metadataOverlayMode", false);
+                Config.Close();
+            }
+        }
+
         [Fact]
         public void TileEventsShowInTheOverlay()
         {

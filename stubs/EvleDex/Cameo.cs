@@ -6,7 +6,7 @@
 // saves that picture. A stream of the SDK stand-in is shown at once: VideoStatus reports the
 // connection (creConnected) and then the first frame. Each picture painted is a frame: its size is
 // the video's size, and InformationChanged reports for it the source's name and the time of this
-// machine's clock. The video has no view.
+// machine's clock. The video has no view; the VCA configuration keeps only its display mode.
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -34,6 +34,7 @@ namespace EvleDex
         public int NativeVideoWidth => source == null ? 0 : size.Width;
         public int NativeVideoHeight => source == null ? 0 : size.Height;
         public object View => null;
+        public object VcaConfig { get; } = new VcaConfigStandIn();
 
         /// <summary>
         /// Whether the picture and the VCA overlay are frozen, as FreezeFrame set them.
@@ -122,7 +123,6 @@ namespace EvleDex
         uint ICameo.FillColor { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
         short ICameo.BorderWidth { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
         uint ICameo.BorderColor { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
-        object ICameo.VcaConfig => throw StandIn.Absent();
         uint ICameo.ActiveBorderColor { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
         uint ICameo.InactiveBorderColor { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
         stdole.IPictureDisp ICameo.BackgroundPicture { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
@@ -190,5 +190,26 @@ namespace EvleDex
         int ICameoInformation.Coding => throw StandIn.Absent();
         int ICameoInformation.Flags => throw StandIn.Absent();
         bool ICameoInformation.Discontinuity => throw StandIn.Absent();
+    }
+
+    /// <summary>
+    /// The control's VCA configuration: it keeps the display mode of the metadata overlay (there
+    /// is no metadata to draw).
+    /// </summary>
+    internal sealed class VcaConfigStandIn : IVcaConfig
+    {
+        public VcaDisplayModesEnum DisplayMode { get; set; }
+
+        uint IVcaConfig.ViprocId => throw StandIn.Absent();
+        void IVcaConfig.AttachPlugin(uint ViprocId, uint PluginID, uint Mode, string Language) => throw StandIn.Absent();
+        void IVcaConfig.UploadConfiguration() => throw StandIn.Absent();
+        void IVcaConfig.DownloadConfiguration() => throw StandIn.Absent();
+        VcaConfigData IVcaConfig.Configuration { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        void IVcaConfig.SetConfigTags(VcaConfigData pConfigTag) => throw StandIn.Absent();
+        void IVcaConfig.Initialize() => throw StandIn.Absent();
+        VcaConfigStateEnum IVcaConfig.State { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        string IVcaConfig.GetOption(string Option) => throw StandIn.Absent();
+        void IVcaConfig.SetOption(string Option, string Value) => throw StandIn.Absent();
+        void IVcaConfig.Uninitialize() => throw StandIn.Absent();
     }
 }
