@@ -184,7 +184,10 @@ namespace Britetec.Tests
                     LayoutTile tile = Connect(form, Camera, 0);
 
                     Assert.True(shown(text => text == "127.0.0.1"));
-                    Assert.True(shown(text => Regex.IsMatch(text, @"^\d\d:\d\d:\d\d$")));
+                    string time = null;
+                    Assert.True(shown(text => Regex.IsMatch(text, @"^\d\d:\d\d:\d\d$") && (time = text) != null));
+                    // The video's time runs on.
+                    Assert.True(shown(text => Regex.IsMatch(text, @"^\d\d:\d\d:\d\d$") && text != time));
                     Assert.True(tile.Freeze(true, false));
                     Assert.True(shown(text => text == "FREEZE"));
                     Assert.True(tile.TriggerCameoAlarm(60));

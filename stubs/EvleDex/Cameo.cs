@@ -4,9 +4,10 @@
 // (stubs/AxHost) creates this class for the CLSID and has it paint. It renders no video: its
 // picture is a plain placeholder that names the source of the stream it was given, and a capture
 // saves that picture. A stream of the SDK stand-in is shown at once: VideoStatus reports the
-// connection (creConnected) and then the first frame. Each picture painted is a frame: its size is
-// the video's size, and InformationChanged reports for it the source's name and the time of this
-// machine's clock. The video has no view; the VCA configuration keeps only its display mode.
+// connection (creConnected) and then the first frame. While it is shown, 25 frames a second are
+// reported, and each picture painted is a frame: its size is the video's size, and InformationChanged
+// reports for it the source's name and the time of this machine's clock. The video has no view; the
+// VCA configuration keeps only its display mode.
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -15,10 +16,11 @@ using System.Runtime.InteropServices;
 namespace EvleDex
 {
     [Guid("DB74C0E8-23CB-4DF9-AEFC-8F2FFF087A16")]
-    public class CameoClass : Cameo
+    public class CameoClass : Cameo, IDisposable
     {
         private string source;
         private Size size;
+        private readonly System.Windows.Forms.Timer frames = new System.Windows.Forms.Timer { Interval = 40 };
 
         public event _ICameoEvents_MouseActionEventHandler MouseAction;
         public event _ICameoEvents_VideoStatusEventHandler VideoStatus;
@@ -42,12 +44,18 @@ namespace EvleDex
         public bool FrozenVideo { get; private set; }
         public bool FrozenVca { get; private set; }
 
+        public CameoClass()
+        {
+            frames.Tick += (sender, e) => RaiseInformationChanged(source);
+        }
+
         public void SetVideoStream(object pDataStream)
         {
             DataStreamStandIn stream = pDataStream as DataStreamStandIn;
             if (pDataStream != null && stream == null)
                 throw new ArgumentException("The source is not a stream of the video SDK.", nameof(pDataStream));
             source = stream?.Source;
+            frames.Enabled = stream != null;
             if (stream != null)
                 StandIn.Later(() =>
                 {
@@ -60,6 +68,7 @@ namespace EvleDex
         public void ClearDisplay()
         {
             source = null;
+            frames.Stop();
         }
 
         public void FreezeFrame(bool Video, bool Vca)
@@ -108,6 +117,11 @@ namespace EvleDex
                 if (source != null)
                     graphics.DrawString(source, SystemFonts.DefaultFont, fore, bounds, centred);
             }
+        }
+
+        public void Dispose()
+        {
+            frames.Dispose();
         }
 
         /// <summary>
