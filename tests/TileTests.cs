@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Britetec.VidosLite;
@@ -159,6 +160,50 @@ namespace Britetec.Tests
             finally
             {
                 Config.RemoveElement("metadataOverlayMode", false);
+                Config.Close();
+            }
+        }
+
+        /// <summary>
+        /// The mouse (X input, as xdotool gives it) on a connected tile's video: with mouse-based PTZ
+        /// a left drag moves the tile's camera, which stops once the button is released; a right click
+        /// opens the line's menu. The carrier hands the mouse to the lines it opened, so this line
+        /// is entered there as Run enters it.
+        /// </summary>
+        [Fact]
+        public void MouseOnTheVideoMovesTheCameraAndOpensTheMenu()
+        {
+            Config.Init();
+            Config.SetUInt32("contextMenuMode", (uint)ContextMenuOption.MaskAll, false);
+            Config.SetInt32("inWinPTZMode", 1, false);
+            var lines = (SortedDictionary<int, MainForm>)typeof(MonitorWallCarrier).GetField("s_mainForms", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Action<string> xdotool = args => System.Diagnostics.Process.Start("xdotool", args).WaitForExit();
+            try
+            {
+                using (MainForm form = new MainForm(new Rectangle(0, 0, 640, 480), 1, true, false, 1))
+                {
+                    lines[1] = form;
+                    LayoutTile tile = Connect(form, Camera, 0);
+                    ICameraController camera = new DeviceConnectorClass().Connect(Camera, "GCA.VIP.DeviceProxy").VideoInputs[1].CameraController;
+                    Control video = MonitorOf(tile).AxCameoControl;
+                    Point centre = video.PointToScreen(new Point(video.Width / 2, video.Height / 2));
+
+                    xdotool($"mousemove {centre.X} {centre.Y} mousedown 1");
+                    Assert.True(Pump(() => Control.MouseButtons == MouseButtons.Left));
+                    xdotool($"mousemove {centre.X + 40} {centre.Y - 30}");
+                    Assert.True(Pump(() => (int)StateOf(camera, "PanSpeed") > 0 && (int)StateOf(camera, "TiltSpeed") > 0));
+                    xdotool($"mouseup 1 mousemove {centre.X} {centre.Y}");
+                    Assert.True(Pump(() => (int)StateOf(camera, "PanSpeed") == 0 && (int)StateOf(camera, "TiltSpeed") == 0));
+
+                    xdotool("click 3");
+                    Assert.True(Pump(() => form.ContextMenuStrip != null && form.ContextMenuStrip.Visible));
+                }
+            }
+            finally
+            {
+                lines.Remove(1);
+                Config.RemoveElement("contextMenuMode", false);
+                Config.RemoveElement("inWinPTZMode", false);
                 Config.Close();
             }
         }

@@ -7,6 +7,9 @@
 // stand-ins), then calls AttachInterfaces() and CreateSink(). ConnectionPointCookie joins the sink's
 // methods to the stand-in's C# events of the same name (the _IXEvents_Event interfaces). The stand-in
 // paints the picture if it has a public Paint(Graphics, Rectangle); else only the background shows.
+// The mouse messages of the window (WM_MOUSEMOVE to WM_MOUSEWHEEL) go to its public
+// MouseMessage(int msg, IntPtr wParam, IntPtr lParam) if it has one, as an ActiveX control's own
+// window gets them.
 // Fonts and pictures reach the stand-in wrapped in a stdole.IFontDisp / IPictureDisp object.
 // With no stand-in for the CLSID, GetOcx() stays null and the wrappers throw
 // InvalidActiveXStateException, as they do when a control can't be created.
@@ -90,6 +93,13 @@ namespace System.Windows.Forms
                 paint.Invoke(ocx, new object[] { e.Graphics, ClientRectangle });
             else
                 base.OnPaint(e);
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg >= 0x200 && m.Msg <= 0x20A)
+                ocx?.GetType().GetMethod("MouseMessage", new[] { typeof(int), typeof(IntPtr), typeof(IntPtr) })?.Invoke(ocx, new object[] { m.Msg, m.WParam, m.LParam });
+            base.WndProc(ref m);
         }
 
         protected override void Dispose(bool disposing)

@@ -7,7 +7,8 @@
 // connection (creConnected) and then the first frame. While it is shown, 25 frames a second are
 // reported, and each picture painted is a frame: its size is the video's size, and InformationChanged
 // reports for it the source's name and the time of this machine's clock. The video has no view; the
-// VCA configuration keeps only its display mode.
+// VCA configuration keeps only its display mode. The mouse messages of the control's window (the
+// AxHost stand-in hands them on) arrive as MouseAction while mouse events are enabled.
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -21,6 +22,9 @@ namespace EvleDex
         private string source;
         private Size size;
         private readonly System.Windows.Forms.Timer frames = new System.Windows.Forms.Timer { Interval = 40 };
+        private static readonly MouseEventEnum[] mouseEvents = { MouseEventEnum.meeMouseMove, MouseEventEnum.meeLButtonDown, MouseEventEnum.meeLButtonUp,
+            MouseEventEnum.meeLButtonDblClk, MouseEventEnum.meeRButtonDown, MouseEventEnum.meeRButtonUp, MouseEventEnum.meeRButtonDblClk,
+            MouseEventEnum.meeMButtonDown, MouseEventEnum.meeMButtonUp, MouseEventEnum.meeMButtonDblClk, MouseEventEnum.meeMouseWheel };
 
         public event _ICameoEvents_MouseActionEventHandler MouseAction;
         public event _ICameoEvents_VideoStatusEventHandler VideoStatus;
@@ -117,6 +121,16 @@ namespace EvleDex
                 if (source != null)
                     graphics.DrawString(source, SystemFonts.DefaultFont, fore, bounds, centred);
             }
+        }
+
+        /// <summary>
+        /// Reports the messages of the control's window from WM_MOUSEMOVE to WM_MOUSEWHEEL as MouseAction
+        /// while mouse events are enabled; wParam and lParam are those of the message.
+        /// </summary>
+        public void MouseMessage(int msg, IntPtr wParam, IntPtr lParam)
+        {
+            if (MouseEventsEnabled && msg >= 0x200 && msg - 0x200 < mouseEvents.Length)
+                MouseAction?.Invoke(mouseEvents[msg - 0x200], (int)wParam, (int)lParam);
         }
 
         public void Dispose()
