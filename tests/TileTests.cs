@@ -165,6 +165,74 @@ namespace Britetec.Tests
             }
         }
 
+        /// <summary>
+        /// A source with the metadata flag shows the configured metadata overlay from its first frame.
+        /// </summary>
+        [Fact]
+        public void MetadataSourceSetsTheOverlayMode()
+        {
+            Config.Init();
+            Config.SetUInt32("metadataOverlayMode", MitaLiaDisplay.DefaultMetadataOverlayMode, false);
+            try
+            {
+                using (MainForm form = new MainForm(new Rectangle(0, 0, 640, 480), 1, true, false, 1))
+                {
+                    LayoutTile tile = Connect(form, Camera, (int)EncoderFlagsEnum.Metadata);
+                    IVcaConfig vcaConfig = (IVcaConfig)MonitorOf(tile).AxCameoControl.VcaConfig;
+                    Assert.Equal(MitaLiaDisplay.DefaultMetadataOverlayMode, (uint)vcaConfig.DisplayMode);
+                }
+            }
+            finally
+            {
+                Config.RemoveElement("metadataOverlayMode", false);
+                Config.Close();
+            }
+        }
+
+        /// <summary>
+        /// The mouse (X input, as xdotool gives it) on a connected tile's video: with mouse-based PTZ
+        /// a left drag moves the tile's camera, which stops once the button is released; a right click
+        /// opens the line's menu. The carrier hands the mouse to the lines it opened, so this line
+        /// is entered there as Run enters it.
+        /// </summary>
+        [Fact]
+        public void MouseOnTheVideoMovesTheCameraAndOpensTheMenu()
+        {
+            Config.Init();
+            Config.SetUInt32("contextMenuMode", (uint)ContextMenuOption.MaskAll, false);
+            Config.SetInt32("inWinPTZMode", 1, false);
+            var lines = (SortedDictionary<int, MainForm>)typeof(MonitorWallCarrier).GetField("s_mainForms", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Action<string> xdotool = args => System.Diagnostics.Process.Start("xdotool", args).WaitForExit();
+            try
+            {
+                using (MainForm form = new MainForm(new Rectangle(0, 0, 640, 480), 1, true, false, 1))
+                {
+                    lines[1] = form;
+                    LayoutTile tile = Connect(form, Camera, 0);
+                    ICameraController camera = new DeviceConnectorClass().Connect(Camera, "GCA.VIP.DeviceProxy").VideoInputs[1].CameraController;
+                    Control video = MonitorOf(tile).AxCameoControl;
+                    Point centre = video.PointToScreen(new Point(video.Width / 2, video.Height / 2));
+
+                    xdotool($"mousemove {centre.X} {centre.Y} mousedown 1");
+                    Assert.True(Pump(() => Control.MouseButtons == MouseButtons.Left));
+                    xdotool($"mousemove {centre.X + 40} {centre.Y - 30}");
+                    Assert.True(Pump(() => (int)StateOf(camera, "PanSpeed") > 0 && (int)StateOf(camera, "TiltSpeed") > 0));
+                    xdotool($"mouseup 1 mousemove {centre.X} {centre.Y}");
+                    Assert.True(Pump(() => (int)StateOf(camera, "PanSpeed") == 0 && (int)StateOf(camera, "TiltSpeed") == 0));
+
+                    xdotool("click 3");
+                    Assert.True(Pump(() => form.ContextMenuStrip != null && form.ContextMenuStrip.Visible));
+                }
+            }
+            finally
+            {
+                lines.Remove(1);
+                Config.RemoveElement("contextMenuMode", false);
+                Config.RemoveElement("inWinPTZMode", false);
+                Config.Close();
+            }
+        }
+
         [Fact]
         public void TileEventsShowInTheOverlay()
         {
@@ -186,7 +254,10 @@ namespace Britetec.Tests
                     LayoutTile tile = Connect(form, Camera, 0);
 
                     Assert.True(shown(text => text == "127.0.0.1"));
-                    Assert.True(shown(text => Regex.IsMatch(text, @"^\d\d:\d\d:\d\d$")));
+                    string time = null;
+                    Assert.True(shown(text => Regex.IsMatch(text, @"^\d\d:\d\d:\d\d$") && (time = text) != null));
+                    // The video's time runs on.
+                    Assert.True(shown(text => Regex.IsMatch(text, @"^\d\d:\d\d:\d\d$") && text != time));
                     Assert.True(tile.Freeze(true, false));
                     Assert.True(shown(text => text == "FREEZE"));
                     Assert.True(tile.TriggerCameoAlarm(60));

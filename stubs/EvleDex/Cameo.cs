@@ -4,9 +4,11 @@
 // (stubs/AxHost) creates this class for the CLSID and has it paint. It renders no video: its
 // picture is a plain placeholder that names the source of the stream it was given, and a capture
 // saves that picture. A stream of the SDK stand-in is shown at once: VideoStatus reports the
-// connection (creConnected) and then the first frame. Each picture painted is a frame: its size is
-// the video's size, and InformationChanged reports for it the source's name and the time of this
-// machine's clock. The video has no view.
+// connection (creConnected) and then the first frame. While it is shown, 25 frames a second are
+// reported, and each picture painted is a frame: its size is the video's size, and InformationChanged
+// reports for it the source's name and the time of this machine's clock. The video has no view; the
+// VCA configuration keeps only its display mode. The mouse messages of the control's window (the
+// AxHost stand-in hands them on) arrive as MouseAction while mouse events are enabled.
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -15,10 +17,14 @@ using System.Runtime.InteropServices;
 namespace EvleDex
 {
     [Guid("DB74C0E8-23CB-4DF9-AEFC-8F2FFF087A16")]
-    public class CameoClass : Cameo
+    public class CameoClass : Cameo, IDisposable
     {
         private string source;
         private Size size;
+        private readonly System.Windows.Forms.Timer frames = new System.Windows.Forms.Timer { Interval = 40 };
+        private static readonly MouseEventEnum[] mouseEvents = { MouseEventEnum.meeMouseMove, MouseEventEnum.meeLButtonDown, MouseEventEnum.meeLButtonUp,
+            MouseEventEnum.meeLButtonDblClk, MouseEventEnum.meeRButtonDown, MouseEventEnum.meeRButtonUp, MouseEventEnum.meeRButtonDblClk,
+            MouseEventEnum.meeMButtonDown, MouseEventEnum.meeMButtonUp, MouseEventEnum.meeMButtonDblClk, MouseEventEnum.meeMouseWheel };
 
         public event _ICameoEvents_MouseActionEventHandler MouseAction;
         public event _ICameoEvents_VideoStatusEventHandler VideoStatus;
@@ -34,6 +40,7 @@ namespace EvleDex
         public int NativeVideoWidth => source == null ? 0 : size.Width;
         public int NativeVideoHeight => source == null ? 0 : size.Height;
         public object View => null;
+        public object VcaConfig { get; } = new VcaConfigStandIn();
 
         /// <summary>
         /// Whether the picture and the VCA overlay are frozen, as FreezeFrame set them.
@@ -41,12 +48,18 @@ namespace EvleDex
         public bool FrozenVideo { get; private set; }
         public bool FrozenVca { get; private set; }
 
+        public CameoClass()
+        {
+            frames.Tick += (sender, e) => RaiseInformationChanged(source);
+        }
+
         public void SetVideoStream(object pDataStream)
         {
             DataStreamStandIn stream = pDataStream as DataStreamStandIn;
             if (pDataStream != null && stream == null)
                 throw new ArgumentException("The source is not a stream of the video SDK.", nameof(pDataStream));
             source = stream?.Source;
+            frames.Enabled = stream != null;
             if (stream != null)
                 StandIn.Later(() =>
                 {
@@ -59,6 +72,7 @@ namespace EvleDex
         public void ClearDisplay()
         {
             source = null;
+            frames.Stop();
         }
 
         public void FreezeFrame(bool Video, bool Vca)
@@ -110,6 +124,21 @@ namespace EvleDex
         }
 
         /// <summary>
+        /// Reports the messages of the control's window from WM_MOUSEMOVE to WM_MOUSEWHEEL as MouseAction
+        /// while mouse events are enabled; wParam and lParam are those of the message.
+        /// </summary>
+        public void MouseMessage(int msg, IntPtr wParam, IntPtr lParam)
+        {
+            if (MouseEventsEnabled && msg >= 0x200 && msg - 0x200 < mouseEvents.Length)
+                MouseAction?.Invoke(mouseEvents[msg - 0x200], (int)wParam, (int)lParam);
+        }
+
+        public void Dispose()
+        {
+            frames.Dispose();
+        }
+
+        /// <summary>
         /// Reports the frame of the source's stream, unless another source is shown by now.
         /// </summary>
         private void RaiseInformationChanged(string shown)
@@ -122,7 +151,6 @@ namespace EvleDex
         uint ICameo.FillColor { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
         short ICameo.BorderWidth { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
         uint ICameo.BorderColor { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
-        object ICameo.VcaConfig => throw StandIn.Absent();
         uint ICameo.ActiveBorderColor { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
         uint ICameo.InactiveBorderColor { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
         stdole.IPictureDisp ICameo.BackgroundPicture { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
@@ -190,5 +218,26 @@ namespace EvleDex
         int ICameoInformation.Coding => throw StandIn.Absent();
         int ICameoInformation.Flags => throw StandIn.Absent();
         bool ICameoInformation.Discontinuity => throw StandIn.Absent();
+    }
+
+    /// <summary>
+    /// The control's VCA configuration: it keeps the display mode of the metadata overlay (there
+    /// is no metadata to draw).
+    /// </summary>
+    internal sealed class VcaConfigStandIn : IVcaConfig
+    {
+        public VcaDisplayModesEnum DisplayMode { get; set; }
+
+        uint IVcaConfig.ViprocId => throw StandIn.Absent();
+        void IVcaConfig.AttachPlugin(uint ViprocId, uint PluginID, uint Mode, string Language) => throw StandIn.Absent();
+        void IVcaConfig.UploadConfiguration() => throw StandIn.Absent();
+        void IVcaConfig.DownloadConfiguration() => throw StandIn.Absent();
+        VcaConfigData IVcaConfig.Configuration { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        void IVcaConfig.SetConfigTags(VcaConfigData pConfigTag) => throw StandIn.Absent();
+        void IVcaConfig.Initialize() => throw StandIn.Absent();
+        VcaConfigStateEnum IVcaConfig.State { get => throw StandIn.Absent(); set => throw StandIn.Absent(); }
+        string IVcaConfig.GetOption(string Option) => throw StandIn.Absent();
+        void IVcaConfig.SetOption(string Option, string Value) => throw StandIn.Absent();
+        void IVcaConfig.Uninitialize() => throw StandIn.Absent();
     }
 }
