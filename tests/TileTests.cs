@@ -177,5 +177,57 @@ namespace Britetec.Tests
                 Config.Close();
             }
         }
+
+        /// <summary>
+        /// A Logo.gif in the configuration folder is the logo of a line's empty tiles, where its
+        /// frames follow one another: this 2x2 GIF is red, then blue, for 200 ms each.
+        /// </summary>
+        [Fact]
+        public void AnimatedLogoGifIsDrawnInTheEmptyTiles()
+        {
+            Config.Init();
+            string logo = Config.GetConfDir() + @"\Logo.gif";
+            File.WriteAllBytes(logo, Convert.FromBase64String("R0lGODlhAgACAIAAAP8AAAAA/yH/C05FVFNDQVBFMi4wAwEAAAAh+QQACgAAACwAAAAAAgACAAACBARBEAUAIfkEAB4AAAAsAAAAAAIAAgAAAgQMwzAFADs="));
+            // The first layout manager of the process loads the logo, which all of them share; the
+            // test loads it again and puts back what was loaded before.
+            Func<string, System.Reflection.FieldInfo> logoField = name => typeof(LayoutManager).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            Dictionary<string, object> loaded = new[] { "s_logo", "s_logoWidth", "s_logoHeight", "s_logoIsGif", "s_gifImageExtractor", "s_logoFirstCheck" }.ToDictionary(name => name, name => logoField(name).GetValue(null));
+            logoField("s_logoFirstCheck").SetValue(null, true);
+            try
+            {
+                using (MainForm form = new MainForm(new Rectangle(0, 0, 640, 480), 1, true, false, 1))
+                {
+                    Assert.True(LayoutManager.LogoIsGif);
+                    LayoutTile tile = form.LayoutManagerInstance.GetTileByCoderId(1);
+                    GifFrameExtractor extractor = (GifFrameExtractor)logoField("s_gifImageExtractor").GetValue(null);
+                    // The tile draws the frame that the extractor prepared for the time asked
+                    // before; each call asks for a later loop of the logo, a minute ahead of the
+                    // redraws' time.
+                    DateTime loop = extractor.StartTime.AddMilliseconds(((int)(DateTime.Now - extractor.StartTime).TotalMilliseconds / 400 + 150) * 400);
+                    Func<int, int> colourAt = ms =>
+                    {
+                        List<DrawJob> drawJobs = new List<DrawJob>();
+                        loop = loop.AddMilliseconds(400);
+                        tile.AddRedrawJobs(drawJobs, 0, 0, loop.AddMilliseconds(ms));
+                        using (Bitmap bitmap = new Bitmap(tile.Width, tile.Height))
+                        {
+                            using (Graphics graphics = Graphics.FromImage(bitmap))
+                                drawJobs.ForEach(job => job.Draw(graphics));
+                            return bitmap.GetPixel(tile.Width / 2, tile.Height / 2).ToArgb();
+                        }
+                    };
+
+                    Assert.True(Pump(() => colourAt(300) == Color.Blue.ToArgb()));
+                    Assert.True(Pump(() => colourAt(100) == Color.Red.ToArgb()));
+                }
+            }
+            finally
+            {
+                File.Delete(logo);
+                (logoField("s_gifImageExtractor").GetValue(null) as GifFrameExtractor)?.Stop();
+                foreach (KeyValuePair<string, object> field in loaded)
+                    logoField(field.Key).SetValue(null, field.Value);
+            }
+        }
     }
 }

@@ -59,7 +59,7 @@ namespace Britetec
 					{
 						try
 						{
-							img = Image.FromFile(n);
+							img = Image.FromFile(n.Replace('\\', Path.DirectorySeparatorChar));
 						}
 						catch
 						{

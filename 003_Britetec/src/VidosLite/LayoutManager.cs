@@ -242,7 +242,7 @@ namespace Britetec.VidosLite
                                     // replaceable. The image must stay alive because the GIF
                                     // extractor reads frames from it.
                                     File.Copy(path, tempPath, true);
-                                    Image image = Image.FromFile(tempPath);
+                                    Image image = Image.FromFile(tempPath.Replace('\\', Path.DirectorySeparatorChar));
                                     if (image != null)
                                     {
                                         s_logo = image;
