@@ -229,5 +229,41 @@ namespace Britetec.Tests
                     logoField(field.Key).SetValue(null, field.Value);
             }
         }
+
+        /// <summary>
+        /// A BannerNN.gif that a banner salvo names shows at its own size, centred at the bottom of
+        /// the line.
+        /// </summary>
+        [Fact]
+        public void GifBannerOfABannerSalvoShowsAtItsSizeCentred()
+        {
+            Config.Init();
+            string banner = Config.GetConfDir() + @"\Banner98.gif";
+            using (FileStream file = File.Create(banner))
+            using (Bitmap gif = new Bitmap(120, 40))
+                gif.Save(file, System.Drawing.Imaging.ImageFormat.Gif);
+            KeyValuePair<int, Display> line = Display.GetDisplaysByLine().First();
+            Rectangle bounds = line.Value.RelatedScreen.Bounds;
+            BannerOverlayHandler.Instance = null;
+            BannerOverlayHandler.Create();
+            BannerOverlayHandler.Instance.Init(new SortedDictionary<int, Display> { { line.Key, line.Value } });
+            BannerOverlayHandler.Instance.Start();
+            Func<IEnumerable<BannerOverlayForm>> shown = () => Application.OpenForms.OfType<BannerOverlayForm>().Where(form => form.Visible);
+            try
+            {
+                BannerSalvo.FireBannerSalvoStateChanged(line.Key, BannerPositionType.Bottom, 98);
+
+                Assert.True(Pump(() => shown().Any()));
+                Assert.Equal(new Rectangle(bounds.Left + bounds.Width / 2 - 60, bounds.Bottom - 40, 120, 40), shown().Single().Bounds);
+                Assert.Equal(new Size(120, 40), shown().Single().BannerBox.Image.Size);
+            }
+            finally
+            {
+                BannerSalvo.FireBannerSalvoStateChanged(line.Key, BannerPositionType.Bottom, 0);
+                Pump(() => !shown().Any());
+                BannerOverlayHandler.Instance.Stop();
+                File.Delete(banner);
+            }
+        }
     }
 }

@@ -466,7 +466,7 @@ namespace Britetec.VidosLite.Viewer
                                         {
                                             // GIFs are loaded from the file with the image kept as
                                             // is so their frames can still animate.
-                                            image = Image.FromFile(bannerFileName);
+                                            image = Image.FromFile(bannerFileName.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                             imageIsGif = true;
                                         }
                                     }
