@@ -276,6 +276,27 @@ namespace Britetec.Tests
         }
 
         /// <summary>
+        /// A line's screen reports its mode: the best mode at 60 Hz and landscape are the mode it
+        /// has, so selecting them succeeds, while portrait, a mode it can't take, is refused; the
+        /// line knows its refresh rate.
+        /// </summary>
+        [Fact]
+        public void LineSelectsItsScreensModeAndKnowsItsRefreshRate()
+        {
+            Config.Init();
+            KeyValuePair<int, Display> line = Display.GetDisplaysByLine().First();
+            string deviceName = line.Value.RelatedScreen.DeviceName;
+            Britetec.Util.VideoResolutionChanger changer = new Britetec.Util.VideoResolutionChanger();
+            bool isLimited;
+
+            Assert.True(changer.SetBest(AutomaticVideoResolutionMode.BestAt60Hz, deviceName, 0, out isLimited));
+            Assert.False(isLimited);
+            Assert.True(changer.SetOrientation(DisplayOrientationMode.Landscape, deviceName));
+            Assert.False(changer.SetOrientation(DisplayOrientationMode.Portrait, deviceName));
+            Assert.NotEqual(0, Display.GetMonitorRefreshRateHz(line.Key));
+        }
+
+        /// <summary>
         /// A 2x2 GIF whose first frame is red for 100 ms and whose second is blue for 300 ms: the
         /// frames share the 400 ms evenly.
         /// </summary>
