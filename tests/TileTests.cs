@@ -198,27 +198,31 @@ namespace Britetec.Tests
                 using (MainForm form = new MainForm(new Rectangle(0, 0, 640, 480), 1, true, false, 1))
                 {
                     Assert.True(LayoutManager.LogoIsGif);
-                    LayoutTile tile = form.LayoutManagerInstance.GetTileByCoderId(1);
+                    LayoutManager layoutManager = form.LayoutManagerInstance;
                     GifFrameExtractor extractor = (GifFrameExtractor)logoField("s_gifImageExtractor").GetValue(null);
-                    // The tile draws the frame that the extractor prepared for the time asked
+                    // The tiles draw the frame that the extractor prepared for the time asked
                     // before; each call asks for a later loop of the logo, a minute ahead of the
-                    // redraws' time.
+                    // redraws' time. The line's picture copies the pixels of its tiles' draw jobs.
                     DateTime loop = extractor.StartTime.AddMilliseconds(((int)(DateTime.Now - extractor.StartTime).TotalMilliseconds / 400 + 150) * 400);
-                    Func<int, int> colourAt = ms =>
+                    Func<int, int[]> coloursAt = ms =>
                     {
                         List<DrawJob> drawJobs = new List<DrawJob>();
                         loop = loop.AddMilliseconds(400);
-                        tile.AddRedrawJobs(drawJobs, 0, 0, loop.AddMilliseconds(ms));
-                        using (Bitmap bitmap = new Bitmap(tile.Width, tile.Height))
+                        foreach (LayoutTile tile in layoutManager.ActiveControls)
+                            tile.AddRedrawJobs(drawJobs, tile.Left, tile.Top, loop.AddMilliseconds(ms));
+                        using (Bitmap bitmap = new Bitmap(layoutManager.Width, layoutManager.Height))
                         {
                             using (Graphics graphics = Graphics.FromImage(bitmap))
+                            {
+                                graphics.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceCopy;
                                 drawJobs.ForEach(job => job.Draw(graphics));
-                            return bitmap.GetPixel(tile.Width / 2, tile.Height / 2).ToArgb();
+                            }
+                            return layoutManager.ActiveControls.Select(tile => bitmap.GetPixel(tile.Left + tile.Width / 2, tile.Top + tile.Height / 2).ToArgb()).Distinct().ToArray();
                         }
                     };
 
-                    Assert.True(Pump(() => colourAt(300) == Color.Blue.ToArgb()));
-                    Assert.True(Pump(() => colourAt(100) == Color.Red.ToArgb()));
+                    Assert.True(Pump(() => coloursAt(300).SequenceEqual(new[] { Color.Blue.ToArgb() })));
+                    Assert.True(Pump(() => coloursAt(100).SequenceEqual(new[] { Color.Red.ToArgb() })));
                 }
             }
             finally

@@ -48,8 +48,11 @@ namespace Britetec.VidosLite
         public override void Draw(Graphics graphics)
         {
             // Drawn unscaled because the provider already returns a bitmap at DestinationSize; the
-            // bitmap returned here is not disposed by this job.
-            graphics.DrawImageUnscaled(GetImage(), Left, Top);
+            // bitmap returned here is not disposed by this job. It is drawn through its source
+            // rectangle, since Mono's image library, drawing a whole image in SourceCopy mode,
+            // clears the rest of the target too.
+            Bitmap image = GetImage();
+            graphics.DrawImage(image, Left, Top, new Rectangle(0, 0, image.Width, image.Height), GraphicsUnit.Pixel);
         }
     }
 
