@@ -274,5 +274,97 @@ namespace Britetec.Tests
                 Config.Close();
             }
         }
+
+        /// <summary>
+        /// A Logo.gif in the configuration folder is the logo of a line's empty tiles, where its
+        /// frames follow one another: this 2x2 GIF is red, then blue, for 200 ms each.
+        /// </summary>
+        [Fact]
+        public void AnimatedLogoGifIsDrawnInTheEmptyTiles()
+        {
+            Config.Init();
+            string logo = Config.GetConfDir() + @"\Logo.gif";
+            File.WriteAllBytes(logo, Convert.FromBase64String("R0lGODlhAgACAIAAAP8AAAAA/yH/C05FVFNDQVBFMi4wAwEAAAAh+QQACgAAACwAAAAAAgACAAACBARBEAUAIfkEAB4AAAAsAAAAAAIAAgAAAgQMwzAFADs="));
+            // The first layout manager of the process loads the logo, which all of them share; the
+            // test loads it again and puts back what was loaded before.
+            Func<string, System.Reflection.FieldInfo> logoField = name => typeof(LayoutManager).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            Dictionary<string, object> loaded = new[] { "s_logo", "s_logoWidth", "s_logoHeight", "s_logoIsGif", "s_gifImageExtractor", "s_logoFirstCheck" }.ToDictionary(name => name, name => logoField(name).GetValue(null));
+            logoField("s_logoFirstCheck").SetValue(null, true);
+            try
+            {
+                using (MainForm form = new MainForm(new Rectangle(0, 0, 640, 480), 1, true, false, 1))
+                {
+                    Assert.True(LayoutManager.LogoIsGif);
+                    LayoutManager layoutManager = form.LayoutManagerInstance;
+                    GifFrameExtractor extractor = (GifFrameExtractor)logoField("s_gifImageExtractor").GetValue(null);
+                    // The tiles draw the frame that the extractor prepared for the time asked
+                    // before; each call asks for a later loop of the logo, a minute ahead of the
+                    // redraws' time. The line's picture copies the pixels of its tiles' draw jobs.
+                    DateTime loop = extractor.StartTime.AddMilliseconds(((int)(DateTime.Now - extractor.StartTime).TotalMilliseconds / 400 + 150) * 400);
+                    Func<int, int[]> coloursAt = ms =>
+                    {
+                        List<DrawJob> drawJobs = new List<DrawJob>();
+                        loop = loop.AddMilliseconds(400);
+                        foreach (LayoutTile tile in layoutManager.ActiveControls)
+                            tile.AddRedrawJobs(drawJobs, tile.Left, tile.Top, loop.AddMilliseconds(ms));
+                        using (Bitmap bitmap = new Bitmap(layoutManager.Width, layoutManager.Height))
+                        {
+                            using (Graphics graphics = Graphics.FromImage(bitmap))
+                            {
+                                graphics.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceCopy;
+                                drawJobs.ForEach(job => job.Draw(graphics));
+                            }
+                            return layoutManager.ActiveControls.Select(tile => bitmap.GetPixel(tile.Left + tile.Width / 2, tile.Top + tile.Height / 2).ToArgb()).Distinct().ToArray();
+                        }
+                    };
+
+                    Assert.True(Pump(() => coloursAt(300).SequenceEqual(new[] { Color.Blue.ToArgb() })));
+                    Assert.True(Pump(() => coloursAt(100).SequenceEqual(new[] { Color.Red.ToArgb() })));
+                }
+            }
+            finally
+            {
+                File.Delete(logo);
+                (logoField("s_gifImageExtractor").GetValue(null) as GifFrameExtractor)?.Stop();
+                foreach (KeyValuePair<string, object> field in loaded)
+                    logoField(field.Key).SetValue(null, field.Value);
+            }
+        }
+
+        /// <summary>
+        /// A BannerNN.gif that a banner salvo names shows at its own size, centred at the bottom of
+        /// the line.
+        /// </summary>
+        [Fact]
+        public void GifBannerOfABannerSalvoShowsAtItsSizeCentred()
+        {
+            Config.Init();
+            string banner = Config.GetConfDir() + @"\Banner98.gif";
+            using (FileStream file = File.Create(banner))
+            using (Bitmap gif = new Bitmap(120, 40))
+                gif.Save(file, System.Drawing.Imaging.ImageFormat.Gif);
+            KeyValuePair<int, Display> line = Display.GetDisplaysByLine().First();
+            Rectangle bounds = line.Value.RelatedScreen.Bounds;
+            BannerOverlayHandler.Instance = null;
+            BannerOverlayHandler.Create();
+            BannerOverlayHandler.Instance.Init(new SortedDictionary<int, Display> { { line.Key, line.Value } });
+            BannerOverlayHandler.Instance.Start();
+            Func<IEnumerable<BannerOverlayForm>> shown = () => Application.OpenForms.OfType<BannerOverlayForm>().Where(form => form.Visible);
+            try
+            {
+                BannerSalvo.FireBannerSalvoStateChanged(line.Key, BannerPositionType.Bottom, 98);
+
+                Assert.True(Pump(() => shown().Any()));
+                Assert.Equal(new Rectangle(bounds.Left + bounds.Width / 2 - 60, bounds.Bottom - 40, 120, 40), shown().Single().Bounds);
+                Assert.Equal(new Size(120, 40), shown().Single().BannerBox.Image.Size);
+            }
+            finally
+            {
+                BannerSalvo.FireBannerSalvoStateChanged(line.Key, BannerPositionType.Bottom, 0);
+                Pump(() => !shown().Any());
+                BannerOverlayHandler.Instance.Stop();
+                File.Delete(banner);
+            }
+        }
     }
 }
