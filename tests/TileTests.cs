@@ -97,8 +97,9 @@ namespace Britetec.Tests
         {
             using (MainForm form = new MainForm(new Rectangle(0, 0, 640, 480), 1, true, false, 1))
             {
-                LayoutTile first = Connect(form, Camera, 0);
-                LayoutTile second = Connect(form, Camera, 0, 2);
+                // A user of its own, so that no proxy of another test's tiles is shared.
+                LayoutTile first = Connect(form, "https://pool:secret@127.0.0.1", 0);
+                LayoutTile second = Connect(form, "https://pool:secret@127.0.0.1", 0, 2);
                 FieldInfo proxyField = typeof(MitaLiaDisplay).GetField("m_proxy", BindingFlags.NonPublic | BindingFlags.Instance);
                 IDeviceProxy proxy = (IDeviceProxy)proxyField.GetValue(MonitorOf(first).CurrentControl);
 
