@@ -12,8 +12,6 @@ namespace EvleDex
 {
     public class DeviceConnectorClass : DeviceConnector
     {
-        private readonly List<string> pending = new List<string>();
-
         public event _IDeviceConnectorEvents_ConnectResultEventHandler ConnectResult;
 
         public int DefaultTimeout { get; set; } = 10000;
@@ -30,28 +28,18 @@ namespace EvleDex
         }
 
         /// <summary>
-        /// Reports the result through ConnectResult after the call has returned, unless
-        /// CancelConnect(URL) comes first.
+        /// Reports the result through ConnectResult after the call has returned.
         /// </summary>
         public void ConnectAsync(string URL, string ProgID)
         {
             IDeviceProxy proxy = Connect(URL, ProgID);
             ConnectResultEnum result = proxy == null ? ConnectResultEnum.creConnectionUnavailable : ConnectResultEnum.creConnected;
-            lock (pending)
-                pending.Add(URL);
-            StandIn.Later(() =>
-            {
-                lock (pending)
-                    if (!pending.Remove(URL))
-                        return;
-                ConnectResult?.Invoke(result, URL, proxy);
-            });
+            StandIn.Later(() => ConnectResult?.Invoke(result, URL, proxy));
         }
 
         public void CancelConnect(string URL)
         {
-            lock (pending)
-                pending.RemoveAll(url => url == URL);
+            throw StandIn.Absent();
         }
     }
 
