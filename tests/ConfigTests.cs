@@ -98,6 +98,8 @@ namespace Britetec.Tests
         public void ChangingASealedValueBreaksTheSeal()
         {
             Assert.True(Config.Init());
+            // A run that ended before its last changes were written leaves the seal broken in the file.
+            Config.RemoveElement("sealState", false);
             int broken = 0;
             Config.SealBrokenEventDelegate handler = () => broken++;
             Config.SetString("sealTest", "a", false);

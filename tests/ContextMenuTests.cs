@@ -73,15 +73,9 @@ namespace Britetec.Tests
             Form = new MainForm(new Rectangle(0, 0, 640, 480), 1, true, false, (uint)DebugModeType.ExtendedLogging);
             Form.Show();
             Tile = Form.LayoutManagerInstance.GetTileByCoderId(1);
-            // The video SDK answers on the caller's context; this thread runs it as the UI thread would
-            // (Mono's WindowsFormsSynchronizationContext posts to the first thread that used it).
-            SynchronizationContext context = SynchronizationContext.Current;
-            var loop = new LoopContext();
-            SynchronizationContext.SetSynchronizationContext(loop);
             Tile.ConnectVideo("https://user:secret@127.0.0.1", 1, 1, 0, false, "", 0, 0, 0, 0, 0, 0, 0, "", "");
             for (DateTime end = DateTime.Now.AddSeconds(10); !HasDeviceInfo() && DateTime.Now < end; Thread.Sleep(10))
-                loop.Run();
-            SynchronizationContext.SetSynchronizationContext(context);
+                Application.DoEvents();
             if (!HasDeviceInfo())
                 throw new TimeoutException("Tile 1 got no device information for the menu within 10 s (state " + Tile.Controls.OfType<Monitor>().Single().State + ")");
         }
@@ -91,24 +85,6 @@ namespace Britetec.Tests
         {
             DeviceProxyInfo info = Tile.Source == null ? null : Tile.Source.ProxyInfo;
             return info != null && info.Encoders != null && info.Encoders.ContainsKey(1);
-        }
-
-        private class LoopContext : SynchronizationContext
-        {
-            private readonly System.Collections.Concurrent.ConcurrentQueue<Action> m_posted = new System.Collections.Concurrent.ConcurrentQueue<Action>();
-
-            public override void Post(SendOrPostCallback d, object state)
-            {
-                m_posted.Enqueue(() => d(state));
-            }
-
-            public void Run()
-            {
-                Action action;
-                while (m_posted.TryDequeue(out action))
-                    action();
-                Application.DoEvents();
-            }
         }
 
         /// <summary>Opens the menu as a right click into tile 1 does and finds an item by its path of text prefixes.</summary>

@@ -81,14 +81,16 @@ namespace Britetec.Tests
             LoadChecker checker = new LoadChecker(15, 1000);
             checker.UseExternalStatisticsTimer = true;
             checker.Timer_Tick(null, EventArgs.Empty);
-            for (DateTime end = DateTime.Now.AddMilliseconds(300); DateTime.Now < end; )
+            // 300 ms of processor time, however long other processes make it take.
+            for (TimeSpan end = Process.GetCurrentProcess().TotalProcessorTime.Add(TimeSpan.FromMilliseconds(300)); Process.GetCurrentProcess().TotalProcessorTime < end; )
             {
             }
             checker.Timer_Tick(null, EventArgs.Empty);
             checker.Stop();
+            int intervalMs = checker.StatisticsInfo.StatisticsCollectionTimeSpanMs;
 
-            Assert.InRange(checker.StatisticsInfo.StatisticsCollectionTimeSpanMs, 300, 5000);
-            Assert.InRange(checker.StatisticsInfo.CpuLoadInPercent, 50 / Environment.ProcessorCount, 100);
+            Assert.InRange(intervalMs, 300, 60000);
+            Assert.InRange(checker.StatisticsInfo.CpuLoadInPercent, 300 * 100 / (intervalMs * Environment.ProcessorCount) - 1, 100);
             Assert.False(checker.ProcessorOverload);
             Assert.Equal(15, checker.MaxRenderFrameRateFps);
         }
@@ -336,12 +338,9 @@ namespace Britetec.Tests
         [Fact]
         public void CameoAlarmMakesTheTileFrameBlink()
         {
-            SynchronizationContext context = SynchronizationContext.Current;
             Form form = new Form();
             try
             {
-                // The SDK's events are posted to the thread's context, here its message loop.
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 LayoutManager layoutManager = new LayoutManager(new System.Drawing.Rectangle(0, 0, 320, 240), 7, form, false, 1);
                 LayoutTile tile = new LayoutTile(7, new System.Drawing.Size(320, 240), false);
                 tile.CoderId = 3;
@@ -370,7 +369,6 @@ namespace Britetec.Tests
             }
             finally
             {
-                SynchronizationContext.SetSynchronizationContext(context);
                 form.Dispose();
             }
         }

@@ -15,31 +15,6 @@ namespace Britetec.Tests
     /// </summary>
     public class StimulatorTests
     {
-        /// <summary>
-        /// Holds the SDK's events until Run, on the test's thread, as a message loop would.
-        /// </summary>
-        private sealed class Pump : SynchronizationContext
-        {
-            private readonly Queue<Action> m_posted = new Queue<Action>();
-
-            public override void Post(SendOrPostCallback d, object state)
-            {
-                lock (m_posted)
-                    m_posted.Enqueue(() => d(state));
-            }
-
-            public void Run()
-            {
-                for (Action action; ; action())
-                    lock (m_posted)
-                    {
-                        if (m_posted.Count == 0)
-                            return;
-                        action = m_posted.Dequeue();
-                    }
-            }
-        }
-
         private static T Field<T>(Stimulator stimulator, string name)
         {
             return (T)typeof(Stimulator).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(stimulator);
@@ -51,9 +26,6 @@ namespace Britetec.Tests
         /// </summary>
         private static void Run(List<string> args, Action<Stimulator, Action> test)
         {
-            SynchronizationContext previous = SynchronizationContext.Current;
-            Pump pump = new Pump();
-            SynchronizationContext.SetSynchronizationContext(pump);
             Stimulator stimulator = null;
             try
             {
@@ -64,11 +36,11 @@ namespace Britetec.Tests
                 stimulator = new Stimulator(args, 0, null);
                 System.Windows.Forms.Timer timer = Field<System.Windows.Forms.Timer>(stimulator, "m_timer");
                 for (DateTime end = DateTime.Now.AddSeconds(10); !timer.Enabled && DateTime.Now < end; Thread.Sleep(10))
-                    pump.Run();
+                    System.Windows.Forms.Application.DoEvents();
                 Assert.True(timer.Enabled);
                 timer.Stop();
                 MethodInfo tick = typeof(Stimulator).GetMethod("Timer_Tick", BindingFlags.NonPublic | BindingFlags.Instance);
-                test(stimulator, () => { tick.Invoke(stimulator, new object[] { null, EventArgs.Empty }); pump.Run(); });
+                test(stimulator, () => { tick.Invoke(stimulator, new object[] { null, EventArgs.Empty }); System.Windows.Forms.Application.DoEvents(); });
             }
             finally
             {
@@ -77,7 +49,6 @@ namespace Britetec.Tests
                     Field<StreamWriter>(stimulator, "m_logWriter")?.Close();
                     Field<StreamWriter>(stimulator, "m_resultWriter")?.Close();
                 }
-                SynchronizationContext.SetSynchronizationContext(previous);
             }
         }
 
