@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Reflection;
@@ -40,12 +41,22 @@ namespace Britetec.Tests
             {
                 Thread thread = new Thread(() =>
                 {
-                    WindowsFormsSynchronizationContext.AutoInstall = false;
-                    Queue context = new Queue();
-                    SynchronizationContext.SetSynchronizationContext(context);
-                    base.RunTestCases(testCases, executionMessageSink, executionOptions);
-                    foreach (KeyValuePair<SendOrPostCallback, object> work in context.Work.GetConsumingEnumerable())
-                        work.Key(work.Value);
+                    try
+                    {
+                        WindowsFormsSynchronizationContext.AutoInstall = false;
+                        Queue context = new Queue();
+                        SynchronizationContext.SetSynchronizationContext(context);
+                        base.RunTestCases(testCases, executionMessageSink, executionOptions);
+                        foreach (KeyValuePair<SendOrPostCallback, object> work in context.Work.GetConsumingEnumerable())
+                            work.Key(work.Value);
+                    }
+                    catch (Exception e)
+                    {
+                        // The test host lets a thread die unseen and would wait for the run for ever
+                        // (as when no X display can be opened): the run ends here, with the reason.
+                        Console.WriteLine(e);
+                        Environment.Exit(1);
+                    }
                 }) { IsBackground = true, Name = "Tests' UI thread" };
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.Start();

@@ -81,8 +81,9 @@ namespace Britetec.Tests
             LoadChecker checker = new LoadChecker(15, 1000);
             checker.UseExternalStatisticsTimer = true;
             checker.Timer_Tick(null, EventArgs.Empty);
-            // 300 ms of processor time, however long other processes make it take.
-            for (TimeSpan end = Process.GetCurrentProcess().TotalProcessorTime.Add(TimeSpan.FromMilliseconds(300)); Process.GetCurrentProcess().TotalProcessorTime < end; )
+            // 300 ms that hold 300 ms of processor time, however long other processes make it take.
+            DateTime wallEnd = DateTime.Now.AddMilliseconds(300);
+            for (TimeSpan end = Process.GetCurrentProcess().TotalProcessorTime.Add(TimeSpan.FromMilliseconds(300)); Process.GetCurrentProcess().TotalProcessorTime < end || DateTime.Now < wallEnd; )
             {
             }
             checker.Timer_Tick(null, EventArgs.Empty);
@@ -113,7 +114,8 @@ namespace Britetec.Tests
             Environment.SetEnvironmentVariable("ComSpec", comSpec);
             try
             {
-                for (int i = 0; i < 10000 && (long)freezeCount.GetValue(watcher) < 16; i++)
+                // The clock reads the same at two checks only within one of its microseconds.
+                for (DateTime end = DateTime.Now.AddSeconds(10); DateTime.Now < end && (long)freezeCount.GetValue(watcher) < 16; )
                 {
                     Set(watcher, "m_freezeCount", 15L);
                     Set(watcher, "m_count", 63L);
