@@ -54,7 +54,7 @@ namespace Britetec.Tests
                     {
                         // The test host lets a thread die unseen and would wait for the run for ever
                         // (as when no X display can be opened): the run ends here, with the reason.
-                        Console.WriteLine(e);
+                        Console.Error.WriteLine(e);
                         Environment.Exit(1);
                     }
                 }) { IsBackground = true, Name = "Tests' UI thread" };
