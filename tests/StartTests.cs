@@ -13,7 +13,7 @@ namespace Britetec.Tests
 {
     /// <summary>
     /// The start and the shutdown act on the whole process (configuration, windows, threads), so
-    /// this runs alone, after the tests that run in parallel.
+    /// this runs alone; xunit.runner.json runs all test classes one after another anyway.
     /// </summary>
     [CollectionDefinition("Program start", DisableParallelization = true)]
     public class ProgramStartCollection { }
