@@ -358,6 +358,14 @@ namespace Britetec.Tests
                 Assert.True(Pump(() => shown().Any()));
                 Assert.Equal(new Rectangle(bounds.Left + bounds.Width / 2 - 60, bounds.Bottom - 40, 120, 40), shown().Single().Bounds);
                 Assert.Equal(new Size(120, 40), shown().Single().BannerBox.Image.Size);
+
+                // A line right of the first centres its GIF banner on its own screen.
+                BannerOverlayHandler.BannerOverlay right = new BannerOverlayHandler.BannerOverlay(new Rectangle(1280, 0, 1280, 1024), BannerPositionType.Bottom);
+                right.BannerImage = new Bitmap(400, 120);
+                right.BannerImageIsGif = true;
+                right.Update();
+                using (Form form = (Form)typeof(BannerOverlayHandler.BannerOverlay).GetField("m_bannerOverlayForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(right))
+                    Assert.Equal(new Point(1720, 904), form.Location);
             }
             finally
             {

@@ -194,7 +194,7 @@ namespace Britetec.VidosLite.Viewer
                         m_bannerOverlayForm.BannerBox.Image = BannerImage;
                         // GIFs keep their native size so they can keep animating in the picture
                         // box; they are centred horizontally and not scaled.
-                        m_bannerOverlayForm.Left = m_clientRectangle.Width / 2 - BannerImage.Width / 2;
+                        m_bannerOverlayForm.Left = m_clientRectangle.Left + m_clientRectangle.Width / 2 - BannerImage.Width / 2;
                         if (BannerPosition == BannerPositionType.Center)
                             m_bannerOverlayForm.Top = m_clientRectangle.Top + m_clientRectangle.Height / 2 - BannerImage.Height / 2;
                         else if (BannerPosition == BannerPositionType.Bottom)
