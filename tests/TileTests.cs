@@ -334,7 +334,7 @@ namespace Britetec.Tests
 
         /// <summary>
         /// A BannerNN.gif that a banner salvo names shows at its own size, centred at the bottom of
-        /// the line.
+        /// its line, also on a line right of the first.
         /// </summary>
         [Fact]
         public void GifBannerOfABannerSalvoShowsAtItsSizeCentred()

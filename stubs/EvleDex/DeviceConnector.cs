@@ -4,7 +4,6 @@
 // names a host that resolves (or, for file:// URLs, a file that exists) and fails otherwise, without
 // talking to the device. The proxies of one host share one stand-in device (DeviceStandIn).
 using System;
-using System.Collections.Generic;
 using System.Net.Security;
 using System.Net.Sockets;
 
