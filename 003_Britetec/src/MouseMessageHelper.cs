@@ -89,8 +89,8 @@ namespace Britetec
 		/// <returns><see cref="MouseEventArgs"/></returns>
 		public static MouseEventArgs CreateMouseEventArgs(int left, int top, int msg, int wParam, int lParam)
 		{
-			int x = left + (short)(lParam);
-			int y = top + (short)(lParam >> 16);
+			int x = (msg == WM_MOUSEWHEEL ? 0 : left) + (short)(lParam);
+			int y = (msg == WM_MOUSEWHEEL ? 0 : top) + (short)(lParam >> 16);
 
 			int wp = wParam & 0xFFFF;
 
