@@ -1274,7 +1274,7 @@ namespace Britetec.SystemData
 				elementChanged = true;
 				node.InnerXml = token;
 				}
-			else if (nodeString.IndexOf(token) == -1)
+			else if (Array.IndexOf(nodeString.Split(delimiter), token) == -1)
 				{
 				elementChanged = true;
 				node.InnerXml = node.InnerXml + delimiter + token;
