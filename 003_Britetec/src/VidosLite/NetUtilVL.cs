@@ -237,12 +237,23 @@ namespace Britetec.VidosLite
 
         private static System.Collections.Generic.List<Action> s_dnsSettingsQueue = new System.Collections.Generic.List<Action>();
         private static System.Threading.Thread s_dnsSettingsThread = new System.Threading.Thread(ProcessDnsSettingsQueue);
+        private static bool s_dnsSettingsThreadRunning = false;
 
         private static void ProcessDnsSettingsQueue()
         {
-            while (s_dnsSettingsQueue.Count > 0)
+            while (true)
             {
-                s_dnsSettingsQueue[0]();
+                Action action;
+                lock (s_dnsSettingsQueue)
+                {
+                    if (s_dnsSettingsQueue.Count == 0)
+                    {
+                        s_dnsSettingsThreadRunning = false;
+                        return;
+                    }
+                    action = s_dnsSettingsQueue[0];
+                }
+                action();
                 lock(s_dnsSettingsQueue)
                 {
                     s_dnsSettingsQueue.Remove(s_dnsSettingsQueue[0]);
@@ -255,8 +266,9 @@ namespace Britetec.VidosLite
             lock (s_dnsSettingsQueue)
             {
                 s_dnsSettingsQueue.Add(SetDnsServerIPsSync);
-                if (!s_dnsSettingsThread.IsAlive)
+                if (!s_dnsSettingsThreadRunning)
                 {
+                    s_dnsSettingsThreadRunning = true;
                     s_dnsSettingsThread = new System.Threading.Thread(ProcessDnsSettingsQueue);
                     s_dnsSettingsThread.Start();
                 }
@@ -339,8 +351,9 @@ namespace Britetec.VidosLite
                 if (s_dnsSettingsQueue.Count == 0 || s_dnsSettingsQueue[s_dnsSettingsQueue.Count - 1] != new Action(GetDnsServerSettingsSync))
                 {
                     s_dnsSettingsQueue.Add(GetDnsServerSettingsSync);
-                    if (!s_dnsSettingsThread.IsAlive)
+                    if (!s_dnsSettingsThreadRunning)
                     {
+                        s_dnsSettingsThreadRunning = true;
                         s_dnsSettingsThread = new System.Threading.Thread(ProcessDnsSettingsQueue);
                         s_dnsSettingsThread.Start();
                     }
