@@ -173,7 +173,7 @@ namespace Britetec.VidosLite.Viewer
 		{
 			try
 			{
-				m_firmwareVersion = (string)Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\Software\\Wow6432Node\\MIVOTRA\\MonitorWall", "CurrentVersion", "1.00.0000");
+				m_firmwareVersion = (string)Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\Software\\Wow6432Node\\MIVOTRA\\MonitorWall", "CurrentVersion", "1.00.0000") ?? "1.00.0000";
 			}
 			catch
 			{
@@ -185,7 +185,7 @@ namespace Britetec.VidosLite.Viewer
 			{
 				try
 				{
-					m_firmwareVersion = (string)Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\Software\\Wow6432Node\\Ixdalin\\MonitorWall", "CurrentVersion", "1.00.0000");
+					m_firmwareVersion = (string)Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\Software\\Wow6432Node\\Ixdalin\\MonitorWall", "CurrentVersion", "1.00.0000") ?? "1.00.0000";
 				}
 				catch
 				{
@@ -333,10 +333,10 @@ namespace Britetec.VidosLite.Viewer
 					if( tpmObject != null )
 					{
 						object[] methodArgs = { false };
-						// Availability follows the method's return code: 0 sets it true. A return
+						// Availability needs return code 0 and a true out parameter. A return
 						// type other than uint throws on the unboxing and is caught.
 						uint isActivated = (uint)tpmObject.InvokeMethod( "IsActivated", methodArgs );
-						if( isActivated == 0 )
+						if( isActivated == 0 && Equals( methodArgs[ 0 ], true ) )
 							m_tpmAvailable = true;
 					}
 				}
