@@ -39,11 +39,13 @@ namespace Britetec.Tests
         }
 
         /// <summary>
-        /// A keyboard action reaches the decoder of the current monitor (tile 1) or every decoder.
+        /// A keyboard action reaches the decoder of the current monitor (tile 1) or every decoder. A
+        /// monitor whose address is a host name is no valid monitor and gets no highlight.
         /// </summary>
         [Theory]
         [InlineData("store preset", 0xE2450C31u, 1, "00010004")]
         [InlineData("highlight", 0xE2170C31u, 0, "0102000100000000")]
+        [InlineData("highlight after a monitor named by host", 0xE2170C31u, 0, "0102000100000000")]
         [InlineData("fullscreen", 0xE21B0C31u, 0, "01010002")]
         [InlineData("load favorite", 0xE21C0431u, 0, "00000003")]
         [InlineData("store favorite", 0xE2250431u, 0, "00000003")]
@@ -59,6 +61,7 @@ namespace Britetec.Tests
                 {
                     case "store preset": controller.OnSetPreset(Message((uint)IPMatrixController.SelCmdType.SEL_PRESET, 1, 4)); break;
                     case "highlight": controller.OnSetHighlight(Message((uint)IPMatrixController.SelCmdType.SEL_HIGHLIGHT, 2)); break;
+                    case "highlight after a monitor named by host": Config.SetString("monitor003", "https://user@decoder line=1 coder=3"); controller.OnSetHighlight(Message((uint)IPMatrixController.SelCmdType.SEL_HIGHLIGHT, 3)); controller.OnSetHighlight(Message((uint)IPMatrixController.SelCmdType.SEL_HIGHLIGHT, 2)); break;
                     case "fullscreen": controller.OnToggleFullscreen(2); break;
                     case "load favorite": controller.OnFavoriteAction(Message((uint)IPMatrixController.SelCmdType.SEL_FAVORITE, 3)); break;
                     case "store favorite": controller.OnFavoriteAction(Message((uint)IPMatrixController.SelCmdType.SEL_FAVORITE_STORE, 3)); break;

@@ -57,8 +57,8 @@ namespace Britetec.VidosLite.Viewer
 				}
 				if (firstIPAddressValuePos > 0) m_loginPrefix = url1.Substring(0, firstIPAddressValuePos);
 				m_ipAddressStr = url1.Substring(firstIPAddressValuePos);
-				IPAddress.TryParse(m_ipAddressStr, out m_ipAddress);
-				// If parsing fails m_ipAddress becomes null and this throws.
+				if (!IPAddress.TryParse(m_ipAddressStr, out m_ipAddress)) m_ipAddress = new IPAddress(0);
+				// If parsing fails m_ipAddress is 0.0.0.0 and is reported as not valid.
 				m_bytes = m_ipAddress.GetAddressBytes();
 			}
 			if (++argIndex < splittedValue.Length)
