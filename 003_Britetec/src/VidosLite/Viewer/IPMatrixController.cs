@@ -459,8 +459,8 @@ namespace Britetec.VidosLite.Viewer
                 // flags are then sent to every decoder.
                 if (MonitorWallCarrier.Pause.Video || MonitorWallCarrier.Pause.Vca)
                 {
-                    MonitorWallCarrier.Pause.Video = !MonitorWallCarrier.Pause.Video;
-                    MonitorWallCarrier.Pause.Vca = !MonitorWallCarrier.Pause.Vca;
+                    MonitorWallCarrier.Pause.Video = false;
+                    MonitorWallCarrier.Pause.Vca = false;
                     OnToggleFreeze();
                 }
 
