@@ -36,12 +36,12 @@ namespace Britetec.VidosLite.Viewer
    
         
         /// <summary>
-        /// Shared by every handler instance, so the cached mode and its timestamp below are static
-        /// as well.
+        /// Shared by every handler instance; the cached mode and its timestamp below are kept per
+        /// handler.
         /// </summary>
         private static readonly object s_spMutex = new object();
-        private static DateTime m_previousSerialPortModeSystemTime = DateTime.MinValue;
-        private static int s_serialPortMode = 0; // Keyboard
+        private DateTime m_previousSerialPortModeSystemTime = DateTime.MinValue;
+        private int m_serialPortMode = 0; // Keyboard
 
         // Initized in VideoCard.Init
         private IntuiWorkstationKeyboard m_intuiKbd = null;
@@ -90,10 +90,10 @@ namespace Britetec.VidosLite.Viewer
             if ((currSystemTime - m_previousSerialPortModeSystemTime).TotalSeconds > 1)
             {
                 // The config key is one-based, so handler index 0 reads "serialPortMode/port1".
-                s_serialPortMode = Config.GetInt32(string.Format("serialPortMode/port{0}", IndexZeroBased + 1), 0);
+                m_serialPortMode = Config.GetInt32(string.Format("serialPortMode/port{0}", IndexZeroBased + 1), 0);
                 m_previousSerialPortModeSystemTime = currSystemTime;        
             }
-            return s_serialPortMode;
+            return m_serialPortMode;
         }
 
 
