@@ -207,7 +207,8 @@ namespace Britetec.Tests
 
         /// <summary>
         /// The menu lists the cameras and salvos of the configuration and checks the current state
-        /// of the tile and of the settings; each entry appears with its own contextMenuMode bit.
+        /// of the tile and of the settings; each entry appears with its own contextMenuMode bit. A
+        /// codec whose hardware decoding is off is offered to be turned on, which drops its override.
         /// </summary>
         [Fact]
         public void MenuShowsTheConfiguredListsAndTheCurrentState()
@@ -226,6 +227,12 @@ namespace Britetec.Tests
                 m_menu.Item("Screen 1|Leave Fullscreen Mode").PerformClick();
                 Assert.Equal("01000000", DeviceStore.Read(Own, 0xE21B0C31u, 0));
 
+                Config.SetInt32("maxInstancesHwDecodingH264Override", 0, false);
+                m_menu.CloseMenu();
+                Assert.False(m_menu.Item("All Screens|Configuration|GPU Decoding|Codecs|H.264").Checked);
+                m_menu.Item("All Screens|Configuration|GPU Decoding|Codecs|H.264").PerformClick();
+                Assert.Equal("0001FFFFFFFF0002FFFFFFFF0003FFFFFFFF", DeviceStore.Read(Own, 0xE25E0C31u, 0));
+
                 Config.SetUInt32("contextMenuMode", (uint)ContextMenuOption.TextOverlay, false);
                 m_menu.CloseMenu();
                 var overlays = m_menu.Item("All Screens|Configuration|Overlays").DropDownItems.Cast<ToolStripItem>().Select(i => i.Text);
@@ -238,6 +245,7 @@ namespace Britetec.Tests
             {
                 m_menu.Tile.SetFullScreen(false);
                 Config.SetInt32("renderingMode", 0, false);
+                Config.SetInt32("maxInstancesHwDecodingH264Override", -1, false);
                 Config.SetUInt32("contextMenuMode", (uint)ContextMenuOption.MaskAll, false);
                 m_menu.CloseMenu();
             }

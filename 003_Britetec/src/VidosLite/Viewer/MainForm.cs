@@ -484,9 +484,9 @@ namespace Britetec.VidosLite.Viewer
 
 				if (useOnvifTransportProtocol)
 				{
-					// In ONVIF mode, the transport is derived from the current protocol, not from
-					// the option being built. Non-tcp options differ only by their multicast flag.
-					url.AppendFormat(" onvifTransportProtocol={0}", actualProtocol == "tcp" ? "RtspOverHttp" : multicast ? "RtspMulticast" : "RtspUnicast");
+					// In ONVIF mode, the transport is derived from the option being built.
+					// Non-tcp options differ only by their multicast flag.
+					url.AppendFormat(" onvifTransportProtocol={0}", protocol == "tcp" ? "RtspOverHttp" : multicast ? "RtspMulticast" : "RtspUnicast");
 				}
 				else
 				{
@@ -561,7 +561,7 @@ namespace Britetec.VidosLite.Viewer
 		/// Builds the complete menu for the tile with the given coder id. A coderId of 0 means the
 		/// click hit no tile, and then only screen-wide and global entries are built. Each group is
 		/// gated by its contextMenuMode bit. Any exception is logged and leaves ContextMenuStrip
-		/// null, so ShowContextMenu then fails on Show and nothing is displayed.
+		/// null, so ShowContextMenu then displays nothing.
 		/// </summary>
 		private void CreateContextMenu(int coderId)
         {
@@ -2812,7 +2812,7 @@ namespace Britetec.VidosLite.Viewer
 										absubseqHwDec264Item.ToolTipText	= "Enable hardware acceleration for H.264 video streams";
 									}
 
-									absubseqHwDec264Item.Tag				= new Tuple<int, int>(absubseqOverrideH264, absubseqOverrideH265);
+									absubseqHwDec264Item.Tag				= new Tuple<int, int>(-1, absubseqOverrideH265);
 								}
 
 								absubseqHwDec264Item.Click					+= new EventHandler(this.GpuDecoding_Click);
@@ -2855,7 +2855,7 @@ namespace Britetec.VidosLite.Viewer
 										absubseqHwDec265Item.ToolTipText	= "Enable hardware acceleration for H.265 video streams";
 									}
 
-									absubseqHwDec265Item.Tag				= new Tuple<int, int>(absubseqOverrideH264, absubseqOverrideH265);
+									absubseqHwDec265Item.Tag				= new Tuple<int, int>(absubseqOverrideH264, -1);
 								}
 
 								absubseqHwDec265Item.Click					+= new EventHandler(this.GpuDecoding_Click);
@@ -3452,7 +3452,15 @@ namespace Britetec.VidosLite.Viewer
 				}
 
 	            CreateContextMenu(coderId);
-		        ContextMenuStrip.Show(this, new Point(screenLeft + x, screenTop + y));
+
+				if (ContextMenuStrip != null)
+				{
+			        ContextMenuStrip.Show(this, new Point(screenLeft + x, screenTop + y));
+				}
+				else if (MainForm.EndContextMenu != null)
+				{
+					MainForm.EndContextMenu(LayoutManagerInstance.LineId);
+				}
 			}
 			else
 			{
