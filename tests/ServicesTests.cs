@@ -97,9 +97,10 @@ namespace Britetec.Tests
         }
 
         /// <summary>
-        /// Fifteen freezes are taken as counted; the sixteenth is a clock that reads the same at two
-        /// checks. ComSpec names a script that only writes down its arguments, so the reboot command
-        /// is logged, not run.
+        /// A clock that reads the same at two checks within a second of its last change, as within
+        /// one of its ticks, is no freeze. Fifteen freezes are taken as counted; the sixteenth is a
+        /// clock that reads the same at two checks a second after it last moved. ComSpec names a
+        /// script that only writes down its arguments, so the reboot command is logged, not run.
         /// </summary>
         [Fact]
         public void ClockFrozenSixteenTimesRunsTheRebootCommand()
@@ -111,14 +112,24 @@ namespace Britetec.Tests
             watcher.Stop();
             Action check = (Action)Delegate.CreateDelegate(typeof(Action), watcher, typeof(RebootOnClockFreeze).GetMethod("CallbackSync", BindingFlags.Instance | BindingFlags.NonPublic));
             FieldInfo freezeCount = typeof(RebootOnClockFreeze).GetField("m_freezeCount", BindingFlags.Instance | BindingFlags.NonPublic);
+            FieldInfo previousSystemTime = typeof(RebootOnClockFreeze).GetField("m_previousSystemTime", BindingFlags.Instance | BindingFlags.NonPublic);
             Environment.SetEnvironmentVariable("ComSpec", comSpec);
             try
             {
                 // The clock reads the same at two checks only within one of its microseconds.
+                for (DateTime end = DateTime.Now.AddSeconds(10), now = DateTime.MaxValue; DateTime.Now < end && !now.Equals(previousSystemTime.GetValue(watcher)); )
+                {
+                    Set(watcher, "m_count", 511L);
+                    Set(watcher, "m_previousSystemTime", now = DateTime.Now);
+                    check();
+                }
+                Assert.Equal(0L, freezeCount.GetValue(watcher));
+
                 for (DateTime end = DateTime.Now.AddSeconds(10); DateTime.Now < end && (long)freezeCount.GetValue(watcher) < 16; )
                 {
                     Set(watcher, "m_freezeCount", 15L);
                     Set(watcher, "m_count", 63L);
+                    Set(watcher, "m_clockChangeMs", -1000L);
                     Set(watcher, "m_previousSystemTime", DateTime.Now);
                     check();
                 }

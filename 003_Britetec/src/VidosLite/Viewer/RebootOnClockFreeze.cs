@@ -17,6 +17,8 @@ namespace Britetec.VidosLite.Viewer
         long m_count = 0;
         long m_freezeCount = 0;
         DateTime m_previousSystemTime = DateTime.MinValue;
+        Stopwatch m_monotonicTime = Stopwatch.StartNew();
+        long m_clockChangeMs = 0;
         CallbackDelegate m_callbackSync = null;
         private delegate void CallbackDelegate();
 
@@ -49,7 +51,7 @@ namespace Britetec.VidosLite.Viewer
             {
                 m_count = 0;
                 DateTime systemTime = DateTime.Now;
-                if (systemTime == m_previousSystemTime)
+                if (systemTime == m_previousSystemTime && m_monotonicTime.ElapsedMilliseconds - m_clockChangeMs >= 1000)
                 {
                     m_freezeCount++;
                     Logger.Log(Logger.LogType.Warning, "Clock freeze has been detected ({0}), going to reboot soon if it does not recover", m_freezeCount);
@@ -66,10 +68,11 @@ namespace Britetec.VidosLite.Viewer
                         process.Start();
                     }
                 }
-                else
+                else if (systemTime != m_previousSystemTime)
                 {
                     m_freezeCount = 0;
                     m_previousSystemTime = systemTime;
+                    m_clockChangeMs = m_monotonicTime.ElapsedMilliseconds;
                 }
             }
         }
