@@ -1347,9 +1347,9 @@ namespace Britetec.VidosLite.Viewer
                         // and m_numVideos = 7 the last coder id is (7-1)/2+1 = 4.
                         int lastCoderId = (m_numVideos - 1) / numVoLines + 1;
                         // This holds only when the last stream sits on the final line, that is the
-                        // count is one short of a multiple of the line count. Only then has every
+                        // count is a multiple of the line count. Only then has every
                         // line reached lastCoderId.
-                        if ((m_numVideos % numVoLines + 1) == numVoLines)
+                        if ((m_numVideos % numVoLines) == 0)
                         {
                             if (lastCoderId == m_maxCoderPerLine) endCodersOnLine = true;
                         }
@@ -1618,9 +1618,9 @@ namespace Britetec.VidosLite.Viewer
                         }
                     }
                     if (videoStream2 != null) m_monitorWall.VideoOutputs[lineIndex2 + 1].Channels[(short)(coderIndex2 + 1)].ConnectTo(videoStream2, EvleDex.AudioChannelFlags.acfNone);
-                    // This is counted even when no stream was connected. In that case no
-                    // connection event comes to decrement it, and later steps keep waiting.
-                    ++m_numPendingConnects;
+                    // This is counted only when a stream was connected, since only then does a
+                    // connection event come to decrement it.
+                    if (videoStream2 != null) ++m_numPendingConnects;
                 }
                 else if ((m_elapsedS % m_salvoCycleTimeS) == (m_salvoCycleTimeS / 2)) ResetStatistics();
             }
@@ -1861,9 +1861,9 @@ namespace Britetec.VidosLite.Viewer
                     vertTileAspect = cameoAspectRatio;
                     break;
             }
-            m_resultWriter.WriteLine("----------------------------------------------------------------------------------------");
+            if (m_resultWriter != null) m_resultWriter.WriteLine("----------------------------------------------------------------------------------------");
             // Per-format lines are written only when every known display took part in the ramp.
-            if (numVideoOutputs == displaysByLine.Count)
+            if ((m_resultWriter != null) && (numVideoOutputs == displaysByLine.Count))
             {
                 string displaysString = "";
                 foreach (int lineId in displaysByLine.Keys)
@@ -1913,8 +1913,8 @@ namespace Britetec.VidosLite.Viewer
                     m_resultWriter.WriteLine(firstString + string.Format("{0} streams supported{1}{2} ", supportedStreamsString.ToString(), m_temperaturesAtRampEnd[m_useVocs].ContainsKey(key) ? string.Format(" at {0}C", m_temperaturesAtRampEnd[m_useVocs][key]) : "", m_memoryLoadsInPercentAtRampEnd[m_useVocs].ContainsKey(key) ? string.Format(" at {0}%", m_memoryLoadsInPercentAtRampEnd[m_useVocs][key]) : "") + lastString + tempString.ToString());
                 }
             }
-            m_resultWriter.WriteLine("----------------------------------------------------------------------------------------");
-            m_resultWriter.Flush();
+            if (m_resultWriter != null) m_resultWriter.WriteLine("----------------------------------------------------------------------------------------");
+            if (m_resultWriter != null) m_resultWriter.Flush();
             lock (m_mutexTestReport)
             {
                 // Setup info and the report are created once and then reused, so later cycles add
