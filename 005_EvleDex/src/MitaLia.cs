@@ -214,11 +214,25 @@ namespace EvleDex {
     }
 
     /// <summary>
-    /// This only suppresses finalization; sinks that are still advised stay connected until their
-    /// handlers are removed.
+    /// This unadvises every sink that is still advised, releases the connection point and
+    /// suppresses finalization.
     /// </summary>
     public void Dispose()
     {
+      int index;
+      lock (this)
+      {
+        if (this.m_ConnectionPoint != null)
+        {
+          for (index = 0; index < this.m_aEventSinkHelpers.Count; index++)
+          {
+            this.m_ConnectionPoint.Unadvise(((_IRawEvents_SinkHelper)this.m_aEventSinkHelpers[index]).m_dwCookie);
+          }
+          Marshal.ReleaseComObject((object)this.m_ConnectionPoint);
+          this.m_ConnectionPoint = null;
+          this.m_aEventSinkHelpers = null;
+        }
+      }
       System.GC.SuppressFinalize((object)this);
       return;
     }
