@@ -2750,127 +2750,127 @@ namespace Britetec.VidosLite.Viewer
 					// least one codec has hardware instances.
 					if (MonitorWallCarrier.IsStandAlone)
 					{
-						int absubseqMaxH264		= Config.GetInt32("maxInstancesHwDecodingH264", 0);
-						int absubseqMaxH265		= Config.GetInt32("maxInstancesHwDecodingH265", 0);
-						int absubseqMaxH26x		= Config.GetInt32("maxInstancesHwDecodingH26x", 0);
+						int maxH264		= Config.GetInt32("maxInstancesHwDecodingH264", 0);
+						int maxH265		= Config.GetInt32("maxInstancesHwDecodingH265", 0);
+						int maxH26x		= Config.GetInt32("maxInstancesHwDecodingH26x", 0);
 
 						// An override of -1 means no override is set, 0 means the codec is
 						// disabled, and a positive value is an instance limit.
-						int absubseqOverrideH264	= Config.GetInt32("maxInstancesHwDecodingH264Override", -1);
-						int absubseqOverrideH265	= Config.GetInt32("maxInstancesHwDecodingH265Override", -1);
-						int absubseqOverrideH26x	= Config.GetInt32("maxInstancesHwDecodingH26xOverride", -1);
+						int overrideH264	= Config.GetInt32("maxInstancesHwDecodingH264Override", -1);
+						int overrideH265	= Config.GetInt32("maxInstancesHwDecodingH265Override", -1);
+						int overrideH26x	= Config.GetInt32("maxInstancesHwDecodingH26xOverride", -1);
 
-						ToolStripMenuItem absubseqHwDecItem		= new ToolStripMenuItem("GPU Decoding");
+						ToolStripMenuItem hwDecItem		= new ToolStripMenuItem("GPU Decoding");
 
 						if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 						{
-							absubseqHwDecItem.ToolTipText		= "GPU decoding override options\nDisclaimer: These settings may have an impact on the number of video streams\nthat can still be processed in parallel in real-time";
+							hwDecItem.ToolTipText		= "GPU decoding override options\nDisclaimer: These settings may have an impact on the number of video streams\nthat can still be processed in parallel in real-time";
 						}
 
-						if (absubseqMaxH264 > 0 || absubseqMaxH265 > 0)
+						if (maxH264 > 0 || maxH265 > 0)
 						{
-							ToolStripMenuItem absubseqHwDecCodecsItem		= new ToolStripMenuItem("Codecs");
+							ToolStripMenuItem hwDecCodecsItem		= new ToolStripMenuItem("Codecs");
 
 							if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 							{
-								absubseqHwDecCodecsItem.ToolTipText		= "Video codec support";
+								hwDecCodecsItem.ToolTipText		= "Video codec support";
 							}
 
-							ToolStripMenuItem absubseqHwDec264Item			= null;
+							ToolStripMenuItem hwDec264Item			= null;
 
-							if (absubseqMaxH264 == 0)
+							if (maxH264 == 0)
 							{
-								absubseqHwDec264Item						= new ToolStripMenuItem("H.264");
+								hwDec264Item						= new ToolStripMenuItem("H.264");
 
 								if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 								{
-									absubseqHwDec264Item.ToolTipText		= "Hardware acceleration for H.264 video streams not available";
+									hwDec264Item.ToolTipText		= "Hardware acceleration for H.264 video streams not available";
 								}
 
-								absubseqHwDec264Item.Enabled				= false;
+								hwDec264Item.Enabled				= false;
 							}
 							else
 							{
-								absubseqHwDec264Item						= new ToolStripMenuItem("H.264 [Restart]");
+								hwDec264Item						= new ToolStripMenuItem("H.264 [Restart]");
 
-								if (absubseqOverrideH264 != 0)
+								if (overrideH264 != 0)
 								{
 									if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 									{
-										absubseqHwDec264Item.ToolTipText	= "Disable hardware acceleration for H.264 video streams";
+										hwDec264Item.ToolTipText	= "Disable hardware acceleration for H.264 video streams";
 									}
 
-									absubseqHwDec264Item.Checked			= true;
+									hwDec264Item.Checked			= true;
 									// Each tag is the full (H.264, H.265) override pair to send.
 									// Toggling one codec keeps the other codec's current override.
-									absubseqHwDec264Item.Tag				= new Tuple<int, int>(0, absubseqOverrideH265);
+									hwDec264Item.Tag				= new Tuple<int, int>(0, overrideH265);
 								}
 								else
 								{
 									if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 									{
-										absubseqHwDec264Item.ToolTipText	= "Enable hardware acceleration for H.264 video streams";
+										hwDec264Item.ToolTipText	= "Enable hardware acceleration for H.264 video streams";
 									}
 
-									absubseqHwDec264Item.Tag				= new Tuple<int, int>(-1, absubseqOverrideH265);
+									hwDec264Item.Tag				= new Tuple<int, int>(-1, overrideH265);
 								}
 
-								absubseqHwDec264Item.Click					+= new EventHandler(this.GpuDecoding_Click);
+								hwDec264Item.Click					+= new EventHandler(this.GpuDecoding_Click);
 							}
 
-							absubseqHwDecCodecsItem.DropDownItems.Add(absubseqHwDec264Item);
+							hwDecCodecsItem.DropDownItems.Add(hwDec264Item);
 
 
-							ToolStripMenuItem absubseqHwDec265Item			= null;
+							ToolStripMenuItem hwDec265Item			= null;
 
-							if (absubseqMaxH265 == 0)
+							if (maxH265 == 0)
 							{
-								absubseqHwDec265Item						= new ToolStripMenuItem("H.265");
+								hwDec265Item						= new ToolStripMenuItem("H.265");
 
 								if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 								{
-									absubseqHwDec265Item.ToolTipText		= "Hardware acceleration for H.265 video streams not available";
+									hwDec265Item.ToolTipText		= "Hardware acceleration for H.265 video streams not available";
 								}
 
-								absubseqHwDec265Item.Enabled				= false;
+								hwDec265Item.Enabled				= false;
 							}
 							else
 							{
-								absubseqHwDec265Item						= new ToolStripMenuItem("H.265 [Restart]");
+								hwDec265Item						= new ToolStripMenuItem("H.265 [Restart]");
 
-								if (absubseqOverrideH265 != 0)
+								if (overrideH265 != 0)
 								{
 									if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 									{
-										absubseqHwDec265Item.ToolTipText	= "Disable hardware acceleration for H.265 video streams";
+										hwDec265Item.ToolTipText	= "Disable hardware acceleration for H.265 video streams";
 									}
 
-									absubseqHwDec265Item.Checked			= true;
-									absubseqHwDec265Item.Tag				= new Tuple<int, int>(absubseqOverrideH264, 0);
+									hwDec265Item.Checked			= true;
+									hwDec265Item.Tag				= new Tuple<int, int>(overrideH264, 0);
 								}
 								else
 								{
 									if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 									{
-										absubseqHwDec265Item.ToolTipText	= "Enable hardware acceleration for H.265 video streams";
+										hwDec265Item.ToolTipText	= "Enable hardware acceleration for H.265 video streams";
 									}
 
-									absubseqHwDec265Item.Tag				= new Tuple<int, int>(absubseqOverrideH264, -1);
+									hwDec265Item.Tag				= new Tuple<int, int>(overrideH264, -1);
 								}
 
-								absubseqHwDec265Item.Click					+= new EventHandler(this.GpuDecoding_Click);
+								hwDec265Item.Click					+= new EventHandler(this.GpuDecoding_Click);
 							}
 
-							absubseqHwDecCodecsItem.DropDownItems.Add(absubseqHwDec265Item);
+							hwDecCodecsItem.DropDownItems.Add(hwDec265Item);
 
-							absubseqHwDecItem.DropDownItems.Add(absubseqHwDecCodecsItem);
+							hwDecItem.DropDownItems.Add(hwDecCodecsItem);
 
 
-							ToolStripMenuItem absubseqHwDecTotalItem		= new ToolStripMenuItem("Max Instances");
+							ToolStripMenuItem hwDecTotalItem		= new ToolStripMenuItem("Max Instances");
 
 							if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 							{
-								absubseqHwDecTotalItem.ToolTipText		= "Hardware decoder instance limits";
+								hwDecTotalItem.ToolTipText		= "Hardware decoder instance limits";
 							}
 
 							// The fixed limits 4 and 9 are offered only when the hardware maximum
@@ -2878,156 +2878,156 @@ namespace Britetec.VidosLite.Viewer
 							// disabled codecs stay at 0, and codecs without hardware instances get
 							// -1. For example, with max H.264 of 6 and limit 4 the pair is (4,
 							// ...).
-							if (absubseqMaxH26x > 4)
+							if (maxH26x > 4)
 							{
-								ToolStripMenuItem absubseqHwDecTotal4Item		= null;
+								ToolStripMenuItem hwDecTotal4Item		= null;
 
-								if (absubseqOverrideH26x == 4)
+								if (overrideH26x == 4)
 								{
-									absubseqHwDecTotal4Item						= new ToolStripMenuItem("4");
+									hwDecTotal4Item						= new ToolStripMenuItem("4");
 
 									if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 									{
-										absubseqHwDecTotal4Item.ToolTipText		= "Maximum number of parallel hardware decoder instances is limited to 4";
+										hwDecTotal4Item.ToolTipText		= "Maximum number of parallel hardware decoder instances is limited to 4";
 									}
 
-									absubseqHwDecTotal4Item.Checked				= true;
+									hwDecTotal4Item.Checked				= true;
 								}
 								else
 								{
-									absubseqHwDecTotal4Item						= new ToolStripMenuItem("4 [Restart]");
+									hwDecTotal4Item						= new ToolStripMenuItem("4 [Restart]");
 
 									if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 									{
-										absubseqHwDecTotal4Item.ToolTipText		= "Restrict maximum number of parallel hardware decoder instances to 4";
+										hwDecTotal4Item.ToolTipText		= "Restrict maximum number of parallel hardware decoder instances to 4";
 									}
 
-									int override264	=	absubseqOverrideH264;
+									int override264	=	overrideH264;
 
-									if (absubseqOverrideH264 == 0)
+									if (overrideH264 == 0)
 									{
 										override264 = 0;
 									}
-									else if (absubseqMaxH264 > 0)
+									else if (maxH264 > 0)
 									{
-										override264 = Math.Min(absubseqMaxH264, 4);
+										override264 = Math.Min(maxH264, 4);
 									}
 									else
 									{
 										override264 = -1;
 									}
 									
-									int override265 =	absubseqOverrideH265;
+									int override265 =	overrideH265;
 									
-									if (absubseqOverrideH265 == 0)
+									if (overrideH265 == 0)
 									{
 										override265 = 0;
 									}
-									else if (absubseqMaxH265 > 0)
+									else if (maxH265 > 0)
 									{
-										override265 = Math.Min(absubseqMaxH265, 4);
+										override265 = Math.Min(maxH265, 4);
 									}
 									else
 									{
 										override265 = -1;
 									}
 									
-									absubseqHwDecTotal4Item.Tag					= new Tuple<int, int>(override264, override265);
-									absubseqHwDecTotal4Item.Click				+= new EventHandler(this.GpuDecoding_Click);
+									hwDecTotal4Item.Tag					= new Tuple<int, int>(override264, override265);
+									hwDecTotal4Item.Click				+= new EventHandler(this.GpuDecoding_Click);
 								}
 
-								absubseqHwDecTotalItem.DropDownItems.Add(absubseqHwDecTotal4Item);
+								hwDecTotalItem.DropDownItems.Add(hwDecTotal4Item);
 							}
 
-							if (absubseqMaxH26x > 9)
+							if (maxH26x > 9)
 							{
-								ToolStripMenuItem absubseqHwDecTotal9Item		= null;
+								ToolStripMenuItem hwDecTotal9Item		= null;
 
-								if (absubseqOverrideH26x == 9)
+								if (overrideH26x == 9)
 								{
-									absubseqHwDecTotal9Item						= new ToolStripMenuItem("9");
+									hwDecTotal9Item						= new ToolStripMenuItem("9");
 
 									if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 									{
-										absubseqHwDecTotal9Item.ToolTipText		= "Maximum number of parallel hardware decoder instances is limited to 9";
+										hwDecTotal9Item.ToolTipText		= "Maximum number of parallel hardware decoder instances is limited to 9";
 									}
 
-									absubseqHwDecTotal9Item.Checked				= true;
+									hwDecTotal9Item.Checked				= true;
 								}
 								else
 								{
-									absubseqHwDecTotal9Item						= new ToolStripMenuItem("9 [Restart]");
+									hwDecTotal9Item						= new ToolStripMenuItem("9 [Restart]");
 
 									if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 									{
-										absubseqHwDecTotal9Item.ToolTipText		= "Restrict maximum number of parallel hardware decoder instances to 9";
+										hwDecTotal9Item.ToolTipText		= "Restrict maximum number of parallel hardware decoder instances to 9";
 									}
 
-									int override264	=	absubseqOverrideH264;
+									int override264	=	overrideH264;
 									
-									if (absubseqOverrideH264 == 0)
+									if (overrideH264 == 0)
 									{
 										override264 = 0;
 									}
-									else if (absubseqMaxH264 > 0)
+									else if (maxH264 > 0)
 									{
-										override264 = Math.Min(absubseqMaxH264, 9);
+										override264 = Math.Min(maxH264, 9);
 									}
 									else
 									{
 										override264 = -1;
 									}
 									
-									int override265	= absubseqOverrideH265;
+									int override265	= overrideH265;
 										
-									if (absubseqOverrideH265 == 0)
+									if (overrideH265 == 0)
 									{
 										override265 = 0;
 									}
-									else if (absubseqMaxH265 > 0)
+									else if (maxH265 > 0)
 									{
-										override265 = Math.Min(absubseqMaxH265, 9);
+										override265 = Math.Min(maxH265, 9);
 									}
 									else
 									{
 										override265 = -1;
 									}											
 									
-									absubseqHwDecTotal9Item.Tag					= new Tuple<int, int>(override264, override265);
-									absubseqHwDecTotal9Item.Click				+= new EventHandler(this.GpuDecoding_Click);
+									hwDecTotal9Item.Tag					= new Tuple<int, int>(override264, override265);
+									hwDecTotal9Item.Click				+= new EventHandler(this.GpuDecoding_Click);
 								}
 
-								absubseqHwDecTotalItem.DropDownItems.Add(absubseqHwDecTotal9Item);
+								hwDecTotalItem.DropDownItems.Add(hwDecTotal9Item);
 							}
 
-							ToolStripMenuItem absubseqHwDecTotalMaxItem		= null;
+							ToolStripMenuItem hwDecTotalMaxItem		= null;
 
 							// The maximum entry is checked when there is no total override or when
 							// the override equals the maximum. Selecting it resets every enabled
 							// codec to -1.
-							if (absubseqOverrideH26x < 0 || absubseqOverrideH26x == absubseqMaxH26x)
+							if (overrideH26x < 0 || overrideH26x == maxH26x)
 							{
-								absubseqHwDecTotalMaxItem					= new ToolStripMenuItem(absubseqMaxH26x.ToString());
+								hwDecTotalMaxItem					= new ToolStripMenuItem(maxH26x.ToString());
 
 								if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 								{
-									absubseqHwDecTotalMaxItem.ToolTipText	= string.Format("Maximum number of parallel hardware decoder instances is limited to {0}", absubseqMaxH26x);
+									hwDecTotalMaxItem.ToolTipText	= string.Format("Maximum number of parallel hardware decoder instances is limited to {0}", maxH26x);
 								}
 
-								absubseqHwDecTotalMaxItem.Checked			= true;
+								hwDecTotalMaxItem.Checked			= true;
 							}
 							else
 							{
-								absubseqHwDecTotalMaxItem					= new ToolStripMenuItem(absubseqMaxH26x.ToString() + " [Restart]");
+								hwDecTotalMaxItem					= new ToolStripMenuItem(maxH26x.ToString() + " [Restart]");
 
 								if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 								{
-									absubseqHwDecTotalMaxItem.ToolTipText	= string.Format("Restrict maximum number of parallel hardware decoder instances to {0}", absubseqMaxH26x);
+									hwDecTotalMaxItem.ToolTipText	= string.Format("Restrict maximum number of parallel hardware decoder instances to {0}", maxH26x);
 								}
 
-								int override264	=	absubseqOverrideH264;
+								int override264	=	overrideH264;
 									
-								if (absubseqOverrideH264 == 0)
+								if (overrideH264 == 0)
 								{
 									override264 = 0;
 								}
@@ -3036,9 +3036,9 @@ namespace Britetec.VidosLite.Viewer
 									override264 = -1;
 								}
 									
-								int override265	=	absubseqOverrideH265;
+								int override265	=	overrideH265;
 									
-								if (absubseqOverrideH265 == 0)
+								if (overrideH265 == 0)
 								{
 									override265 = 0;
 								}
@@ -3047,20 +3047,20 @@ namespace Britetec.VidosLite.Viewer
 									override265 = -1;
 								}
 								
-								absubseqHwDecTotalMaxItem.Tag					= new Tuple<int, int>(override264, override265);
-								absubseqHwDecTotalMaxItem.Click					+= new EventHandler(this.GpuDecoding_Click);
+								hwDecTotalMaxItem.Tag					= new Tuple<int, int>(override264, override265);
+								hwDecTotalMaxItem.Click					+= new EventHandler(this.GpuDecoding_Click);
 							}
 
-							absubseqHwDecTotalItem.DropDownItems.Add(absubseqHwDecTotalMaxItem);
+							hwDecTotalItem.DropDownItems.Add(hwDecTotalMaxItem);
 
-							absubseqHwDecItem.DropDownItems.Add(absubseqHwDecTotalItem);
+							hwDecItem.DropDownItems.Add(hwDecTotalItem);
 						}
 						else
 						{
-							absubseqHwDecItem.Enabled						= false;
+							hwDecItem.Enabled						= false;
 						}
 
-						allScreensItemX.DropDownItems.Add(absubseqHwDecItem);
+						allScreensItemX.DropDownItems.Add(hwDecItem);
 					}
 				}
 
