@@ -1,7 +1,7 @@
 // Stand-in for System.Windows.Forms.AxHost, compiled into AxInterop.EvleDex on Linux only, where it
 // shadows Mono's (warning CS0436). Why: Mono's AxHost never creates an ActiveX control: GetOcx() is
 // null, CreateHandle throws NotSupportedException and ConnectionPointCookie throws
-// NotImplementedException, so no wrapper of 004 could be shown or raise an event.
+// NotImplementedException, so no wrapper of AxEvleDex could be shown or raise an event.
 // This one derives from Control. When its handle is created it makes the control's stand-in: the
 // class in the loaded assemblies that carries [Guid(clsid)] and is not a ComImport (the managed SDK
 // stand-ins), then calls AttachInterfaces() and CreateSink(). ConnectionPointCookie joins the sink's

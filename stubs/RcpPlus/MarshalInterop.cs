@@ -1,5 +1,5 @@
 // Stand-in for the client and streamer entry points of the native RCP+ library (not in the
-// tree and can't be had) that 002 calls through the MarshalInterop_* classes. Requests go to
+// tree and can't be had) that the Wrapper calls through the MarshalInterop_* classes. Requests go to
 // the in-process device stand-in of rcpplus.cs; callbacks are function pointers of
 // rcpplus.ResponseCallback with the caller's key, called before sendRequest returns.
 using System;

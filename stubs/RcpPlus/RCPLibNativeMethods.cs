@@ -1,5 +1,5 @@
 // Stand-in for the entry points of the native RCP+ library (not in the tree and can't be had)
-// that 002 calls through RCPLibNativeMethods: memory, the big-endian streams, clients, the
+// that the Wrapper calls through RCPLibNativeMethods: memory, the big-endian streams, clients, the
 // network scan and the process-wide settings. Streams hold their bytes in unmanaged memory,
 // as the wrapper copies into and out of the pointers these calls return.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for the native RCP+ library, which is not in the tree and can't be had: the structs
-// that 002 points at, the callback types it hands over, and a plain in-process device that
+// that the Wrapper points at, the callback types it hands over, and a plain in-process device that
 // answers requests in place of the real devices (which are not rebuilt). A device stands for
 // each host that a client reaches: a write stores its payload under (opcode without the Write
 // bit, num), a read returns what is stored there. Every request is written as a line to Log.
