@@ -52,8 +52,8 @@ namespace MivoTra.VideoSystems.RcppNet.Wrapper
         /// </summary>
         public static void freeCallback(IntPtr key)
         {
-            GCHandle statusHandle = GCHandle.FromIntPtr(key);
-            statusHandle.Free();
+            GCHandle gcHandle = GCHandle.FromIntPtr(key);
+            gcHandle.Free();
         }
 
         public static int setOption(int option, byte[] data)
@@ -72,10 +72,10 @@ namespace MivoTra.VideoSystems.RcppNet.Wrapper
         /// </summary>
         internal static IntPtr pushCallback(ResponseHandler cb, Object @object, bool keep)
         {
-            CallbackListEntry nEntry = new CallbackListEntry(cb, @object, keep);
+            CallbackListEntry entry = new CallbackListEntry(cb, @object, keep);
 
-            GCHandle statusHandle = GCHandle.Alloc(nEntry);
-            return (IntPtr)statusHandle;
+            GCHandle gcHandle = GCHandle.Alloc(entry);
+            return (IntPtr)gcHandle;
         }
 
         /// <summary>
