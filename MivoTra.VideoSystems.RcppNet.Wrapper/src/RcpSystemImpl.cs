@@ -26,8 +26,7 @@ namespace MivoTra.VideoSystems.RcppNet.Wrapper
         {
             IntPtr pathPtr = Marshal.StringToHGlobalAnsi(path);
             RCPLibNativeMethods.RcpSystemImpl_setLoggingDirectory((sbyte*)pathPtr.ToPointer());
-            IntPtr pathBackPtr = new IntPtr(pathPtr.ToPointer());
-            Marshal.FreeHGlobal(pathBackPtr);
+            Marshal.FreeHGlobal(pathPtr);
 
             return 0;
         }
@@ -45,8 +44,7 @@ namespace MivoTra.VideoSystems.RcppNet.Wrapper
         {
             IntPtr pathPtr = Marshal.StringToHGlobalAnsi(path);
             RCPLibNativeMethods.RcpSystemImpl_setLoggingFilter((sbyte*)pathPtr.ToPointer());
-            IntPtr pathBackPtr = new IntPtr(pathPtr.ToPointer());
-            Marshal.FreeHGlobal(pathBackPtr);
+            Marshal.FreeHGlobal(pathPtr);
 
             return 0;
         }
