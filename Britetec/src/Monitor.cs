@@ -21,7 +21,7 @@ namespace Britetec
         /// <summary>
         /// Static and shared by all monitors.
         /// </summary>
-        private static Object m_mutex = new Object();
+        private static Object s_mutex = new Object();
 
         public System.Windows.Forms.Control CurrentControl = null;
         private System.Windows.Forms.Control m_initializingControl = null;
