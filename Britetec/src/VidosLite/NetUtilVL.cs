@@ -119,11 +119,11 @@ namespace Britetec.VidosLite
 
 		public static string GetMonitorWallIP()
 		{
-			string LocalIP = "";
+			string hostName = "";
 			try
 			{
-				LocalIP = Dns.GetHostName();
-				IPHostEntry ipHostEntry = Dns.GetHostEntry(LocalIP);
+				hostName = Dns.GetHostName();
+				IPHostEntry ipHostEntry = Dns.GetHostEntry(hostName);
 				IPAddress[] ip_adress_list = ipHostEntry.AddressList;
 
 				//Die erste Internet-IP-Adresse des Rechners ermitteln
@@ -373,10 +373,10 @@ namespace Britetec.VidosLite
                     int totalLineLength = -1;
                     int interfaceAliasIndex = 0;
                     int interfaceIndexIndex = -1;
-                    int interfaceIndexLength = -1;
+                    int interfaceAliasLength = -1;
                     int addressIndex = -1;
-                    int addressLength = -1;
-                    int addressTypeIndex = -1;
+                    int interfaceIndexLength = -1;
+                    int addressTypeLength = -1;
                     int serverAddressesIndex = -1;
                     int serverAddressesLength = -1;
                     Britetec.Util.Logger.Log(Britetec.Util.Logger.LogType.Info, "Get-DnsClientServerAddress response:");
@@ -387,17 +387,17 @@ namespace Britetec.VidosLite
                         {
                             totalLineLength = line.Length;
                             interfaceIndexIndex = line.LastIndexOf("Interface");
-                            interfaceIndexLength = interfaceIndexIndex - 1;
+                            interfaceAliasLength = interfaceIndexIndex - 1;
                             addressIndex = line.IndexOf("Address");
-                            addressLength = addressIndex - interfaceIndexIndex - 1;
+                            interfaceIndexLength = addressIndex - interfaceIndexIndex - 1;
                             serverAddressesIndex = line.IndexOf("ServerAddresses");
-                            addressTypeIndex = serverAddressesIndex - addressIndex - 1;
+                            addressTypeLength = serverAddressesIndex - addressIndex - 1;
                             serverAddressesLength = line.Length - serverAddressesIndex;
                         }
                     }
-                    if (totalLineLength < 0 || interfaceIndexLength < 1 ||
-                        interfaceIndexIndex < 0 || addressLength < 1 || addressIndex < 0 ||
-                        addressTypeIndex < 1 || serverAddressesIndex < 0 || serverAddressesLength < 1)
+                    if (totalLineLength < 0 || interfaceAliasLength < 1 ||
+                        interfaceIndexIndex < 0 || interfaceIndexLength < 1 || addressIndex < 0 ||
+                        addressTypeLength < 1 || serverAddressesIndex < 0 || serverAddressesLength < 1)
                         Britetec.Util.Logger.Log(Britetec.Util.Logger.LogType.Error, "Unexpected response from Get-DnsClientServerAddress");
                     else
                     {
@@ -409,10 +409,10 @@ namespace Britetec.VidosLite
                         {
                             if (line.Length == totalLineLength)
                             {
-                                string interfaceIndex = line.Substring(interfaceAliasIndex, interfaceIndexLength).Trim();
-                                if (interfaceIndex == networkInterfaceName)
+                                string interfaceAlias = line.Substring(interfaceAliasIndex, interfaceAliasLength).Trim();
+                                if (interfaceAlias == networkInterfaceName)
                                 {
-                                    string addressType = line.Substring(addressIndex, addressTypeIndex).Trim();
+                                    string addressType = line.Substring(addressIndex, addressTypeLength).Trim();
                                     if (addressType == "IPv4")
                                     {
                                         found = true;
@@ -619,7 +619,7 @@ namespace Britetec.VidosLite
                     if (!rule.Enabled) continue;
 
                     // Protocol filter: NET_FW_IP_PROTOCOL_ANY = 256
-                    if (rule.Protocol != 256 && rule.Protocol != (int)expectedProtocol)
+                    if (rule.Protocol != (int)NetFwTypeLib.NET_FW_IP_PROTOCOL_.NET_FW_IP_PROTOCOL_ANY && rule.Protocol != (int)expectedProtocol)
                         continue;
                     
                     // Profile filter: NET_FW_PROFILE2_ALL = int.MaxValue (applies to all profiles)
@@ -773,7 +773,7 @@ namespace Britetec.VidosLite
     {
         #region Member variables
         private readonly Thread m_listenThread;
-        private static readonly UdpClient m_udpClient = new UdpClient(1759);
+        private static readonly UdpClient s_udpClient = new UdpClient(1759);
         public delegate void NetworkSettingsChangedDelegate(uint ip, uint subnet, uint gateway);
         public event NetworkSettingsChangedDelegate NetworkSettingsChanged;
         private bool m_running = true;
@@ -790,7 +790,7 @@ namespace Britetec.VidosLite
         public void Close()
         {
             this.m_running = false;
-            m_udpClient.Close();
+            s_udpClient.Close();
         }
 
         #endregion
@@ -800,12 +800,12 @@ namespace Britetec.VidosLite
             try
             {
                 var groupEp = new IPEndPoint(IPAddress.Any, 0);
-                while (this.m_running && m_udpClient != null && m_udpClient.Client != null)
+                while (this.m_running && s_udpClient != null && s_udpClient.Client != null)
                 {
                     byte[] d = new byte[1];
                     try
                     {
-                        d = m_udpClient.Receive(ref groupEp);
+                        d = s_udpClient.Receive(ref groupEp);
                     }
                     catch (SocketException exc)
                     {
