@@ -195,7 +195,7 @@ namespace Britetec.VidosLite
 		            Object[] imageList = Appearance.GetImageList();
 		            Image image = Appearance.GetImage(Directory.GetCurrentDirectory() + "\\FreezeImage.png", true);
 
-                    // RIS-11731: if GetImage() for Directory.GetCurrentDirectory() fails, try retrieving it from config set
+                    // If the image is not in the current directory, the embedded NoCam_4CIF_neu.png is used.
 		            if (image == null)
 		                image = Appearance.GetImage("NoCam_4CIF_neu.png");
 
@@ -557,17 +557,17 @@ namespace Britetec.VidosLite
 
                 // Source rectangle hash in the upper 32 bits, destination size hash in the lower
                 // 32. Two requests with matching hashes share one bitmap.
-                ulong key1 = ((ulong)sourceRectangle.GetHashCode()) << 32 | (ulong)destinationSize.GetHashCode();
-                Bitmap bitmap1;
-                if (!m_scaledLogos.TryGetValue(key1, out bitmap1))
+                ulong key = ((ulong)sourceRectangle.GetHashCode()) << 32 | (ulong)destinationSize.GetHashCode();
+                Bitmap scaledLogo;
+                if (!m_scaledLogos.TryGetValue(key, out scaledLogo))
                 {
                     // Uses m_scaledLogosTime, not time, so the frame matches the cache generation
                     // even when an older time is passed.
-                    bitmap1 = CropAndScale(GetLogo(m_scaledLogosTime), sourceRectangle, destinationSize, highQuality: false);
-                    m_scaledLogos[key1] = bitmap1;
+                    scaledLogo = CropAndScale(GetLogo(m_scaledLogosTime), sourceRectangle, destinationSize, highQuality: false);
+                    m_scaledLogos[key] = scaledLogo;
                 }
 
-                return bitmap1;
+                return scaledLogo;
             }
         }
 
@@ -751,9 +751,9 @@ namespace Britetec.VidosLite
                 bool redrawTiles = false;
                 foreach (var control in ActiveControls)
                 {
-                    foreach (Control control2 in control.Controls)
+                    foreach (Control monitor in control.Controls)
                     {
-                        foreach (Control videoControl in control2.Controls)
+                        foreach (Control videoControl in monitor.Controls)
                         {
                             // Every grandchild of a tile is expected to implement IDisplay. The
                             // changed flag is cleared as it is read, so each change triggers one
@@ -781,16 +781,16 @@ namespace Britetec.VidosLite
                         Rectangle visibleRegion = new Rectangle(0, 0, 0, 0);
                         Rectangle tileRect = new Rectangle(0, 0, 0, 0);
                         // alle überlagerten controls unsichtbar machen
-                        foreach (Control control2 in control.Controls)
+                        foreach (Control monitor in control.Controls)
                         {
-                            foreach (Control control3 in control2.Controls)
+                            foreach (Control videoControl in monitor.Controls)
                             {
-                                if (((IDisplay)control3).GetVisible())
+                                if (((IDisplay)videoControl).GetVisible())
                                 {
-                                    if (control3 is MitaLiaDisplay)
+                                    if (videoControl is MitaLiaDisplay)
                                     {
-                                        visibleRegion = new Rectangle(0, 0, control2.Width, control2.Height);
-                                        tileRect = new Rectangle(control2.Left, control2.Top, control2.Width, control2.Height);
+                                        visibleRegion = new Rectangle(0, 0, monitor.Width, monitor.Height);
+                                        tileRect = new Rectangle(monitor.Left, monitor.Top, monitor.Width, monitor.Height);
                                     }
                                     else
                                         atLeastOneVisible = true;
@@ -798,16 +798,16 @@ namespace Britetec.VidosLite
                                 }
                             }
 
-                            foreach (Control control3 in control2.Controls)
+                            foreach (Control videoControl in monitor.Controls)
                             {
-                                foreach (Control control4 in control3.Controls)
+                                foreach (Control childControl in videoControl.Controls)
                                 {
-                                    SetRegion(control4, visibleRegion);
+                                    SetRegion(childControl, visibleRegion);
                                 }
-                                SetRegion(control3, visibleRegion);
+                                SetRegion(videoControl, visibleRegion);
                             }
 
-                            SetRegion(control2, visibleRegion);
+                            SetRegion(monitor, visibleRegion);
                         }
                         SetRegion(control, tileRect);
                     }
@@ -822,18 +822,18 @@ namespace Britetec.VidosLite
                     {
                         Rectangle visibleRegion = new Rectangle(0, 0, 0, 0);
                         // alle überlagerten controls unsichtbar machen
-                        foreach (Control control2 in control.Controls)
+                        foreach (Control monitor in control.Controls)
                         {
-                            foreach (Control control3 in control2.Controls)
+                            foreach (Control videoControl in monitor.Controls)
                             {
-                                foreach (Control control4 in control3.Controls)
+                                foreach (Control childControl in videoControl.Controls)
                                 {
-                                    SetRegion(control4, visibleRegion);
+                                    SetRegion(childControl, visibleRegion);
                                 }
-                                SetRegion(control3, visibleRegion);
+                                SetRegion(videoControl, visibleRegion);
                             }
 
-                            SetRegion(control2, visibleRegion);
+                            SetRegion(monitor, visibleRegion);
                         }
                         SetRegion(control, visibleRegion);
                     }
@@ -1626,13 +1626,13 @@ namespace Britetec.VidosLite
             UpdateCoderIds();
 
             // wenn Bildgrößen gleich sind, die coderIDs belassen wie sind
-            bool retry = false;
+            bool settled = false;
             // Gives a tile back its previous coder id by swapping with the tile that now holds it,
             // but only when that tile has no Source. Zeroing both PreviousCoderIds after a swap
             // lets the loop end; it repeats until a pass makes no swap.
-            while (!retry)
+            while (!settled)
             {
-                retry = true;
+                settled = true;
                 foreach (Control control in ActiveControls)
                 {
                     LayoutTile tile = (LayoutTile)control;
@@ -1657,7 +1657,7 @@ namespace Britetec.VidosLite
                                         otherTile.CoderId = swap;
                                         tile.PreviousCoderId = 0;
                                         otherTile.PreviousCoderId = 0;
-                                        retry = false;
+                                        settled = false;
                                         break;
                                     }
                                 }
@@ -1665,7 +1665,7 @@ namespace Britetec.VidosLite
                         }
                     }
 
-                    if (!retry)
+                    if (!settled)
                         break;
                 }
             }
