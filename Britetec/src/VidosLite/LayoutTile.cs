@@ -64,9 +64,9 @@ namespace Britetec.VidosLite
     private static Pen s_blackPen = new Pen(Color.Black);
     private static Pen[] s_borderPens = null;
     private static Pen s_highlightedPen = new Pen(Color.White);
-    private static Pen s_penl = new Pen(Color.FromArgb(145, 145, 145));
-    private static Pen s_penb = new Pen(Color.FromArgb(70, 78, 91));
-    private static Pen s_pend = new Pen(Appearance.DarkEdgeColor);
+    private static Pen s_lightEdgePen = new Pen(Color.FromArgb(145, 145, 145));
+    private static Pen s_backPen = new Pen(Appearance.BackColor);
+    private static Pen s_darkEdgePen = new Pen(Appearance.DarkEdgeColor);
 
     /// <summary>
     /// LayoutTile's constructor
@@ -629,21 +629,21 @@ namespace Britetec.VidosLite
     {
       if (s_cameoDistance > 3)
       {
-        graphics.DrawLines(s_penl, new Point[] { new Point(left + 1, top + Height - 3), new Point(left + 1, top + 1), new Point(left + Width - 2, top + 1) });
-        graphics.DrawLines(s_pend, new Point[] { new Point(left + Width - 2, top + 2), new Point(left + Width - 2, top + Height - 2), new Point(left + 1, top + Height - 2) });
-        graphics.DrawLines(s_penb, new Point[] { new Point(left, top), new Point(left + Width - 1, top), new Point(left + Width - 1, top + Height - 1), new Point(left, top + Height - 1), new Point(left, top) });
-        graphics.DrawLines(s_penb, new Point[] { new Point(left + 2, top + 2), new Point(left + Width - 3, top + 2), new Point(left + Width - 3, top + Height - 3), new Point(left + 2, top + Height - 3), new Point(left + 2, top + 2) });
+        graphics.DrawLines(s_lightEdgePen, new Point[] { new Point(left + 1, top + Height - 3), new Point(left + 1, top + 1), new Point(left + Width - 2, top + 1) });
+        graphics.DrawLines(s_darkEdgePen, new Point[] { new Point(left + Width - 2, top + 2), new Point(left + Width - 2, top + Height - 2), new Point(left + 1, top + Height - 2) });
+        graphics.DrawLines(s_backPen, new Point[] { new Point(left, top), new Point(left + Width - 1, top), new Point(left + Width - 1, top + Height - 1), new Point(left, top + Height - 1), new Point(left, top) });
+        graphics.DrawLines(s_backPen, new Point[] { new Point(left + 2, top + 2), new Point(left + Width - 3, top + 2), new Point(left + Width - 3, top + Height - 3), new Point(left + 2, top + Height - 3), new Point(left + 2, top + 2) });
       }
       else if (s_cameoDistance > 2)
       {
-        graphics.DrawLines(s_penb, new Point[] { new Point(left, top), new Point(left + Width - 1, top), new Point(left + Width - 1, top + Height - 1), new Point(left, top + Height - 1), new Point(left, top) });
-        graphics.DrawLines(s_penl, new Point[] { new Point(left + 1, top + Height - 3), new Point(left + 1, top + 1), new Point(left + Width - 2, top + 1) });
-        graphics.DrawLines(s_pend, new Point[] { new Point(left + Width - 2, top + 2), new Point(left + Width - 2, top + Height - 2), new Point(left + 1, top + Height - 2) });
+        graphics.DrawLines(s_backPen, new Point[] { new Point(left, top), new Point(left + Width - 1, top), new Point(left + Width - 1, top + Height - 1), new Point(left, top + Height - 1), new Point(left, top) });
+        graphics.DrawLines(s_lightEdgePen, new Point[] { new Point(left + 1, top + Height - 3), new Point(left + 1, top + 1), new Point(left + Width - 2, top + 1) });
+        graphics.DrawLines(s_darkEdgePen, new Point[] { new Point(left + Width - 2, top + 2), new Point(left + Width - 2, top + Height - 2), new Point(left + 1, top + Height - 2) });
       }
       else if (s_cameoDistance > 1)
       {
-        graphics.DrawLines(s_penl, new Point[] { new Point(left, top + Height - 2), new Point(left, top), new Point(left + Width - 1, top) });
-        graphics.DrawLines(s_pend, new Point[] { new Point(left + Width - 1, top + 1), new Point(left + Width - 1, top + Height - 1), new Point(left, top + Height - 1) });
+        graphics.DrawLines(s_lightEdgePen, new Point[] { new Point(left, top + Height - 2), new Point(left, top), new Point(left + Width - 1, top) });
+        graphics.DrawLines(s_darkEdgePen, new Point[] { new Point(left + Width - 1, top + 1), new Point(left + Width - 1, top + Height - 1), new Point(left, top + Height - 1) });
       }
     }
 
@@ -651,21 +651,21 @@ namespace Britetec.VidosLite
     {
       if (s_cameoDistance > 3)
       {
-        drawJobs.Add(new DrawLinesJob(s_penl.Color, new Point[] { new Point(left + 1, top + Height - 3), new Point(left + 1, top + 1), new Point(left + Width - 2, top + 1) }));
-        drawJobs.Add(new DrawLinesJob(s_pend.Color, new Point[] { new Point(left + Width - 2, top + 2), new Point(left + Width - 2, top + Height - 2), new Point(left + 1, top + Height - 2) }));
-        drawJobs.Add(new DrawLinesJob(s_penb.Color, new Point[] { new Point(left, top), new Point(left + Width - 1, top), new Point(left + Width - 1, top + Height - 1), new Point(left, top + Height - 1), new Point(left, top) }));
-        drawJobs.Add(new DrawLinesJob(s_penb.Color, new Point[] { new Point(left + 2, top + 2), new Point(left + Width - 3, top + 2), new Point(left + Width - 3, top + Height - 3), new Point(left + 2, top + Height - 3), new Point(left + 2, top + 2) }));
+        drawJobs.Add(new DrawLinesJob(s_lightEdgePen.Color, new Point[] { new Point(left + 1, top + Height - 3), new Point(left + 1, top + 1), new Point(left + Width - 2, top + 1) }));
+        drawJobs.Add(new DrawLinesJob(s_darkEdgePen.Color, new Point[] { new Point(left + Width - 2, top + 2), new Point(left + Width - 2, top + Height - 2), new Point(left + 1, top + Height - 2) }));
+        drawJobs.Add(new DrawLinesJob(s_backPen.Color, new Point[] { new Point(left, top), new Point(left + Width - 1, top), new Point(left + Width - 1, top + Height - 1), new Point(left, top + Height - 1), new Point(left, top) }));
+        drawJobs.Add(new DrawLinesJob(s_backPen.Color, new Point[] { new Point(left + 2, top + 2), new Point(left + Width - 3, top + 2), new Point(left + Width - 3, top + Height - 3), new Point(left + 2, top + Height - 3), new Point(left + 2, top + 2) }));
       }
       else if (s_cameoDistance > 2)
       {
-        drawJobs.Add(new DrawLinesJob(s_penb.Color, new Point[] { new Point(left, top), new Point(left + Width - 1, top), new Point(left + Width - 1, top + Height - 1), new Point(left, top + Height - 1), new Point(left, top) }));
-        drawJobs.Add(new DrawLinesJob(s_penl.Color, new Point[] { new Point(left + 1, top + Height - 3), new Point(left + 1, top + 1), new Point(left + Width - 2, top + 1) }));
-        drawJobs.Add(new DrawLinesJob(s_pend.Color, new Point[] { new Point(left + Width - 2, top + 2), new Point(left + Width - 2, top + Height - 2), new Point(left + 1, top + Height - 2) }));
+        drawJobs.Add(new DrawLinesJob(s_backPen.Color, new Point[] { new Point(left, top), new Point(left + Width - 1, top), new Point(left + Width - 1, top + Height - 1), new Point(left, top + Height - 1), new Point(left, top) }));
+        drawJobs.Add(new DrawLinesJob(s_lightEdgePen.Color, new Point[] { new Point(left + 1, top + Height - 3), new Point(left + 1, top + 1), new Point(left + Width - 2, top + 1) }));
+        drawJobs.Add(new DrawLinesJob(s_darkEdgePen.Color, new Point[] { new Point(left + Width - 2, top + 2), new Point(left + Width - 2, top + Height - 2), new Point(left + 1, top + Height - 2) }));
       }
       else if (s_cameoDistance > 1)
       {
-        drawJobs.Add(new DrawLinesJob(s_penl.Color, new Point[] { new Point(left, top + Height - 2), new Point(left, top), new Point(left + Width - 1, top) }));
-        drawJobs.Add(new DrawLinesJob(s_pend.Color, new Point[] { new Point(left + Width - 1, top + 1), new Point(left + Width - 1, top + Height - 1), new Point(left, top + Height - 1) }));
+        drawJobs.Add(new DrawLinesJob(s_lightEdgePen.Color, new Point[] { new Point(left, top + Height - 2), new Point(left, top), new Point(left + Width - 1, top) }));
+        drawJobs.Add(new DrawLinesJob(s_darkEdgePen.Color, new Point[] { new Point(left + Width - 1, top + 1), new Point(left + Width - 1, top + Height - 1), new Point(left, top + Height - 1) }));
       }
     }
 
