@@ -371,8 +371,8 @@ namespace Britetec
                 parameters.Add(new Tuple<string, string>("multicast", multicastFlag ? "true" : "false"));
             }
 
-            if (((Flags & 2048) != 0) ||
-                ((Flags & 4096) != 0))
+            if (((Flags & (int)VidosLite.Viewer.EncoderFlagsEnum.LeftPTZKey) != 0) ||
+                ((Flags & (int)VidosLite.Viewer.EncoderFlagsEnum.RightPTZKey) != 0))
                 parameters.Add(new Tuple<string, string>("audio", "1"));
 
             if (this.Preset > 0)
