@@ -157,7 +157,7 @@ namespace Britetec
 					int xButtonCode = (wParam >> 16) & 0xFFFF;
 					//note: xButtonCode == 1 is XBUTTON1
 					//note: xButtonCode == 2 is XBUTTON2
-					button = (xButtonCode == 1 ? MouseButtons.XButton1 : MouseButtons.XButton2);
+					button = (xButtonCode == XBUTTON1 ? MouseButtons.XButton1 : MouseButtons.XButton2);
 					clicks = (msg == WM_XBUTTONDBLCLK ? 2 : 1);
 					break;
 
