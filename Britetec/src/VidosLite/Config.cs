@@ -185,13 +185,13 @@ namespace Britetec.VidosLite
 			{
 				// Variant 1 supports 2 screens, and every other variant supports 4. The first
 				// screen always receives 4 monitors.
-				int maxSupportedScreens = variantID == 1 ? 2 : 4;
+				int maxSupportedScreens = (VariantID)variantID == VariantID.VIDEOJET_DECODER_7513_7i3 ? 2 : 4;
 				CreateDefaultIpMatrixConfig(maxSupportedScreens, 4);
 			}
 
 			temp = GetInt32("cameoAspectRatio", -1);
 			if (temp == -1)
-				SetInt32("cameoAspectRatio", 0, true);
+				SetInt32("cameoAspectRatio", LayoutManager.AspectRatio.c_4_3, true);
 
 			temp = GetInt32("ReconnectLastDevices", -1);
 			if (temp == -1)
@@ -435,8 +435,7 @@ namespace Britetec.VidosLite
 			#endregion
 
 			// tell key/value pair "database" class to create file from these key ids elements
-			string str = s_appConfig.ToString(pathList);
-			return str;
+			return s_appConfig.ToString(pathList);
 		}
 
 		//////////////////////////////////////////////////////////////////////
