@@ -1322,7 +1322,7 @@ namespace Britetec.SystemData
 				newName = attributes[0];
 				}
 
-			XmlElement newNode = (XmlElement)m_xmlConfig.CreateElement(newName);
+			XmlElement newNode = m_xmlConfig.CreateElement(newName);
 
 			// if the name included an attribute, handle that here
 			if (squareBracketIndex >= 0)
