@@ -68,8 +68,7 @@ namespace Britetec
 
 					if (img == null)
 					{					
-						Assembly resourceAssembly = ResourceAssembly;
-						Stream resourceStream = resourceAssembly.GetManifestResourceStream(prefix + n);
+						Stream resourceStream = ResourceAssembly.GetManifestResourceStream(prefix + n);
 						if(resourceStream != null)
 							img = Image.FromStream(resourceStream);
 					}
@@ -85,8 +84,7 @@ namespace Britetec
 
 		public static object[] GetImageList()
 		{
-			Assembly assembly = ResourceAssembly;
-			string[] all = assembly.GetManifestResourceNames();
+			string[] all = ResourceAssembly.GetManifestResourceNames();
 			ArrayList lst = new ArrayList();
 
 			int l = prefix.Length;
