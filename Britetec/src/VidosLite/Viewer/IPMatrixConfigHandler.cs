@@ -132,7 +132,7 @@ namespace Britetec.VidosLite.Viewer
 				Logger.Log(Logger.LogType.Info, "Clear slave decoder group, slave is no longer part of this master's decoder group");
 				var client = new RcpClient(GetUrl(slaveIp));
 				var rosout = new RcpOutputStream();
-				client.sendRequest(5000, unchecked((MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)(0xE21D0C31)), rosout);
+				client.sendRequest(5000, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)RcpCmd.SetDecoderGroup, rosout);
 			}
 		}
 		/// <summary>
@@ -154,7 +154,7 @@ namespace Britetec.VidosLite.Viewer
 				if (ipAddress == ownIpAddress) url = GetOwnUrl();
 				else url = GetUrl(ipAddress);
 				var client = new RcpClient(url);
-				client.sendRequest(5000, unchecked((MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)(0xE21F0430)), new RcpCallback(RcppCallback), CreateArguments(url, 0, "get licensed channels", transactionId));
+				client.sendRequest(5000, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)RcpCmd.GetKbdLicensedChannels, new RcpCallback(RcppCallback), CreateArguments(url, 0, "get licensed channels", transactionId));
 			}
 		}
 		private static void SendConfigToSlaves(IPMatrixConfigSectionType section, List<uint> ipAddresses)
@@ -195,7 +195,7 @@ namespace Britetec.VidosLite.Viewer
 				// The group is read from the master and then written to the slave via the
 				// follow-up command.
 				var client = new RcpClient(ownUrl); // configure decoder group is done by master itself
-				client.sendRequest(5000, unchecked((MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)(0xE21D0C30)), new RcpCallback(RcppCallback), CreateArguments(url, unchecked((MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)(0xE21D0C31)), "configure decoder group", 0));
+				client.sendRequest(5000, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)RcpCmd.GetDecoderGroup, new RcpCallback(RcppCallback), CreateArguments(url, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)RcpCmd.SetDecoderGroup, "configure decoder group", 0));
 			}
 			// A decoder group change also resends both passwords and the keyboard timeout so a new
 			// slave gets all of them.
@@ -204,7 +204,7 @@ namespace Britetec.VidosLite.Viewer
 				var client = new RcpClient(url);
 				var ros = new RcpOutputStream();
 				ros.writeString(Config.GetString("salvoPassword", ""));
-				client.sendRequest(5000, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)0x0A341031, ros, new RcpCallback(RcppCallback), CreateArguments(url, 0, "configure camera password", 0));
+				client.sendRequest(5000, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)RcpCmd.SetKbdPasswordCamera, ros, new RcpCallback(RcppCallback), CreateArguments(url, 0, "configure camera password", 0));
 			}
 			if ((section & IPMatrixConfigSectionType.KeyboardPassword) != 0 || (section & IPMatrixConfigSectionType.DecoderGroup) != 0)
 			{
@@ -215,7 +215,7 @@ namespace Britetec.VidosLite.Viewer
 					var client = new RcpClient(url);
 					var ros = new RcpOutputStream();
 					ros.writeString(password);
-					client.sendRequest(5000, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)0x0A691031, ros, new RcpCallback(RcppCallback), CreateArguments(url, 0, "configure keyboard password", 0));
+					client.sendRequest(5000, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)RcpCmd.SetKbdPassword, ros, new RcpCallback(RcppCallback), CreateArguments(url, 0, "configure keyboard password", 0));
 				}
 			}
 			if ((section & IPMatrixConfigSectionType.KeyboardTimeout) != 0 || (section & IPMatrixConfigSectionType.DecoderGroup) != 0)
@@ -227,13 +227,13 @@ namespace Britetec.VidosLite.Viewer
 					var client = new RcpClient(url);
 					var ros = new RcpOutputStream();
 					ros.writeInt(timeout);
-					client.sendRequest(5000, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)0x0A6A0431, ros, new RcpCallback(RcppCallback), CreateArguments(url, 0, "configure keyboard timeout", 0));
+					client.sendRequest(5000, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)RcpCmd.SetKbdTimeout, ros, new RcpCallback(RcppCallback), CreateArguments(url, 0, "configure keyboard timeout", 0));
 				}
 			}
 			if ((section & IPMatrixConfigSectionType.ConnectParams) != 0)
 			{
 				var client = new RcpClient(ownUrl);
-				client.sendRequest(5000, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)0x0A330C30, new RcpCallback(RcppCallback), CreateArguments(url, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)0x0A330C31, "configure connect params", 0));
+				client.sendRequest(5000, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)RcpCmd.GetKbdConnectParams, new RcpCallback(RcppCallback), CreateArguments(url, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)RcpCmd.SetKbdConnectParams, "configure connect params", 0));
 			}
 			if ((section & IPMatrixConfigSectionType.Cameras) != 0)
 			{
@@ -255,7 +255,7 @@ namespace Britetec.VidosLite.Viewer
 			if ((section & IPMatrixConfigSectionType.CameraMapping) != 0)
 			{
 				var client = new RcpClient(ownUrl);
-				client.sendRequest(5000, unchecked((MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)0xE2540C30), new RcpCallback(RcppCallback), CreateArguments(url, unchecked((MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)0xE2540C31), "configure camera mapping table entries", 0));
+				client.sendRequest(5000, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)RcpCmd.GetKbdConfigCameraMapping, new RcpCallback(RcppCallback), CreateArguments(url, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)RcpCmd.SetKbdConfigCameraMapping, "configure camera mapping table entries", 0));
 			}
 		}
 		/// <summary>
@@ -267,7 +267,7 @@ namespace Britetec.VidosLite.Viewer
 			string url = GetUrl(masterIpAddress);
 			string ownUrl = GetOwnUrl();
 			var clientDecoderGroup = new RcpClient(url);
-			clientDecoderGroup.sendRequest(5000, unchecked((MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)(0xE21D0C30)), new RcpCallback(RcppCallback), CreateArguments(url, 0, "check decoder group", 0));
+			clientDecoderGroup.sendRequest(5000, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)RcpCmd.GetDecoderGroup, new RcpCallback(RcppCallback), CreateArguments(url, 0, "check decoder group", 0));
 			var clientCameras = new RcpClient(url, 0, 1);
 			clientCameras.sendRequest(5000, unchecked((MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)(0xE219DC30)), new RcpCallback(RcppCallback), CreateArguments(ownUrl, unchecked((MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)(0xE219DC31)), "configure camera table entries", 0));
 			var clientMonitors = new RcpClient(url, 0, 2);
@@ -276,10 +276,10 @@ namespace Britetec.VidosLite.Viewer
 			clientSalvos.sendRequest(5000, unchecked((MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)(0xE219DC30)), new RcpCallback(RcppCallback), CreateArguments(ownUrl, unchecked((MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)(0xE219DC31)), "configure salvo table entries", 0));
 
 			var client = new RcpClient(url);
-			client.sendRequest(5000, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)0x0A330C30, new RcpCallback(RcppCallback), CreateArguments(ownUrl, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)0x0A330C31, "configure connect params", 0));
+			client.sendRequest(5000, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)RcpCmd.GetKbdConnectParams, new RcpCallback(RcppCallback), CreateArguments(ownUrl, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)RcpCmd.SetKbdConnectParams, "configure connect params", 0));
 
 			var clientMapping = new RcpClient(url);
-			clientMapping.sendRequest(5000, unchecked((MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)0xE2540C30), new RcpCallback(RcppCallback), CreateArguments(ownUrl, unchecked((MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)0xE2540C31), "configure camera mapping table", 0));
+			clientMapping.sendRequest(5000, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)RcpCmd.GetKbdConfigCameraMapping, new RcpCallback(RcppCallback), CreateArguments(ownUrl, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)RcpCmd.SetKbdConfigCameraMapping, "configure camera mapping table", 0));
 		}
 		/// <summary>
 		/// Shared completion handler for every request; it always releases its arguments at the end
@@ -313,7 +313,7 @@ namespace Britetec.VidosLite.Viewer
 					ros.write(data, 0, data.Length);
 					client.sendRequest(5000, arguments.Command, ros, new RcpCallback(RcppCallback), CreateArguments(arguments.Url, 0, arguments.Info, 0));
 				}
-				else if (arguments.Command == unchecked((MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)(0xE2540C31)))
+				else if (arguments.Command == (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)RcpCmd.SetKbdConfigCameraMapping)
 				{
 					client.sendRequest(5000, arguments.Command, ros, new RcpCallback(RcppCallback), CreateArguments(arguments.Url, 0, arguments.Info, 0));
 				}
@@ -358,7 +358,7 @@ namespace Britetec.VidosLite.Viewer
 						Logger.Log(Logger.LogType.Info, "Clearing decoder group, this slave is no longer part of its master's decoder group");
 						string ownUrl = GetOwnUrl();
 						var client = new RcpClient(ownUrl);
-						client.sendRequest(5000, unchecked((MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)(0xE21D0C31)), new RcpCallback(RcppCallback), CreateArguments(ownUrl, 0, "clear decoder group", 0));
+						client.sendRequest(5000, (MivoTra.VideoSystems.RcppNet.Abstractions.OpCode)RcpCmd.SetDecoderGroup, new RcpCallback(RcppCallback), CreateArguments(ownUrl, 0, "clear decoder group", 0));
 					}
 				}
 			}

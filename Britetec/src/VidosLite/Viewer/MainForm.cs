@@ -3533,7 +3533,7 @@ namespace Britetec.VidosLite.Viewer
 						payload.writeUShort((ushort)coderId);
 						payload.writeUShort((ushort)key);
 
-						hdl.sendRequest(5000, unchecked((OpCode)0xE2110C31), payload);
+						hdl.sendRequest(5000, (OpCode)RcpCmd.SetKbdConnectCamera, payload);
 					}
 				}
 			}
@@ -3564,7 +3564,7 @@ namespace Britetec.VidosLite.Viewer
 						payload.writeUShort((ushort)coderId);
 						payload.writeUShort((ushort)key);
 
-						hdl.sendRequest(5000, unchecked((OpCode)0xE2120C31), payload);
+						hdl.sendRequest(5000, (OpCode)RcpCmd.SetKbdConnectSalvo, payload);
 					}
 				}
 			}
@@ -3590,7 +3590,7 @@ namespace Britetec.VidosLite.Viewer
 
 					RcpClient antenna		= new RcpClient(GetOwnUrl(), 0, (ushort)0);
 
-					antenna.sendRequest(5000, unchecked((OpCode)0xFFC10C30), new RcpCallback(RcppCallbackActiveConnectionList), new Tuple<int, int>(LayoutManagerInstance.LineId, coderId));
+					antenna.sendRequest(5000, (OpCode)RcpCmd.ActiveConnectionList, new RcpCallback(RcppCallbackActiveConnectionList), new Tuple<int, int>(LayoutManagerInstance.LineId, coderId));
 				}
 			}
 			catch (Exception ex)
@@ -3614,7 +3614,7 @@ namespace Britetec.VidosLite.Viewer
 
 					payload.writeString(encoderCoderUrl);
 
-					hdl.sendRequest(5000, unchecked((OpCode)0xE20C1031), payload);
+					hdl.sendRequest(5000, (OpCode)RcpCmd.SetConnectUrl, payload);
 				}
 			}
 			catch (Exception ex)
@@ -3671,7 +3671,7 @@ namespace Britetec.VidosLite.Viewer
 			            // The close request runs on the found session, not on a new one.
 			            RcpClient hdl			= new RcpClient(GetOwnUrl(), session, (ushort)0);
 
-			            hdl.sendRequest(5000, unchecked((OpCode)0xFF0D0C31));
+			            hdl.sendRequest(5000, (OpCode)RcpCmd.DisconnectFrom);
 					}
 				}
 			}
@@ -3702,7 +3702,7 @@ namespace Britetec.VidosLite.Viewer
 						payload.writeUShort((ushort)coderId);
 						payload.writeUShort((ushort)preset);
 
-						hdl.sendRequest(5000, unchecked((OpCode)0xE2440C31), payload);
+						hdl.sendRequest(5000, (OpCode)RcpCmd.SetKbdGotoPreset2, payload);
 					}
 				}
 			}
@@ -3733,7 +3733,7 @@ namespace Britetec.VidosLite.Viewer
 						payload.writeUShort((ushort)coderId);
 						payload.writeUShort((ushort)preset);
 
-						hdl.sendRequest(5000, unchecked((OpCode)0xE2450C31), payload);
+						hdl.sendRequest(5000, (OpCode)RcpCmd.SetKbdStorePreset2, payload);
 					}
 				}
 			}
@@ -3758,7 +3758,7 @@ namespace Britetec.VidosLite.Viewer
 
 					payload.writeInt(mode);
 
-					hdl.sendRequest(5000, unchecked((OpCode)0xE20C0431), payload);
+					hdl.sendRequest(5000, (OpCode)RcpCmd.SetVideoZoomMode, payload);
 				}
 			}
 			catch (Exception ex)
@@ -3782,7 +3782,7 @@ namespace Britetec.VidosLite.Viewer
 
 					payload.writeInt(mode);
 
-					hdl.sendRequest(5000, unchecked((OpCode)0xE25C0431), payload);
+					hdl.sendRequest(5000, (OpCode)RcpCmd.SetInWinPTZMode, payload);
 				}
 			}
 			catch (Exception ex)
@@ -3806,7 +3806,7 @@ namespace Britetec.VidosLite.Viewer
 
 					payload.writeOctet((byte)type);
 
-					hdl.sendRequest(5000, unchecked((OpCode)0xE2030131), payload);
+					hdl.sendRequest(5000, (OpCode)RcpCmd.SetCameoAspectRatio, payload);
 				}
 			}
 			catch (Exception ex)
@@ -3832,7 +3832,7 @@ namespace Britetec.VidosLite.Viewer
 
 					payload.writeUShort((ushort)layoutCode);
 
-					hdl.sendRequest(5000, (OpCode)0x09A20C31, payload);
+					hdl.sendRequest(5000, (OpCode)RcpCmd.SetDecoderLayout, payload);
 				}
 			}
 			catch (Exception ex)
@@ -3855,7 +3855,7 @@ namespace Britetec.VidosLite.Viewer
 				payload.writeOctet(0);
 				payload.writeOctet(0);
 
-			    hdl.sendRequest(5000, unchecked((OpCode)0xE21B0C31), payload);
+			    hdl.sendRequest(5000, (OpCode)RcpCmd.SetFullscreenTile, payload);
 		    }
 		    catch(Exception ex)
 		    {
@@ -3891,7 +3891,7 @@ namespace Britetec.VidosLite.Viewer
 						// 2 with the same request.
 						payload.writeOctet(1);
 
-						hdl.sendRequest(5000, unchecked((OpCode)0xE21B0C31), payload);
+						hdl.sendRequest(5000, (OpCode)RcpCmd.SetFullscreenTile, payload);
 					}
 				}
 			}
@@ -3925,7 +3925,7 @@ namespace Britetec.VidosLite.Viewer
 						payload.writeOctet(0);
 						payload.writeOctet(2);
 
-						hdl.sendRequest(5000, unchecked((OpCode)0xE21B0C31), payload);
+						hdl.sendRequest(5000, (OpCode)RcpCmd.SetFullscreenTile, payload);
 				    }
 				}
 		    }
@@ -3981,7 +3981,7 @@ namespace Britetec.VidosLite.Viewer
 							payload.writeOctet((byte)(item2 + 1));
 						}
 
-						hdl.sendRequest(5000, unchecked((OpCode)0xE2070C31), payload);
+						hdl.sendRequest(5000, (OpCode)RcpCmd.SetSwapMonitor, payload);
 					}
 					else
 					{
@@ -4018,15 +4018,15 @@ namespace Britetec.VidosLite.Viewer
 
 						if (actualMode == Display.LineToScreenAssignmentMode.ByMonitorInstanceID)
 						{
-							hdl.sendRequest(5000, unchecked((OpCode)0xE2690C31), payload);
+							hdl.sendRequest(5000, (OpCode)RcpCmd.SetMonitorInstanceIdOrder, payload);
 						}
 						else if (actualMode == Display.LineToScreenAssignmentMode.ByMonitorModel)
 						{
-							hdl.sendRequest(5000, unchecked((OpCode)0xE26A0C31), payload);
+							hdl.sendRequest(5000, (OpCode)RcpCmd.SetMonitorModelOrder, payload);
 						}
 						else
 						{
-							hdl.sendRequest(5000, unchecked((OpCode)0xE26B0C31), payload);
+							hdl.sendRequest(5000, (OpCode)RcpCmd.SetMonitorSerialNumberOrder, payload);
 						}
 					}
 				}
@@ -4053,7 +4053,7 @@ namespace Britetec.VidosLite.Viewer
 					payload.writeOctet((byte)LayoutManagerInstance.LineId);
 					payload.writeOctet((byte)mode);
 
-					hdl.sendRequest(5000, unchecked((OpCode)0xE23D0C31), payload);
+					hdl.sendRequest(5000, (OpCode)RcpCmd.SetTargetDisplayOrientation, payload);
 				}
 			}
 			catch (Exception ex)
@@ -4109,7 +4109,7 @@ namespace Britetec.VidosLite.Viewer
 
 					payload.writeInt(favoriteKey);
 
-					hdl.sendRequest(5000, unchecked((OpCode)0xE21C0431), payload);
+					hdl.sendRequest(5000, (OpCode)RcpCmd.LoadFavorite, payload);
 				}
 			}
 			catch (Exception ex)
@@ -4133,7 +4133,7 @@ namespace Britetec.VidosLite.Viewer
 
 					payload.writeInt(favoriteKey);
 
-					hdl.sendRequest(5000, unchecked((OpCode)0xE2250431), payload);
+					hdl.sendRequest(5000, (OpCode)RcpCmd.SaveFavorite, payload);
 				}
 			}
 			catch (Exception ex)
@@ -4159,7 +4159,7 @@ namespace Britetec.VidosLite.Viewer
 					// example slot 3 is sent as 0x10003.
 					payload.writeInt(0x10000 | favoriteKey);
 
-					hdl.sendRequest(5000, unchecked((OpCode)0xE2250431), payload);
+					hdl.sendRequest(5000, (OpCode)RcpCmd.SaveFavorite, payload);
 				}
 			}
 			catch (Exception ex)
@@ -4183,7 +4183,7 @@ namespace Britetec.VidosLite.Viewer
 
 					payload.writeOctet((byte)mode);
 
-					hdl.sendRequest(5000, unchecked((OpCode)0xE2050131), payload);
+					hdl.sendRequest(5000, (OpCode)RcpCmd.SetAutomaticDisplayResolutionChangeExt, payload);
 				}
 			}
 			catch (Exception ex)
@@ -4207,7 +4207,7 @@ namespace Britetec.VidosLite.Viewer
 
 					payload.writeInt(mode);
 
-					hdl.sendRequest(5000, unchecked((OpCode)0xE26C0431), payload);
+					hdl.sendRequest(5000, (OpCode)RcpCmd.SetLineToScreenAssignmentMode, payload);
 				}
 			}
 			catch (Exception ex)
@@ -4252,7 +4252,7 @@ namespace Britetec.VidosLite.Viewer
 			        payload.writeUShort(3);
 			        payload.writeInt(override26x);
 
-					hdl.sendRequest(5000, unchecked((OpCode)0xE25E0C31), payload);
+					hdl.sendRequest(5000, (OpCode)RcpCmd.SetHwDecodingThresholdsOverride, payload);
 				}
 			}
 			catch (Exception ex)
@@ -4302,7 +4302,7 @@ namespace Britetec.VidosLite.Viewer
 					// variants addresses every monitor.
 					payload.writeOctet(3);
 
-					hdl.sendRequest(5000, unchecked((OpCode)0xE2160C31), payload);
+					hdl.sendRequest(5000, (OpCode)RcpCmd.SetFreezeMode, payload);
 				}
 			}
 			catch (Exception ex)
@@ -4329,7 +4329,7 @@ namespace Britetec.VidosLite.Viewer
 					payload.writeOctet(0);
 					payload.writeOctet(0);
 
-					hdl.sendRequest(5000, unchecked((OpCode)0xE2160C31), payload);
+					hdl.sendRequest(5000, (OpCode)RcpCmd.SetFreezeMode, payload);
 				}
 			}
 			catch (Exception ex)
@@ -4350,7 +4350,7 @@ namespace Britetec.VidosLite.Viewer
 				payload.writeOctet(0);
 				payload.writeOctet(3);
 
-				hdl.sendRequest(5000, unchecked((OpCode)0xE2160C31), payload);
+				hdl.sendRequest(5000, (OpCode)RcpCmd.SetFreezeMode, payload);
 			}
 			catch (Exception ex)
 			{
@@ -4370,7 +4370,7 @@ namespace Britetec.VidosLite.Viewer
 				payload.writeOctet(0);
 				payload.writeOctet(0);
 
-				hdl.sendRequest(5000, unchecked((OpCode)0xE2160C31), payload);
+				hdl.sendRequest(5000, (OpCode)RcpCmd.SetFreezeMode, payload);
 			}
 			catch (Exception ex)
 			{
@@ -4391,7 +4391,7 @@ namespace Britetec.VidosLite.Viewer
 					RcpClient hdl		= new RcpClient(GetOwnUrl(), 0, (ushort)lineId);
 					// No payload is sent. The scope is set by the line id given to the client,
 					// where 0 means all screens.
-					hdl.sendRequest(5000, unchecked((OpCode)0xE22B0C31));
+					hdl.sendRequest(5000, (OpCode)RcpCmd.DisconnectAllMonitors);
 				}
 			}
 			catch (Exception ex)
@@ -4411,7 +4411,7 @@ namespace Britetec.VidosLite.Viewer
 				// info, 3 load info.
 				payload.writeInt(1);
 
-				hdl.sendRequest(5000, unchecked((OpCode)0xE2190431), payload);
+				hdl.sendRequest(5000, (OpCode)RcpCmd.SetInfoOverlayMode, payload);
 			}
 			catch (Exception ex)
 			{
@@ -4428,7 +4428,7 @@ namespace Britetec.VidosLite.Viewer
 
 				payload.writeInt(2);
 
-				hdl.sendRequest(5000, unchecked((OpCode)0xE2190431), payload);
+				hdl.sendRequest(5000, (OpCode)RcpCmd.SetInfoOverlayMode, payload);
 			}
 			catch (Exception ex)
 			{
@@ -4445,7 +4445,7 @@ namespace Britetec.VidosLite.Viewer
 
 				payload.writeInt(3);
 
-				hdl.sendRequest(5000, unchecked((OpCode)0xE2190431), payload);
+				hdl.sendRequest(5000, (OpCode)RcpCmd.SetInfoOverlayMode, payload);
 			}
 			catch (Exception ex)
 			{
@@ -4475,15 +4475,15 @@ namespace Britetec.VidosLite.Viewer
 					// nothing.
 					if (stampingContent == TextOverlayHandler.StampingContentType.Name)
 					{
-						hdl.sendRequest(5000, (OpCode)0x00840131, payload);
+						hdl.sendRequest(5000, (OpCode)RcpCmd.SetNameStampVal, payload);
 					}
 					else if (stampingContent == TextOverlayHandler.StampingContentType.Time)
 					{
-						hdl.sendRequest(5000, (OpCode)0x00850131, payload);
+						hdl.sendRequest(5000, (OpCode)RcpCmd.SetTimeStampVal, payload);
 					}
 					else if (stampingContent == TextOverlayHandler.StampingContentType.Alarm)
 					{
-						hdl.sendRequest(5000, (OpCode)0x008E0131, payload);
+						hdl.sendRequest(5000, (OpCode)RcpCmd.SetAlarmDispVal, payload);
 					}
 				}
 			}
@@ -4508,7 +4508,7 @@ namespace Britetec.VidosLite.Viewer
 
 					payload.writeULong(mode);
 
-					hdl.sendRequest(5000, unchecked((OpCode)0xE26D0831), payload);
+					hdl.sendRequest(5000, (OpCode)RcpCmd.SetShowMetadata2, payload);
 				}
 			}
 			catch (Exception ex)
@@ -4532,7 +4532,7 @@ namespace Britetec.VidosLite.Viewer
 
 					payload.writeInt(mode);
 
-					hdl.sendRequest(5000, unchecked((OpCode)0xE2610431), payload);
+					hdl.sendRequest(5000, (OpCode)RcpCmd.SetInsightsOverlayMode, payload);
 				}
 			}
 			catch (Exception ex)
@@ -4556,7 +4556,7 @@ namespace Britetec.VidosLite.Viewer
 
 					payload.writeInt(mode);
 
-					hdl.sendRequest(5000, unchecked((OpCode)0xE24D0831), payload);
+					hdl.sendRequest(5000, (OpCode)RcpCmd.SetRenderingMode, payload);
 				}
 			}
 			catch (Exception ex)
@@ -4580,7 +4580,7 @@ namespace Britetec.VidosLite.Viewer
 
 					payload.writeOctet((byte)mode);
 
-					hdl.sendRequest(5000, unchecked((OpCode)0xE23E0131), payload);
+					hdl.sendRequest(5000, (OpCode)RcpCmd.SetDigitalZoomPersistenceMode, payload);
 				}
 			}
 			catch (Exception ex)
