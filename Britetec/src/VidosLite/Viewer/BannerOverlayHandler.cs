@@ -232,7 +232,7 @@ namespace Britetec.VidosLite.Viewer
                                 m_scaledBannerImage = new Bitmap(BannerImage, new Size(scaledWidth, scaledHeight));
                             // The banner may cover at most a third of the line height; taller
                             // images are cropped.
-                            int maxWindowHeight = (int)(m_clientRectangle.Height / 3);
+                            int maxWindowHeight = m_clientRectangle.Height / 3;
                             if (scaledHeight > maxWindowHeight)
                             {
                                 Bitmap originScaledBannerImage = m_scaledBannerImage;
@@ -284,9 +284,9 @@ namespace Britetec.VidosLite.Viewer
 
             public void InitiateBringToFront()
             {
-                bool flag;
-                if (!s_bringToFrontFlags.TryGetValue(this, out flag)) flag = false;
-                if (!flag)
+                bool initiated;
+                if (!s_bringToFrontFlags.TryGetValue(this, out initiated)) initiated = false;
+                if (!initiated)
                 {
                     // Inactive overlays are not queued, as BringToFront would ignore them anyway.
                     if (IsActive)
@@ -303,7 +303,6 @@ namespace Britetec.VidosLite.Viewer
                 // Skips a run unless more than 200 ms have passed since the last one finished.
                 if ((startTime - m_lastBringToFrontTickTime).TotalMilliseconds > 200)
                 {
-                    DateTime startTime2 = startTime;
                     TimeSpan duration = TimeSpan.FromSeconds(0);
 
                     while(s_pendingBannerOverlays.Count > 0)
@@ -314,7 +313,7 @@ namespace Britetec.VidosLite.Viewer
 
                         bannerOverlay.BringToFront();
 
-                        duration = DateTime.Now - startTime2;
+                        duration = DateTime.Now - startTime;
                         // Work per run is capped at about 100 ms; the overlays left over stay
                         // queued for the next run.
                         if (duration.TotalMilliseconds > 100)
@@ -558,7 +557,6 @@ namespace Britetec.VidosLite.Viewer
             // Runs at most ten times a second even if the timer ticks faster.
             if ((startTime - m_lastTickTime).TotalMilliseconds > 99) // Execution at 10Hz
             {
-                DateTime startTime2 = startTime;
                 bool bringToFront = false;
 
                 lock (m_mutex)
@@ -606,9 +604,9 @@ namespace Britetec.VidosLite.Viewer
                     }
                 }
 
-                TimeSpan endTime = DateTime.Now - startTime2;
-                if (endTime.TotalMilliseconds > 200)  // Longer than 200 ms is bad
-                    Logger.Log(Logger.LogType.Debug, "Banner overlay handler duration {0}ms", (int)endTime.TotalMilliseconds);
+                TimeSpan tickDuration = DateTime.Now - startTime;
+                if (tickDuration.TotalMilliseconds > 200)  // Longer than 200 ms is bad
+                    Logger.Log(Logger.LogType.Debug, "Banner overlay handler duration {0}ms", (int)tickDuration.TotalMilliseconds);
 
                 m_lastTickTime = DateTime.Now;
             }
