@@ -60,14 +60,13 @@ namespace Britetec.VidosLite.Viewer
 
     public override string ToString()
     {
-      var s = string.Format("[ramp run, video count {0}, temperature {1}C, {2} thermal equilibrium, memory load {3}%, end time {4}]",
+      return string.Format("[ramp run, video count {0}, temperature {1}C, {2} thermal equilibrium, memory load {3}%, end time {4}]",
         VideoCount,
         Temperature,
         ThermalEquilibrium ? "in" : "before",
         MemoryLoadInPercent,
         EndTime
       );
-      return s;
     }
 
     public string Serialize()
@@ -232,8 +231,7 @@ namespace Britetec.VidosLite.Viewer
       CTQTestRampRunCollection currentTestRampRunCollection;
       if (TryGet(key, out currentTestRampRunCollection) == true)
       {
-        var uit = testRampRunCollection.TestRampRuns;
-        foreach (var item in uit)
+        foreach (var item in testRampRunCollection.TestRampRuns)
         {
           bool duplicateRun;
           currentTestRampRunCollection.AddTestRampRun(item, out duplicateRun);
