@@ -135,7 +135,7 @@ namespace Britetec.VidosLite.Viewer
       if (MonitorWallCarrier.ReplayIsSupported)
       {
         // Bit 0 of the "permissions" setting lights the FF key, and only when replay is supported.
-        if ((Config.GetInt32("permissions", 0) & 1) > 0)
+        if ((Config.GetInt32("permissions", 0) & (int)eDBUserPermission.cEDBUPReplay) > 0)
         SetLedState("41", LedState.On); //FF
       }
       SetLedState("42", LedState.On); //F4
