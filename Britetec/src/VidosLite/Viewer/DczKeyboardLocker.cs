@@ -16,7 +16,7 @@ namespace Britetec.VidosLite.Viewer
 		public DczKeyboardLocker(DczKeyboardHandler dczKeyboardHandler)
 		{
 			// The automatic lock timeout is 1000*60*10 ms, which is 10 minutes.
-			m_locker = new KeyboardLocker(@"", 1000*60*10);
+			m_locker = new KeyboardLocker(@"", KeyboardLocker.DefaultTimeoutMs);
 			m_dczKeyboardHandler = dczKeyboardHandler;
 			m_locker.OnLock += new Action(m_dczKeyboardHandler.LightKeyboardLock);
 			m_locker.OnUnlock += new Action(m_dczKeyboardHandler.LightKeyboardUnlock);
