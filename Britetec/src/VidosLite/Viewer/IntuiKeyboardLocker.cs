@@ -21,7 +21,7 @@ namespace Britetec.VidosLite.Viewer
         /// Constructor
         /// </summary>
         public IntuiKeyboardLocker(IntuiKeyboardState kbdState, IntuiWorkstationMsgSender msgSender)
-            :base("", 1000 * 60 * 10)
+            :base("", DefaultTimeoutMs)
         {
             m_kbdState = kbdState;
             m_msgSender = msgSender;
