@@ -270,7 +270,7 @@ namespace Britetec.VidosLite.Viewer
 		protected void DrawLeftboundString(byte x, byte y, string line1, string line2 = null)
 		{
 			if (line1 != null && line1 !="")
-				DrawString(x, (byte)(y), line1);
+				DrawString(x, y, line1);
 
 			if (line2 != null && line2 != "")
 				DrawString(x, (byte)(y + characterHeight), line2);
@@ -419,7 +419,7 @@ namespace Britetec.VidosLite.Viewer
 		protected bool PlaybackAllowed()
 		{
 			if ( MonitorWallCarrier.ReplayIsSupported )
-				return ( Config.GetInt32("permissions", 0) & 0x01 ) > 0;
+				return ( Config.GetInt32("permissions", 0) & (int)eDBUserPermission.cEDBUPReplay ) > 0;
 			else 
 				return false;
 		}
