@@ -77,7 +77,7 @@ namespace Britetec.VidosLite.Viewer
         /// </summary>
         private IntuiKeyboardMsg(byte[] rawData)
         {
-            int msgLen = rawData[1] + 3;
+            int msgLen = rawData[1] + HeaderOffset;
             Array.Copy(rawData, buffer, msgLen);
             offset = msgLen - 1; // skip channel control
         }
