@@ -32,7 +32,7 @@ namespace Britetec.VidosLite.Viewer
             // Wiring order: the sender feeds the driver, and the poll thread needs both plus the
             // handler to read the port.
             IntuiWorkstationMsgSender msgSender =
-                    new IntuiWorkstationMsgSender(keyboardHandler, m_responseTimeoutMilliSecs);
+                    new IntuiWorkstationMsgSender(keyboardHandler, c_responseTimeoutMilliSecs);
 
             IntuiKeyboardDriver keyboardDriver = new IntuiKeyboardDriver(msgSender,
                     keyboardHandler.IpMatrixController);
@@ -40,7 +40,7 @@ namespace Britetec.VidosLite.Viewer
             IntuiWorkstationKeyboard intuilinkWkb = new IntuiWorkstationKeyboard(keyboardDriver);
 
             intuilinkWkb.m_kbMsgPollThread = new IntuiKeyboardMsgPollThread(msgSender,
-                  keyboardHandler, keyboardDriver, m_communicationThreadWaitTime);
+                  keyboardHandler, keyboardDriver, c_communicationThreadWaitTime);
 
             // Polling starts before the caller gets the object, so keyboard input may arrive
             // immediately.
@@ -98,14 +98,14 @@ namespace Britetec.VidosLite.Viewer
             m_keyboardDriver.UpdateKeyboardTimeout();
         }
 
-        private const int m_keyboardInputTimeout = 5000; // timeout for keyboard input mode, five seconds
+        private const int c_keyboardInputTimeout = 5000; // timeout for keyboard input mode, five seconds
         /// <summary>
         /// Base reply wait per try; the sender adds this amount again for each retry.
         /// </summary>
-        private const int m_responseTimeoutMilliSecs = 250;  // milli seconds
+        private const int c_responseTimeoutMilliSecs = 250;  // milli seconds
         /// <summary>
         /// Idle time between polls; it also bounds the stop join to 40 ms.
         /// </summary>
-        private const int m_communicationThreadWaitTime = 20;   // milliseconds long to idle in communication thread.
+        private const int c_communicationThreadWaitTime = 20;   // milliseconds long to idle in communication thread.
     }
 }
