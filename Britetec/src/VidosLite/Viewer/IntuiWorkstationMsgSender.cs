@@ -147,8 +147,8 @@ namespace Britetec.VidosLite.Viewer
                 }
                 if (keyboardMsg.HasResponse)
                 {
-                    bool resetted = ResponseEvent.WaitOne(timeOutMilliSecs, false);
-                    if (!resetted)
+                    bool responseReceived = ResponseEvent.WaitOne(timeOutMilliSecs, false);
+                    if (!responseReceived)
                     {
                         string warning = string.Format("{0}msec response timeout for workstation keyboard, msg[{1}], try({2})",
                             timeOutMilliSecs, keyboardMsg, tryCounter);
