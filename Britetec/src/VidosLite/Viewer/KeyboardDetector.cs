@@ -53,7 +53,7 @@ namespace Britetec.VidosLite.Viewer
             m_keyboardQuery = "SELECT * FROM Win32_PNPEntity WHERE PNPClass='Ports'";
 
             // With no config entry the limit is 0, so no keyboard is ever attached.
-            m_keyboardLicenseCount = (int)Config.GetInt32("numLicensedKeyboards", 0);
+            m_keyboardLicenseCount = Config.GetInt32("numLicensedKeyboards", 0);
 
             // The map is static; clearing it keeps it in step with this instance's fresh index
             // pool.
@@ -175,12 +175,12 @@ namespace Britetec.VidosLite.Viewer
             // PNPClass 'Ports' selects serial and parallel port devices. Caption carries the port
             // name and DeviceID the hardware ids.
             ManagementObjectCollection collection = new ManagementObjectSearcher(m_keyboardQuery).Get();
-            foreach (ManagementObject obj in collection)
+            foreach (ManagementObject device in collection)
             {
-                if (obj["DeviceID"] != null && obj["Caption"] != null)
+                if (device["DeviceID"] != null && device["Caption"] != null)
                 {
-                    name = obj["Caption"].ToString();
-                    devId = obj["DeviceID"].ToString();
+                    name = device["Caption"].ToString();
+                    devId = device["DeviceID"].ToString();
 
                     extractedHwId = ExtractHwId(devId);
 
