@@ -113,13 +113,13 @@ namespace Britetec.VidosLite.Viewer
                     "Win32_SystemEnclosure",    // for CCTV4 work-around: WMI property "SerialNumber" is not set on motherboard
                     "Win32_BIOS"
                 };
-                foreach(string m_wmiClass in wmiClasses)
+                foreach(string wmiClass in wmiClasses)
                 {
                     // A failure on one WMI class falls through to the next class instead of
                     // aborting the search.
                     try
                     {
-				        computerSystemQuery = new ObjectQuery( "SELECT * FROM " + m_wmiClass);
+				        computerSystemQuery = new ObjectQuery( "SELECT * FROM " + wmiClass);
 				        computerSystemSearcher = new ManagementObjectSearcher( computerSystemQuery );
 				        foreach( ManagementObject computerSystem in computerSystemSearcher.Get() )
 				        {       // only one result, or none
@@ -335,8 +335,8 @@ namespace Britetec.VidosLite.Viewer
 						object[] methodArgs = { false };
 						// Availability needs return code 0 and a true out parameter. A return
 						// type other than uint throws on the unboxing and is caught.
-						uint isActivated = (uint)tpmObject.InvokeMethod( "IsActivated", methodArgs );
-						if( isActivated == 0 && Equals( methodArgs[ 0 ], true ) )
+						uint returnCode = (uint)tpmObject.InvokeMethod( "IsActivated", methodArgs );
+						if( returnCode == 0 && Equals( methodArgs[ 0 ], true ) )
 							m_tpmAvailable = true;
 					}
 				}
