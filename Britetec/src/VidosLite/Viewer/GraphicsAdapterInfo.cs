@@ -250,10 +250,10 @@ namespace Britetec.VidosLite.Viewer
 		{
 			// An adapter counts as an iGPU only with the Intel vendor ID, "intel" in the
 			// description and no "arc" anywhere in it. All matches ignore case.
-			int iGpuIndicatorIndex = this.m_description.IndexOf("intel", StringComparison.OrdinalIgnoreCase);
-			int GpuIndicatorIndex = this.m_description.IndexOf("arc", StringComparison.OrdinalIgnoreCase);
+			int intelIndex = this.m_description.IndexOf("intel", StringComparison.OrdinalIgnoreCase);
+			int arcIndex = this.m_description.IndexOf("arc", StringComparison.OrdinalIgnoreCase);
 
-			return this.m_vendorID == IntelVendorId && iGpuIndicatorIndex > -1 && GpuIndicatorIndex == -1;
+			return this.m_vendorID == IntelVendorId && intelIndex > -1 && arcIndex == -1;
 		}
 
 		public string Description
