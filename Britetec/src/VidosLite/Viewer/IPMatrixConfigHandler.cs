@@ -364,14 +364,14 @@ namespace Britetec.VidosLite.Viewer
 			}
 			else if (arguments.Info == "get licensed channels")
 			{
-				bool isOldestRequest;
+				bool isLatestRequest;
 				lock (s_mutexLicensedChannels)
 				{
-					isOldestRequest = arguments.TransactionId == s_transactionIdLicensedChannels;
+					isLatestRequest = arguments.TransactionId == s_transactionIdLicensedChannels;
 				}
 				// Only replies from the latest collection are added; the total is updated outside
 				// the lock.
-				if (isOldestRequest)
+				if (isLatestRequest)
 				{
 					if (ris.available() >= 4)
 					{
