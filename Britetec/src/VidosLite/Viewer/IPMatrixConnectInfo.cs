@@ -30,7 +30,7 @@ namespace Britetec.VidosLite.Viewer
 			int argIndex = 0;
 			if (argIndex < splittedValue.Length)
 			{
-				string url1;
+				string resolvedUrl;
                 // A single digit, or a digit followed by ".0.0.0", names a group decoder slot
                 // whose address is read from configuration.
                 if (splittedValue[argIndex].Length == 1 || splittedValue[argIndex].Substring(1) == ".0.0.0") // special handling for empty monitors (no IP address)
@@ -40,23 +40,23 @@ namespace Britetec.VidosLite.Viewer
 					// index and the configuration key.
 					m_decoderIndex = ch - '0';
 					uint ipAddress = Config.GetUInt32(string.Format("decoderIp{0}", ch), 0);
-					url1 = "https://user";
+					resolvedUrl = "https://user";
 					string password = Config.GetString("users/user", "");
-					if (password != "") url1 += ":" + password;
-					if (ipAddress == 0) url1 += "@127.0.0.1";
-					else url1 += string.Format("@{0}.{1}.{2}.{3}", ipAddress & 0xFF, (ipAddress >> 8) & 0xFF, (ipAddress >> 16) & 0xFF, ipAddress >> 24);
+					if (password != "") resolvedUrl += ":" + password;
+					if (ipAddress == 0) resolvedUrl += "@127.0.0.1";
+					else resolvedUrl += string.Format("@{0}.{1}.{2}.{3}", ipAddress & 0xFF, (ipAddress >> 8) & 0xFF, (ipAddress >> 16) & 0xFF, ipAddress >> 24);
 				}
-				else url1 = splittedValue[argIndex];
+				else resolvedUrl = splittedValue[argIndex];
 				// The login prefix runs through '@', or through "//" when no credentials are
 				// present; without either, the whole value is the address.
-				int firstIPAddressValuePos = url1.IndexOf('@') + 1;
+				int firstIPAddressValuePos = resolvedUrl.IndexOf('@') + 1;
 				if (firstIPAddressValuePos == 0)
 				{
-					firstIPAddressValuePos = url1.IndexOf("//") + 1;
+					firstIPAddressValuePos = resolvedUrl.IndexOf("//") + 1;
 					if (firstIPAddressValuePos > 0) firstIPAddressValuePos++;
 				}
-				if (firstIPAddressValuePos > 0) m_loginPrefix = url1.Substring(0, firstIPAddressValuePos);
-				m_ipAddressStr = url1.Substring(firstIPAddressValuePos);
+				if (firstIPAddressValuePos > 0) m_loginPrefix = resolvedUrl.Substring(0, firstIPAddressValuePos);
+				m_ipAddressStr = resolvedUrl.Substring(firstIPAddressValuePos);
 				if (!IPAddress.TryParse(m_ipAddressStr, out m_ipAddress)) m_ipAddress = new IPAddress(0);
 				// If parsing fails m_ipAddress is 0.0.0.0 and is reported as not valid.
 				m_bytes = m_ipAddress.GetAddressBytes();
