@@ -290,16 +290,16 @@ namespace Britetec.VidosLite.Viewer
             {
                 // The monitor indices are space-separated hex strings. Each one names a config key
                 // "monitor" + index.
-                string[] mon_lin_dec = concatenatedMonitors.Split(' ');
+                string[] monitorIndices = concatenatedMonitors.Split(' ');
 
-                for (int idx = 0; idx < mon_lin_dec.Length; ++idx)
+                for (int idx = 0; idx < monitorIndices.Length; ++idx)
                 {   // monitorInfo/index
-                    string monitorValue = Config.GetString("monitor" + mon_lin_dec[idx], "");
+                    string monitorValue = Config.GetString("monitor" + monitorIndices[idx], "");
                     if (monitorValue != string.Empty)
                     {
                         // Add throws on a duplicate index in the list. UpdateIpMatrixMonitors
                         // overwrites instead.
-                        s_monitors.Add(Convert.ToInt32(mon_lin_dec[idx], 16), monitorValue);
+                        s_monitors.Add(Convert.ToInt32(monitorIndices[idx], 16), monitorValue);
                         IPMatrixConnectInfo conInfo = new IPMatrixConnectInfo (monitorValue);
                         if (conInfo.HasValidIpAddress() && !s_decoders.Contains(conInfo))
                             s_decoders.Add(conInfo);
@@ -568,8 +568,7 @@ namespace Britetec.VidosLite.Viewer
 
                 // The highlighting index travels as the RCP num field, so the decoder can tell
                 // which controller sent the PTZ command.
-                ushort k = HighlightingIndex;
-                RcpClientSendRequestAsync(rcpc, 7000, ToOpCode(PTZIF), k, ros, RcppCallback, this);
+                RcpClientSendRequestAsync(rcpc, 7000, ToOpCode(PTZIF), HighlightingIndex, ros, RcppCallback, this);
             }
         }
 
