@@ -28,7 +28,7 @@ namespace Britetec.VidosLite.Viewer
             Log(Logger.LogType.Info, "Starting internal watchdog for main thread");
             m_thread = new Thread(Run);
             m_thread.Start();
-            m_loggingThread = new Thread(Run2);
+            m_loggingThread = new Thread(RunLogging);
             m_loggingThread.Start();
             m_timer = new Timer();
             m_timer.Interval = 100;
@@ -75,22 +75,22 @@ namespace Britetec.VidosLite.Viewer
             while (!m_stop)
             {
                 DateTime dateTime = DateTime.Now;
-                double timeoutMS = 0;
+                double activityTimeoutMS = 0;
                 lock (m_mutex)
                 {
                     if (m_lastBrainActivityTime == DateTime.MinValue)
                         m_lastBrainActivityTime = dateTime;
-                    timeoutMS = (dateTime - m_lastBrainActivityTime).TotalMilliseconds;
+                    activityTimeoutMS = (dateTime - m_lastBrainActivityTime).TotalMilliseconds;
                 }
-                double timeoutMS2 = 0;
+                double responseTimeoutMS = 0;
                 if (m_lastBrainResponseTime == DateTime.MinValue)
                     m_lastBrainResponseTime = dateTime;
-                timeoutMS2 = (dateTime - m_lastBrainResponseTime).TotalMilliseconds;
-                if (timeoutMS2 > 2)
+                responseTimeoutMS = (dateTime - m_lastBrainResponseTime).TotalMilliseconds;
+                if (responseTimeoutMS > 2)
                 {
                     if (Process.GetCurrentProcess().Responding)
                     {
-                        timeoutMS2 = 0;
+                        responseTimeoutMS = 0;
                         m_lastBrainResponseTime = dateTime;
                     }
                     else
@@ -98,7 +98,7 @@ namespace Britetec.VidosLite.Viewer
                         Log(Logger.LogType.Warning, "Brain does not respond");
                     }
                 }
-                double elapsed = Math.Max(timeoutMS, timeoutMS2);
+                double elapsed = Math.Max(activityTimeoutMS, responseTimeoutMS);
                 bool brainIsDying = elapsed > 5000, brainIsDead = elapsed > 20000;
                 if (brainIsDying != m_brainIsDying)
                 {
@@ -124,7 +124,7 @@ namespace Britetec.VidosLite.Viewer
             }
         }
 
-        private void Run2()
+        private void RunLogging()
         {
             Logger.LogType[] logTypes = null;
             string[] logMessages = null;
