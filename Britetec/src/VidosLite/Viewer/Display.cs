@@ -297,10 +297,10 @@ namespace Britetec.VidosLite.Viewer
             else if (mode >= AutomaticVideoResolutionMode.Undefined)  mode = AutomaticVideoResolutionMode.Off;
             if (mode == AutomaticVideoResolutionMode.Off)
             {
-                Size PSize = Screen.PrimaryScreen.Bounds.Size;
+                Size primarySize = Screen.PrimaryScreen.Bounds.Size;
                 // In Off mode the resolution is only checked on the primary screen and logged;
                 // nothing is changed.
-                if (PSize.Width < 1024 || PSize.Height < 768) Logger.Log(Logger.LogType.Error, "Your screen resolution must be at least 1024 * 768 Pixel");
+                if (primarySize.Width < 1024 || primarySize.Height < 768) Logger.Log(Logger.LogType.Error, "Your screen resolution must be at least 1024 * 768 Pixel");
             }
             else
             {
@@ -735,11 +735,11 @@ namespace Britetec.VidosLite.Viewer
                 // for screens that were not matched.
                 if(monitorInfo.Edid == "" || monitorInfo.Edid == "Unknown")
                 {
-                    byte[] reg_edid;
-                    if (monitorEdidsRetrievedFromRegistryByDeviceName.TryGetValue(screen.DeviceName, out reg_edid))
+                    byte[] registryEdid;
+                    if (monitorEdidsRetrievedFromRegistryByDeviceName.TryGetValue(screen.DeviceName, out registryEdid))
                     {
                         Logger.Log(Logger.LogType.Info, "Inserting missing EDID (from registry) in monitor info for {0}", screen.DeviceName);
-                        monitorInfo.Edid = ToString(reg_edid);
+                        monitorInfo.Edid = ToString(registryEdid);
                     }
                       
                 }
@@ -780,13 +780,13 @@ namespace Britetec.VidosLite.Viewer
         /// </summary>
         public static Rectangle GetVirtualScreenBounds(int lineId)
         {
-            int yMin = Int32.MinValue;
+            int maxBottom = Int32.MinValue;
             foreach(Screen screen in Screen.AllScreens)
             {
-                int yMax = screen.Bounds.Top + screen.Bounds.Height;
-                if (yMin < yMax) yMin = yMax;
+                int bottom = screen.Bounds.Top + screen.Bounds.Height;
+                if (maxBottom < bottom) maxBottom = bottom;
             }
-            return new Rectangle((lineId - 1) * 1920, yMin, 1920, 1080);
+            return new Rectangle((lineId - 1) * 1920, maxBottom, 1920, 1080);
         }
 
         /// <summary>
@@ -1039,19 +1039,19 @@ namespace Britetec.VidosLite.Viewer
                     actualScreenIndexOrder.Add(-1);
                     // Reading index lineIndex-1 is valid because GetMonitorTokenOrder always
                     // returns maxNumLines tokens.
-                    string previousmonitorInstanceId = monitorInstanceIdsByLineOrder[lineIndex - 1];
+                    string previousMonitorInstanceId = monitorInstanceIdsByLineOrder[lineIndex - 1];
                     // For an empty line, the previously configured token is kept unless an earlier
                     // line already holds the same value. This preserves the slot of a detached
                     // monitor without letting one value appear on two lines.
-                    if (actualMonitorInstanceIdOrder.Contains(previousmonitorInstanceId))
+                    if (actualMonitorInstanceIdOrder.Contains(previousMonitorInstanceId))
                     {
-                        if(previousmonitorInstanceId != "") Logger.Log(Logger.LogType.Info, "Previous monitor instance ID {0} of line {1} duplicates a monitor instance ID", previousmonitorInstanceId, lineIndex);
+                        if(previousMonitorInstanceId != "") Logger.Log(Logger.LogType.Info, "Previous monitor instance ID {0} of line {1} duplicates a monitor instance ID", previousMonitorInstanceId, lineIndex);
                         actualMonitorInstanceIdOrder.Add("");
                     }
                     else
                     {
-                        Logger.Log(Logger.LogType.Info, "Filling in previous monitor instance ID {0} for line {1}", previousmonitorInstanceId, lineIndex);
-                        actualMonitorInstanceIdOrder.Add(previousmonitorInstanceId);
+                        Logger.Log(Logger.LogType.Info, "Filling in previous monitor instance ID {0} for line {1}", previousMonitorInstanceId, lineIndex);
+                        actualMonitorInstanceIdOrder.Add(previousMonitorInstanceId);
                     }
                     string previousMonitorModel = monitorModelsByLineOrder[lineIndex - 1];
                     if (actualMonitorModelOrder.Contains(previousMonitorModel))
