@@ -540,7 +540,7 @@ namespace Britetec.VidosLite.Viewer
             if (m_clientRectangle.Width > 0 && m_clientRectangle.Height > 0)
               screenAspectRatio = (double)m_clientRectangle.Width / (double)m_clientRectangle.Height;
 
-            double background_margin_ratio = 0.15; // leaves a little space around text in the background
+            double backgroundMarginRatio = 0.15; // leaves a little space around text in the background
 
             double cameoHeightRelToScreen = (double)m_tileRectangle.Height / (double)m_clientRectangle.Height;
             // The box height in pixels, at least 10. The text takes 70 % of it, with 15 % margin
@@ -548,7 +548,7 @@ namespace Britetec.VidosLite.Viewer
             int heightTile = (int)(m_stampingAttributes.GetHeightRelToScreen(cameoHeightRelToScreen, ScalingRatio, screenAspectRatio) * m_clientRectangle.Height + 0.5);
             if (heightTile < 10) // to prevent icluding too tigth of the background
               heightTile = 10;
-            int heightText = (int)((double)heightTile * (1.0 - 2.0 * background_margin_ratio) + 0.5);
+            int heightText = (int)((double)heightTile * (1.0 - 2.0 * backgroundMarginRatio) + 0.5);
             int backgroundMargin = (heightTile - heightText) / 2;
             // The fonts are rebuilt only when the pixel size changes; the old Font is disposed
             // before it is replaced.
@@ -611,22 +611,22 @@ namespace Britetec.VidosLite.Viewer
             // The left edge comes from the relative x. The box is then pushed back inside the tile
             // horizontally, and the same is done vertically below. "clientRight" is the right edge
             // of the tile.
-            int cameoLeft2 = cameoLeft + (int)(m_stampingAttributes.LeftRelToCameo * (double)m_tileRectangle.Width);
-            int cameoRight = cameoLeft2 + widthTile;
+            int stampLeft = cameoLeft + (int)(m_stampingAttributes.LeftRelToCameo * (double)m_tileRectangle.Width);
+            int cameoRight = stampLeft + widthTile;
             int clientRight = cameoLeft + m_tileRectangle.Width;
             if (cameoRight > clientRight)
-              cameoLeft2 = clientRight - widthTile;
-            if (cameoLeft2 < cameoLeft)
-              cameoLeft2 = cameoLeft;
+              stampLeft = clientRight - widthTile;
+            if (stampLeft < cameoLeft)
+              stampLeft = cameoLeft;
 
             int cameoTop = m_clientRectangle.Top + m_tileRectangle.Top;
-            int cameoTop2 = cameoTop + (int)(m_stampingAttributes.GetTopRelToCameo(cameoHeightRelToScreen, ScalingRatio, screenAspectRatio) * (double)m_tileRectangle.Height);
-            int cameoBottom = cameoTop2 + heightTile;
+            int stampTop = cameoTop + (int)(m_stampingAttributes.GetTopRelToCameo(cameoHeightRelToScreen, ScalingRatio, screenAspectRatio) * (double)m_tileRectangle.Height);
+            int cameoBottom = stampTop + heightTile;
             int clientBottom = cameoTop + m_tileRectangle.Height;
             if (cameoBottom > clientBottom)
-              cameoTop2 = clientBottom - heightTile;
-            if (cameoTop2 < cameoTop)
-              cameoTop2 = cameoTop;
+              stampTop = clientBottom - heightTile;
+            if (stampTop < cameoTop)
+              stampTop = cameoTop;
 
             bool clampPosition = true;
             int iterationCount = 0;
@@ -642,22 +642,22 @@ namespace Britetec.VidosLite.Viewer
                 if (textOverlay.IsActive)
                 {
                   Rectangle rectangle = textOverlay.GetRectangle();
-                  if (HasOverlap(cameoTop2, heightTile, rectangle.Top, rectangle.Height))
+                  if (HasOverlap(stampTop, heightTile, rectangle.Top, rectangle.Height))
                   {
-                    if (rectangle.Left <= cameoLeft2)
+                    if (rectangle.Left <= stampLeft)
                     {
-                      if (cameoLeft2 < rectangle.Left + rectangle.Width)
+                      if (stampLeft < rectangle.Left + rectangle.Width)
                       {
-                        cameoLeft2 = rectangle.Left + rectangle.Width;
-                        cameoRight = cameoLeft2 + widthTile;
+                        stampLeft = rectangle.Left + rectangle.Width;
+                        cameoRight = stampLeft + widthTile;
                         clampPosition = true;
                         if (cameoRight > clientRight)
                         {
                           cameoRight = clientRight;
-                          widthTile = cameoRight - cameoLeft2;
+                          widthTile = cameoRight - stampLeft;
                           if (widthTile < 0)
                           {
-                            cameoLeft2 = clientRight;
+                            stampLeft = clientRight;
                             widthTile = 0;
                           }
                         }
@@ -668,7 +668,7 @@ namespace Britetec.VidosLite.Viewer
                       if (cameoRight > rectangle.Left)
                       {
                         cameoRight = rectangle.Left;
-                        widthTile = cameoRight - cameoLeft2;
+                        widthTile = cameoRight - stampLeft;
                         clampPosition = true;
                       }
                     }
@@ -689,10 +689,10 @@ namespace Britetec.VidosLite.Viewer
             m_foregroundForm.Height = heightTile;
             m_backgroundForm.Width = widthTile;
             m_backgroundForm.Height = heightTile;
-            m_foregroundForm.Left = cameoLeft2;
-            m_backgroundForm.Left = cameoLeft2;
-            m_foregroundForm.Top = cameoTop2;
-            m_backgroundForm.Top = cameoTop2;
+            m_foregroundForm.Left = stampLeft;
+            m_backgroundForm.Left = stampLeft;
+            m_foregroundForm.Top = stampTop;
+            m_backgroundForm.Top = stampTop;
 
             if (m_useForegroundForm)
             {
@@ -1136,14 +1136,14 @@ namespace Britetec.VidosLite.Viewer
         // The per-tile config key is lineId × 256 + coder id. For example, line 2, coder 3 gives
         // 515. A non-empty global text (id 0) replaces the tile text only while the alarm is on.
         int key = (lineId << 8) + coderId;
-        string alarmText_all = Config.GetString("stamping/alarm/text[@id='0']", "");
+        string globalAlarmText = Config.GetString("stamping/alarm/text[@id='0']", "");
         string alarmText = Config.GetString(String.Format("stamping/alarm/text[@id='{0}']", key), "");
 
         string textToBeDisplayed = alarmText;
-        if (alarmText_all != "")
+        if (globalAlarmText != "")
         {
           if (state)
-            textToBeDisplayed = alarmText_all;
+            textToBeDisplayed = globalAlarmText;
         }
 
         if (!m_alarmTexts[lineId].ContainsKey(coderId) || textToBeDisplayed != m_alarmTexts[lineId][coderId])
@@ -1648,7 +1648,7 @@ namespace Britetec.VidosLite.Viewer
               {
                 if (MonitorWallCarrier.LoadInfo.StatisticsInfo != null)
                 {
-                  cpuLoadInPercent = (int)MonitorWallCarrier.LoadInfo.StatisticsInfo.CpuLoadInPercent;
+                  cpuLoadInPercent = MonitorWallCarrier.LoadInfo.StatisticsInfo.CpuLoadInPercent;
                   processorOverload = MonitorWallCarrier.LoadInfo.ProcessorOverload;
                 }
               }
@@ -1657,7 +1657,7 @@ namespace Britetec.VidosLite.Viewer
               bool memoryOverload = false;
               if (MonitorWallCarrier.MemoryInfo != null)
               {
-                memoryLoadInPercent = (int)MonitorWallCarrier.MemoryInfo.MemoryLoadInPercent;
+                memoryLoadInPercent = MonitorWallCarrier.MemoryInfo.MemoryLoadInPercent;
                 memoryOverload = MonitorWallCarrier.MemoryInfo.MemoryOverload;
               }
               int videoMemoryLoad = Config.GetInt32("videoMemoryLoad", 0);
@@ -1672,7 +1672,7 @@ namespace Britetec.VidosLite.Viewer
               bool thermalOverload = false;
               if (MonitorWallCarrier.TemperatureInfo != null)
               {
-                temperature = (int)MonitorWallCarrier.TemperatureInfo.Temperature;
+                temperature = MonitorWallCarrier.TemperatureInfo.Temperature;
                 thermalOverload = MonitorWallCarrier.TemperatureInfo.ThermalOverload;
               }
 
@@ -2123,20 +2123,20 @@ namespace Britetec.VidosLite.Viewer
     private bool TryParseAttributes(TextOverlayHandler.StampingContentType stampingContent, out TextOverlayHandler.StampingAttributes stampingAttributes)
     {
       stampingAttributes = null;
-      String config_key;
-      if (!s_stampingAttributesConfigKeys.TryGetValue(stampingContent, out config_key))
+      String configKey;
+      if (!s_stampingAttributesConfigKeys.TryGetValue(stampingContent, out configKey))
         return false;
       // x and y are stored as 0–255 fractions of the tile, and size as hundredths of the screen
       // height; the default size of 4 gives 0.04. Colors are hex AARRGGBB, so the default
       // 0x7FFFFFFF is half-transparent white.
-      double left = (double)Config.GetInt32(config_key + "/x", 0) / 255.0;
-      double top = (double)Config.GetInt32(config_key + "/y", 0) / 255.0;
-      double height = (double)Config.GetInt32(config_key + "/size", 4) / 100.0;
-      uint fgrColor = Config.GetUInt32FromHex(config_key + "/color", 0x7FFFFFFF);
-      Color fgrColorColor = Color.FromArgb((int)(fgrColor >> 24) & 255, (int)(fgrColor >> 16) & 255, (int)(fgrColor >> 8) & 255, (int)fgrColor & 255);
-      uint bgrColor = Config.GetUInt32FromHex(config_key + "/bgcolor", 0x7F000000);
-      Color bgrColorColor = Color.FromArgb((int)(bgrColor >> 24) & 255, (int)(bgrColor >> 16) & 255, (int)(bgrColor >> 8) & 255, (int)bgrColor & 255);
-      stampingAttributes = new TextOverlayHandler.StampingAttributes(left, top, height, fgrColorColor, bgrColorColor);
+      double left = (double)Config.GetInt32(configKey + "/x", 0) / 255.0;
+      double top = (double)Config.GetInt32(configKey + "/y", 0) / 255.0;
+      double height = (double)Config.GetInt32(configKey + "/size", 4) / 100.0;
+      uint foregroundArgb = Config.GetUInt32FromHex(configKey + "/color", 0x7FFFFFFF);
+      Color foregroundColor = Color.FromArgb((int)(foregroundArgb >> 24) & 255, (int)(foregroundArgb >> 16) & 255, (int)(foregroundArgb >> 8) & 255, (int)foregroundArgb & 255);
+      uint backgroundArgb = Config.GetUInt32FromHex(configKey + "/bgcolor", 0x7F000000);
+      Color backgroundColor = Color.FromArgb((int)(backgroundArgb >> 24) & 255, (int)(backgroundArgb >> 16) & 255, (int)(backgroundArgb >> 8) & 255, (int)backgroundArgb & 255);
+      stampingAttributes = new TextOverlayHandler.StampingAttributes(left, top, height, foregroundColor, backgroundColor);
       return true;
     }
 
