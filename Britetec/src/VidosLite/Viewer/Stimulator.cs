@@ -103,7 +103,7 @@ namespace Britetec.VidosLite.Viewer
         private Dictionary<string, TestPatternMultipleTiles> m_testPatternsMultipleTiles = new Dictionary<string, TestPatternMultipleTiles>();
         private Dictionary<string, TestPatternRandom> m_testPatternsRandom = new Dictionary<string, TestPatternRandom>();
         private Dictionary<string, TestPatternWellDefined> m_testPatternsWellDefined = new Dictionary<string, TestPatternWellDefined>();
-        private TestControl m_testTestControl = null;
+        private TestControl m_testControl = null;
         private Dictionary<int, int> m_restrictedRandomTestLayoutIndex = new Dictionary<int, int>();
         private Dictionary<int, string> m_testSalvoIds = new Dictionary<int, string>();
         private Dictionary<int, int> m_testSalvoIndex = new Dictionary<int, int>();
@@ -465,22 +465,22 @@ namespace Britetec.VidosLite.Viewer
                         string[] stringSplit = description.Replace("thumbs", "").Replace(" ", "").Split('x', ',');
                         if (stringSplit.Length >= 2)
                         {
-                            int columnsTest = 0;
-                            if (Int32.TryParse(stringSplit[0], out columnsTest))
+                            int columns = 0;
+                            if (Int32.TryParse(stringSplit[0], out columns))
                             {
-                                int rowsTest = 0;
-                                if (Int32.TryParse(stringSplit[1], out rowsTest))
+                                int rows = 0;
+                                if (Int32.TryParse(stringSplit[1], out rows))
                                 {
-                                    int thumbnailsTest = 0;
+                                    int thumbnails = 0;
                                     if (stringSplit.Length > 2)
                                     {
-                                        if (!Int32.TryParse(stringSplit[2], out thumbnailsTest)) thumbnailsTest = 0;
+                                        if (!Int32.TryParse(stringSplit[2], out thumbnails)) thumbnails = 0;
                                     }
                                     testLayout = new TestLayout();
                                     testLayout.Line = lineId;
-                                    testLayout.Columns = columnsTest;
-                                    testLayout.Rows = rowsTest;
-                                    testLayout.Thumbnails = thumbnailsTest;
+                                    testLayout.Columns = columns;
+                                    testLayout.Rows = rows;
+                                    testLayout.Thumbnails = thumbnails;
                                 }
                             }
                         }
@@ -524,14 +524,14 @@ namespace Britetec.VidosLite.Viewer
         {
             try
             {
-                m_testTestControl = null;
+                m_testControl = null;
                 StreamReader sr = new StreamReader(testControlFileName);
                 string xml = sr.ReadToEnd();
                 sr.Close();
-                m_testTestControl = TestControl.Deserialize(xml);
-                if (m_testTestControl != null)
+                m_testControl = TestControl.Deserialize(xml);
+                if (m_testControl != null)
                 {
-                    if (m_testTestControl.PatternType == TestPatternTypeEnum.CTQ)
+                    if (m_testControl.PatternType == TestPatternTypeEnum.CTQ)
                     {
                         m_mode = StimulatorMode.PerformanceTest;
                         m_salvoCycleTimeS = 10;
@@ -733,35 +733,35 @@ namespace Britetec.VidosLite.Viewer
                             }
                         }
                     }
-                    if (m_testTestControl.PatternType == TestPatternTypeEnum.Random)
+                    if (m_testControl.PatternType == TestPatternTypeEnum.Random)
                     {
-                        if (m_testPatternsRandom.ContainsKey(m_testTestControl.PatternRandomId))
+                        if (m_testPatternsRandom.ContainsKey(m_testControl.PatternRandomId))
                         {
                             m_mode = StimulatorMode.RestrictedRandomTest;
                         }
                         else
                         {
-                            if (m_logWriter != null) m_logWriter.WriteLine("Error: Random test pattern " + m_testTestControl.PatternRandomId + " referenced in test control file not found, test cannot start");
+                            if (m_logWriter != null) m_logWriter.WriteLine("Error: Random test pattern " + m_testControl.PatternRandomId + " referenced in test control file not found, test cannot start");
                             m_mode = StimulatorMode.Salvo;
                             return;
                         }
                     }
-                    else if (m_testTestControl.PatternType == TestPatternTypeEnum.WellDefined)
+                    else if (m_testControl.PatternType == TestPatternTypeEnum.WellDefined)
                     {
-                        if (m_testPatternsWellDefined.ContainsKey(m_testTestControl.PatternWellDefinedId))
+                        if (m_testPatternsWellDefined.ContainsKey(m_testControl.PatternWellDefinedId))
                         {
                             m_mode = StimulatorMode.WellDefinedTest;
                         }
                         else
                         {
-                            if (m_logWriter != null) m_logWriter.WriteLine("Error: Well defined test pattern " + m_testTestControl.PatternWellDefinedId + " referenced in test control file not found, test cannot start");
+                            if (m_logWriter != null) m_logWriter.WriteLine("Error: Well defined test pattern " + m_testControl.PatternWellDefinedId + " referenced in test control file not found, test cannot start");
                             m_mode = StimulatorMode.Salvo;
                             return;
                         }
                     }
                     else
                     {
-                        if (m_logWriter != null) m_logWriter.WriteLine("Error: Unknown test pattern type " + m_testTestControl.PatternType.ToString() + " requested in test control file, test cannot start");
+                        if (m_logWriter != null) m_logWriter.WriteLine("Error: Unknown test pattern type " + m_testControl.PatternType.ToString() + " requested in test control file, test cannot start");
                         m_mode = StimulatorMode.Salvo;
                         return;
                     }
@@ -1157,7 +1157,7 @@ namespace Britetec.VidosLite.Viewer
         {
             List<int> lineIds = null;
             List<BannerPositionType> bannerPositions = null;
-            List<int> opacityValues = null;
+            List<int> bannerIndices = null;
             lock (m_salvoMutex)
             {
                 foreach (BannerSalvo bannerSalvo in m_removedBannerSalvos) BannerSalvo.FireBannerSalvoStateChanged(bannerSalvo.LineId, bannerSalvo.BannerPosition, 0);
@@ -1170,18 +1170,18 @@ namespace Britetec.VidosLite.Viewer
                         foreach (BannerPositionType bannerPosition in m_bannerSalvos[lineId].Keys)
                         {
                             BannerSalvo bannerSalvo = m_bannerSalvos[lineId][bannerPosition];
-                            int opacityValue = Int32.MinValue;
-                            if (bannerSalvo.GetNext(m_elapsedS, out opacityValue))
+                            int bannerIndex = Int32.MinValue;
+                            if (bannerSalvo.GetNext(m_elapsedS, out bannerIndex))
                             {
                                 if (lineIds == null)
                                 {
                                     lineIds = new List<int>();
                                     bannerPositions = new List<BannerPositionType>();
-                                    opacityValues = new List<int>();
+                                    bannerIndices = new List<int>();
                                 }
                                 lineIds.Add(lineId);
                                 bannerPositions.Add(bannerPosition);
-                                opacityValues.Add(opacityValue);
+                                bannerIndices.Add(bannerIndex);
                             }
                         }
                     }
@@ -1189,7 +1189,7 @@ namespace Britetec.VidosLite.Viewer
             }
             if (lineIds != null)
             {
-                for (int index = 0; index < lineIds.Count; ++index) BannerSalvo.FireBannerSalvoStateChanged(lineIds[index], bannerPositions[index], opacityValues[index]);
+                for (int index = 0; index < lineIds.Count; ++index) BannerSalvo.FireBannerSalvoStateChanged(lineIds[index], bannerPositions[index], bannerIndices[index]);
             }
         }
 
@@ -1549,9 +1549,9 @@ namespace Britetec.VidosLite.Viewer
                     }
                     // Stream n goes to line (n-1) mod lines, coder (n-1)/lines + 1. For example,
                     // with 2 lines stream 5 goes to line 1, coder 3, shown as index 0 and 2 here.
-                    int lineIndex2 = (m_numVideos - 1) % numVoLines;
-                    int coderIndex2 = (m_numVideos - 1) / numVoLines;
-                    EvleDex.IDataStream videoStream2 = null;
+                    int newLineIndex = (m_numVideos - 1) % numVoLines;
+                    int newCoderIndex = (m_numVideos - 1) / numVoLines;
+                    EvleDex.IDataStream videoStream = null;
                     // When VOCS is in use, the first coder on each line takes its stream from the
                     // RTP client and the second from that line's RTSP client. Every other coder,
                     // and any VOCS failure, falls back to a random recorded device of the format
@@ -1560,40 +1560,40 @@ namespace Britetec.VidosLite.Viewer
                     {
                         try
                         {
-                            int j = lineIndex2 + 1;
+                            int j = newLineIndex + 1;
                             int i = 0;
-                            if (coderIndex2 == 0)
+                            if (newCoderIndex == 0)
                             {
                                 if (j <= m_vocsRtpClient.VideoInputs.Count)
                                 {
-                                    videoStream2 = m_vocsRtpClient.VideoInputs[j].Stream;
+                                    videoStream = m_vocsRtpClient.VideoInputs[j].Stream;
                                     // Encoder 0 is selected on the RTP client input.
-                                    if (videoStream2.Encoder != i) videoStream2.Encoder = i;
+                                    if (videoStream.Encoder != i) videoStream.Encoder = i;
                                 }
                                 else
                                 {
                                     if (m_logWriter != null) m_logWriter.WriteLine(string.Format("Error: Vocs rtp client does not have enough video inputs"));
                                 }
                             }
-                            else if (coderIndex2 == 1)
+                            else if (newCoderIndex == 1)
                             {
-                                videoStream2 = m_vocsRtspClients[j][i].VideoInputs[1].Stream;
+                                videoStream = m_vocsRtspClients[j][i].VideoInputs[1].Stream;
                             }
-                            if (videoStream2 != null)
+                            if (videoStream != null)
                             {
                                 // RTSP unicast is forced, and the setter is only called when the
                                 // value actually differs.
-                                if (videoStream2.Protocol != EvleDex.StreamingProtocolEnum.speTCP) videoStream2.Protocol = EvleDex.StreamingProtocolEnum.speTCP;
-                                if (videoStream2.Multicast) videoStream2.Multicast = false;
+                                if (videoStream.Protocol != EvleDex.StreamingProtocolEnum.speTCP) videoStream.Protocol = EvleDex.StreamingProtocolEnum.speTCP;
+                                if (videoStream.Multicast) videoStream.Multicast = false;
                             }
                         }
                         catch (Exception e)
                         {
                             if (m_logWriter != null) m_logWriter.WriteLine(string.Format("Error: Failed to get video stream from vocs client: {0}", e.Message));
-                            videoStream2 = null;
+                            videoStream = null;
                         }
                     }
-                    if (videoStream2 == null)
+                    if (videoStream == null)
                     {
                         // For the format key, one of the devices with this format is picked at
                         // random.
@@ -1604,23 +1604,23 @@ namespace Britetec.VidosLite.Viewer
                             {
                                 // For file sources, session -1 is requested from the media
                                 // database.
-                                videoStream2 = device.MediaDatabase.GetMediaSession(-1, null).GetVideoStream();
+                                videoStream = device.MediaDatabase.GetMediaSession(-1, null).GetVideoStream();
                             }
                             catch
                             {
-                                videoStream2 = null;
+                                videoStream = null;
                             }
                         }
                         else
                         {
-                            videoStream2 = device.VideoInputs[1].Stream;
-                            videoStream2.Protocol = EvleDex.StreamingProtocolEnum.speTCP;
+                            videoStream = device.VideoInputs[1].Stream;
+                            videoStream.Protocol = EvleDex.StreamingProtocolEnum.speTCP;
                         }
                     }
-                    if (videoStream2 != null) m_monitorWall.VideoOutputs[lineIndex2 + 1].Channels[(short)(coderIndex2 + 1)].ConnectTo(videoStream2, EvleDex.AudioChannelFlags.acfNone);
+                    if (videoStream != null) m_monitorWall.VideoOutputs[newLineIndex + 1].Channels[(short)(newCoderIndex + 1)].ConnectTo(videoStream, EvleDex.AudioChannelFlags.acfNone);
                     // This is counted only when a stream was connected, since only then does a
                     // connection event come to decrement it.
-                    if (videoStream2 != null) ++m_numPendingConnects;
+                    if (videoStream != null) ++m_numPendingConnects;
                 }
                 else if ((m_elapsedS % m_salvoCycleTimeS) == (m_salvoCycleTimeS / 2)) ResetStatistics();
             }
@@ -1886,17 +1886,17 @@ namespace Britetec.VidosLite.Viewer
                     int key = allKeys[index];
                     string firstString = string.Format("{0}x{1}p{2}: ", m_sortedWidths[key], m_sortedHeights[key], m_sortedFrameRates[key]);
                     string lastString = string.Format(" ({0}kPix, {1}kbps, {2}, {3})", m_sortedWidths[key] * m_sortedHeights[key] / 1000, m_sortedBitRates[key], m_sortedGopStructures[key], m_sortedCodecs[key]);
-                    StringBuilder tempString = new StringBuilder();
+                    StringBuilder temperaturesString = new StringBuilder();
                     int[] allTemperatures;
                     if (m_allTemperaturesAtRampEnd[m_useVocs].TryGetValue(key, out allTemperatures))
                     {
-                        if (allTemperatures.Length != 0) tempString.Append(" [");
+                        if (allTemperatures.Length != 0) temperaturesString.Append(" [");
                         for (int i = 0; i < allTemperatures.Length; ++i)
                         {
-                            if (i > 0) tempString.Append(", ");
-                            tempString.AppendFormat("{0}", allTemperatures[i]);
+                            if (i > 0) temperaturesString.Append(", ");
+                            temperaturesString.AppendFormat("{0}", allTemperatures[i]);
                         }
-                        if (allTemperatures.Length != 0) tempString.Append("]");
+                        if (allTemperatures.Length != 0) temperaturesString.Append("]");
                     }
                     List<int> numSupportedVideosHistory = m_numSupportedVideosHistory[m_useVocs][key];
                     StringBuilder supportedStreamsString = new StringBuilder();
@@ -1910,7 +1910,7 @@ namespace Britetec.VidosLite.Viewer
                         supportedStreamsString.Append(numSupportedVideosHistory[i].ToString());
                     }
                     if (numSupportedVideosHistory.Count > 1) supportedStreamsString.Append(")");
-                    m_resultWriter.WriteLine(firstString + string.Format("{0} streams supported{1}{2} ", supportedStreamsString.ToString(), m_temperaturesAtRampEnd[m_useVocs].ContainsKey(key) ? string.Format(" at {0}C", m_temperaturesAtRampEnd[m_useVocs][key]) : "", m_memoryLoadsInPercentAtRampEnd[m_useVocs].ContainsKey(key) ? string.Format(" at {0}%", m_memoryLoadsInPercentAtRampEnd[m_useVocs][key]) : "") + lastString + tempString.ToString());
+                    m_resultWriter.WriteLine(firstString + string.Format("{0} streams supported{1}{2} ", supportedStreamsString.ToString(), m_temperaturesAtRampEnd[m_useVocs].ContainsKey(key) ? string.Format(" at {0}C", m_temperaturesAtRampEnd[m_useVocs][key]) : "", m_memoryLoadsInPercentAtRampEnd[m_useVocs].ContainsKey(key) ? string.Format(" at {0}%", m_memoryLoadsInPercentAtRampEnd[m_useVocs][key]) : "") + lastString + temperaturesString.ToString());
                 }
             }
             if (m_resultWriter != null) m_resultWriter.WriteLine("----------------------------------------------------------------------------------------");
@@ -1963,8 +1963,8 @@ namespace Britetec.VidosLite.Viewer
                         CTQTestRampInfo testRampInfo = new CTQTestRampInfo(m_useVocs, m_sortedCodecs[key], m_sortedGopStructures[key], m_sortedWidths[key], m_sortedHeights[key], m_sortedFrameRates[key], m_sortedBitRates[key]);
                         testRampRunCollection = new CTQTestRampRunCollection(testRampInfo);
                         m_testRampRunCollections[m_useVocs][key] = testRampRunCollection;
-                        bool added;
-                        m_testReport.AddTestRampRunCollection(testRampRunCollection, out added);
+                        bool duplicate;
+                        m_testReport.AddTestRampRunCollection(testRampRunCollection, out duplicate);
                     }
                     List<int> numSupportedVideosHistory = m_numSupportedVideosHistory[m_useVocs][key];
                     int numVideos = numSupportedVideosHistory[numSupportedVideosHistory.Count - 1];
@@ -1980,12 +1980,12 @@ namespace Britetec.VidosLite.Viewer
                     }
                     int memoryLoadInPercent;
                     if (!m_memoryLoadsInPercentAtRampEnd[m_useVocs].TryGetValue(key, out memoryLoadInPercent)) memoryLoadInPercent = 0;
-                    bool paging = false;
-                    // Any run after the first one for a format is flagged as paging.
-                    if (testRampRunCollection.TestRampRuns.Length > 0) paging = true;
-                    CTQTestRampRun testRampRun = new CTQTestRampRun(DateTime.Now, numVideos, maxTemperature, paging, memoryLoadInPercent);
-                    bool runAdded;
-                    testRampRunCollection.AddTestRampRun(testRampRun, out runAdded);
+                    bool thermalEquilibrium = false;
+                    // Any run after the first one for a format is flagged as thermalEquilibrium.
+                    if (testRampRunCollection.TestRampRuns.Length > 0) thermalEquilibrium = true;
+                    CTQTestRampRun testRampRun = new CTQTestRampRun(DateTime.Now, numVideos, maxTemperature, thermalEquilibrium, memoryLoadInPercent);
+                    bool duplicateRun;
+                    testRampRunCollection.AddTestRampRun(testRampRun, out duplicateRun);
                 }
             }
         }
@@ -2221,7 +2221,7 @@ namespace Britetec.VidosLite.Viewer
         {
             int numVoLines = m_monitorWall.VideoOutputs.Count;
             if (numVoLines > m_maxNumSupportedLines) numVoLines = m_maxNumSupportedLines;
-            TestPatternRandom testPatternRandom = m_testPatternsRandom[m_testTestControl.PatternRandomId];
+            TestPatternRandom testPatternRandom = m_testPatternsRandom[m_testControl.PatternRandomId];
             for (int lineIndex = 0; lineIndex < numVoLines; ++lineIndex)
             {
                 int lineId = lineIndex + 1;
@@ -2333,7 +2333,7 @@ namespace Britetec.VidosLite.Viewer
         {
             int numVoLines = m_monitorWall.VideoOutputs.Count;
             if (numVoLines > m_maxNumSupportedLines) numVoLines = m_maxNumSupportedLines;
-            TestPatternWellDefined testPatternWellDefined = m_testPatternsWellDefined[m_testTestControl.PatternWellDefinedId];
+            TestPatternWellDefined testPatternWellDefined = m_testPatternsWellDefined[m_testControl.PatternWellDefinedId];
             for (int lineIndex = 0; lineIndex < numVoLines; ++lineIndex)
             {
                 int lineId = lineIndex + 1;
@@ -2461,12 +2461,12 @@ namespace Britetec.VidosLite.Viewer
 
         private void ResetStatistic(string name)
         {
-            EvleDex.IStatistic recv = null;
-            try { recv = m_core.GetStatisticsValue(name); }
-            catch { recv = null; }
-            if (recv != null)
+            EvleDex.IStatistic stat = null;
+            try { stat = m_core.GetStatisticsValue(name); }
+            catch { stat = null; }
+            if (stat != null)
             {
-                try { recv.Reset(); }
+                try { stat.Reset(); }
                 catch { }
             }
         }
@@ -2528,22 +2528,22 @@ namespace Britetec.VidosLite.Viewer
         /// </summary>
         private UInt64 ReadStatistic(string name)
         {
-            EvleDex.IStatistic recv = null;
-            try { recv = m_core.GetStatisticsValue(name); }
-            catch { recv = null; }
+            EvleDex.IStatistic stat = null;
+            try { stat = m_core.GetStatisticsValue(name); }
+            catch { stat = null; }
             UInt64 value = 0;
-            if (recv != null)
+            if (stat != null)
             {
                 try
                 {
-                    if (recv.StatisticType == EvleDex.StatisticTypeEnum.steWindow)
+                    if (stat.StatisticType == EvleDex.StatisticTypeEnum.steWindow)
                     {
                         // The average is truncated to a whole number.
-                        if (recv.Avg != null) value = (UInt64)(double)recv.Avg;
+                        if (stat.Avg != null) value = (UInt64)(double)stat.Avg;
                     }
                     else
                     {
-                        if (recv.SampleCount != null) value = (UInt64)recv.SampleCount;
+                        if (stat.SampleCount != null) value = (UInt64)stat.SampleCount;
                     }
                 }
                 catch { value = 0; }
