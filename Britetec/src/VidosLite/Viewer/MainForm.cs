@@ -273,15 +273,15 @@ namespace Britetec.VidosLite.Viewer
 				// repeated spaces and unparsable tokens are skipped.
 				string[] indices			= Config.GetString("salvoCameraIndices", "").Split(' ');
 
-				foreach (string stringCashIndex in indices)
+				foreach (string indexToken in indices)
 				{
-					if (stringCashIndex != "")
+					if (indexToken != "")
 					{
-						int cashIndex;
+						int cameraIndex;
 
-						if (int.TryParse(stringCashIndex, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out cashIndex))
+						if (int.TryParse(indexToken, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out cameraIndex))
 						{
-							m_listOfConfiguredCameras [cashIndex]	= GetCameraInfo(cashIndex);
+							m_listOfConfiguredCameras [cameraIndex]	= GetCameraInfo(cameraIndex);
 						}
 					}
 				}
@@ -297,11 +297,11 @@ namespace Britetec.VidosLite.Viewer
 
 					if (int.TryParse(cameraIndexMappings [i], NumberStyles.HexNumber, CultureInfo.InvariantCulture, out cameraKey))
 					{
-						int cashIndex;
+						int cameraIndex;
 
-						if (int.TryParse(cameraIndexMappings [i + 1], NumberStyles.HexNumber, CultureInfo.InvariantCulture, out cashIndex))
+						if (int.TryParse(cameraIndexMappings [i + 1], NumberStyles.HexNumber, CultureInfo.InvariantCulture, out cameraIndex))
 						{
-							m_listOfConfiguredCameras [cameraKey]	= GetCameraInfo(cashIndex);
+							m_listOfConfiguredCameras [cameraKey]	= GetCameraInfo(cameraIndex);
 						}
 					}
 				}
@@ -841,7 +841,7 @@ namespace Britetec.VidosLite.Viewer
 						// Without proxy info it stays an empty enabled item.
 						if (tile != null && tile.Source != null)
 						{
-				            var streamingProtocolItems		= new SortedDictionary<string, ToolStripMenuItem>();
+				            var controlProtocolItems		= new SortedDictionary<string, ToolStripMenuItem>();
 				            string url						= tile.Source.Url;
 							List<Tuple<string, string>> ps	= tile.Source.GetParameters();
 							DeviceProxyInfo info			= tile.Source.ProxyInfo;
@@ -947,14 +947,14 @@ namespace Britetec.VidosLite.Viewer
 											}
 										}
 
-										ToolStripMenuItem streamingProtocolItem	= new ToolStripMenuItem(string.Format("{0} [{1}{2}]",
+										ToolStripMenuItem controlProtocolItem	= new ToolStripMenuItem(string.Format("{0} [{1}{2}]",
 																							typeX.Replace("VIP", "RCP+"),
 																							protocolX,
 																							portX > 0 ? string.Format(":{0}", portX) : ""));
 
 										if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 										{
-											streamingProtocolItem.ToolTipText					= string.Format("Device proxy type {0} and control protocol {1}{2}",
+											controlProtocolItem.ToolTipText					= string.Format("Device proxy type {0} and control protocol {1}{2}",
 																									typeX,
 																									protocolX,
 																									portX > 0 ? string.Format(" at port {0}", portX) : "");
@@ -963,13 +963,13 @@ namespace Britetec.VidosLite.Viewer
 										// Keyed by label, so an entry with an identical label
 										// replaces the earlier one. The SortedDictionary also
 										// sorts the entries alphabetically in the menu.
-										streamingProtocolItems [streamingProtocolItem.Text]		= streamingProtocolItem;
+										controlProtocolItems [controlProtocolItem.Text]		= controlProtocolItem;
 
 										if (protocolX == scheme)
 										{
 											if (typeX == type)
 											{
-												streamingProtocolItem.Checked = true;
+												controlProtocolItem.Checked = true;
 											}
 										}
 
@@ -1047,7 +1047,7 @@ namespace Britetec.VidosLite.Viewer
 													encoderLineItem.ToolTipText		= string.Format("Camera/encoder line {0} of {1}", encoderLine, info.Encoders.Count);
 												}
 
-												if (streamingProtocolItem.Checked)
+												if (controlProtocolItem.Checked)
 												{
 													if (encoderLine == tile.Source.EncoderLine)
 													{
@@ -1145,7 +1145,7 @@ namespace Britetec.VidosLite.Viewer
 														}
 													}
 												}
-												streamingProtocolItem.DropDownItems.Add(encoderLineItem);
+												controlProtocolItem.DropDownItems.Add(encoderLineItem);
 											}
 										}
 									}
@@ -1157,7 +1157,7 @@ namespace Britetec.VidosLite.Viewer
 								}
 							}
 
-							foreach (ToolStripMenuItem item in streamingProtocolItems.Values)
+							foreach (ToolStripMenuItem item in controlProtocolItems.Values)
 							{
 								modifyItem.DropDownItems.Add(item);
 							}
@@ -1412,17 +1412,17 @@ namespace Britetec.VidosLite.Viewer
 
 				if (((contextMenuMode & CONTEXT_MENU_MODE_CONNECT) != 0) || ((contextMenuMode & CONTEXT_MENU_MODE_SEQUENCE) != 0))
 				{
-					ToolStripMenuItem disconnectAllItem1	= new ToolStripMenuItem("Disconnect All");
+					ToolStripMenuItem disconnectScreenItem	= new ToolStripMenuItem("Disconnect All");
 
 					if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 					{
-						disconnectAllItem1.ToolTipText		= "Disconnect all monitors on this screen";
+						disconnectScreenItem.ToolTipText		= "Disconnect all monitors on this screen";
 					}
 
-					disconnectAllItem1.Tag					= LayoutManagerInstance.LineId;
-					disconnectAllItem1.Click				+= new EventHandler(this.DisconnectAll_Click);
+					disconnectScreenItem.Tag					= LayoutManagerInstance.LineId;
+					disconnectScreenItem.Click				+= new EventHandler(this.DisconnectAll_Click);
 
-					screenItem.DropDownItems.Add(disconnectAllItem1);
+					screenItem.DropDownItems.Add(disconnectScreenItem);
 				}
 
 	            if (screenItem.DropDownItems.Count > 0)
@@ -1479,11 +1479,11 @@ namespace Britetec.VidosLite.Viewer
 
 				if ((contextMenuMode & CONTEXT_MENU_MODE_FULLSCREEN) != 0)
 				{
-					ToolStripMenuItem leaveFullscreenItem1	= new ToolStripMenuItem("Leave Fullscreen Mode");
+					ToolStripMenuItem leaveFullscreenItem	= new ToolStripMenuItem("Leave Fullscreen Mode");
 
 					if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 					{
-						leaveFullscreenItem1.ToolTipText	= "Leave fullscreen mode on this screen and restore actual monitor layout";
+						leaveFullscreenItem.ToolTipText	= "Leave fullscreen mode on this screen and restore actual monitor layout";
 					}
 
 					bool isInFullScreenMode					= false;
@@ -1501,14 +1501,14 @@ namespace Britetec.VidosLite.Viewer
 
 					if (isInFullScreenMode)
 					{
-						leaveFullscreenItem1.Click			+= new EventHandler(this.LeaveFullscreenMode_Click);
+						leaveFullscreenItem.Click			+= new EventHandler(this.LeaveFullscreenMode_Click);
 					}
 					else
 					{
-						leaveFullscreenItem1.Enabled		= false;
+						leaveFullscreenItem.Enabled		= false;
 					}
 
-					screenItem.DropDownItems.Add(leaveFullscreenItem1);
+					screenItem.DropDownItems.Add(leaveFullscreenItem);
 				}
 
 
@@ -1852,18 +1852,18 @@ namespace Britetec.VidosLite.Viewer
 		                allScreensItem.DropDownItems.Add(new ToolStripSeparator());
 		            }
 
-					ToolStripMenuItem disconnectAllItem2	= new ToolStripMenuItem("Disconnect All");
+					ToolStripMenuItem disconnectAllScreensItem	= new ToolStripMenuItem("Disconnect All");
 
 					if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 					{
-						disconnectAllItem2.ToolTipText		= "Disconnect all monitors on all screens";
+						disconnectAllScreensItem.ToolTipText		= "Disconnect all monitors on all screens";
 					}
 
 					// A tag of 0 sends the request without a line id, so it covers all screens.
-					disconnectAllItem2.Tag					= 0;
-					disconnectAllItem2.Click				+= new EventHandler(this.DisconnectAll_Click);
+					disconnectAllScreensItem.Tag					= 0;
+					disconnectAllScreensItem.Click				+= new EventHandler(this.DisconnectAll_Click);
 
-					allScreensItem.DropDownItems.Add(disconnectAllItem2);
+					allScreensItem.DropDownItems.Add(disconnectAllScreensItem);
 				}
 
 
@@ -1899,11 +1899,11 @@ namespace Britetec.VidosLite.Viewer
 				}
 
 
-				ToolStripMenuItem allScreensItemX		= new ToolStripMenuItem("Configuration");
+				ToolStripMenuItem globalConfigurationItem		= new ToolStripMenuItem("Configuration");
 
 				if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 				{
-					allScreensItemX.ToolTipText			= "Global configuration options";
+					globalConfigurationItem.ToolTipText			= "Global configuration options";
 				}
 
 				ToolStripMenuItem overlaysItem			= new ToolStripMenuItem("Overlays");
@@ -2196,36 +2196,36 @@ namespace Britetec.VidosLite.Viewer
 						{
 							// The "iomeRender" fragment is removed from the enum name to form a
 							// shorter label.
-							string modeName1			= GetReadableName(modeType.ToString().Replace("iomeRender", ""));
+							string optionName			= GetReadableName(modeType.ToString().Replace("iomeRender", ""));
 
-							ToolStripMenuItem modeItem1	= new ToolStripMenuItem(modeName1 + " [Restart]");
+							ToolStripMenuItem optionItem	= new ToolStripMenuItem(optionName + " [Restart]");
 
 							if (((int)modeType & actualInsMode) == 0)
 							{
 								if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 								{
-									modeItem1.ToolTipText		= string.Format("Activate insights overlay option \"{0}\"", modeName1.ToLower());
+									optionItem.ToolTipText		= string.Format("Activate insights overlay option \"{0}\"", optionName.ToLower());
 								}
 
 								// The clicked item's tag holds the whole new mask, not a delta.
 								// For example, a current value of 5 with option 2 sends 7, and the
 								// deactivate path clears the bit.
-								modeItem1.Tag					= actualInsMode | (int)modeType;
+								optionItem.Tag					= actualInsMode | (int)modeType;
 							}
 							else
 							{
 								if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 								{
-									modeItem1.ToolTipText	= string.Format("Deactivate insights overlay option \"{0}\"", modeName1.ToLower());
+									optionItem.ToolTipText	= string.Format("Deactivate insights overlay option \"{0}\"", optionName.ToLower());
 								}
 
-								modeItem1.Checked				= true;
-								modeItem1.Tag					= actualInsMode & ~((int)modeType);
+								optionItem.Checked				= true;
+								optionItem.Tag					= actualInsMode & ~((int)modeType);
 							}
 
-							modeItem1.Click					+= new EventHandler(this.InsightsOverlay_Click);
+							optionItem.Click					+= new EventHandler(this.InsightsOverlay_Click);
 
-							customItem.DropDownItems.Add(modeItem1);
+							customItem.DropDownItems.Add(optionItem);
 						}
 					}
 
@@ -2235,7 +2235,7 @@ namespace Britetec.VidosLite.Viewer
 
 	            if (overlaysItem.DropDownItems.Count > 0)
 	            {
-					allScreensItemX.DropDownItems.Add(overlaysItem);
+					globalConfigurationItem.DropDownItems.Add(overlaysItem);
 				}
 
 
@@ -2309,7 +2309,7 @@ namespace Britetec.VidosLite.Viewer
 
 						mouseBasedItem.DropDownItems.Add(onItem);
 
-						allScreensItemX.DropDownItems.Add(mouseBasedItem);
+						globalConfigurationItem.DropDownItems.Add(mouseBasedItem);
 					}
 				}
 
@@ -2317,11 +2317,11 @@ namespace Britetec.VidosLite.Viewer
 				if ((contextMenuMode & CONTEXT_MENU_MODE_DIGITALZOOM_PERSISTENCE) != 0)
 				{
 					{
-						ToolStripMenuItem digZooMoPeItem				= new ToolStripMenuItem("Digital Zoom Persistence Mode");
+						ToolStripMenuItem digitalZoomPersistenceItem				= new ToolStripMenuItem("Digital Zoom Persistence Mode");
 
 						if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 						{
-							digZooMoPeItem.ToolTipText					= "Options for digital zoom persistence in configuration";
+							digitalZoomPersistenceItem.ToolTipText					= "Options for digital zoom persistence in configuration";
 						}
 
 						DigitalZoomPersistenceMode actualMode			= (DigitalZoomPersistenceMode)Config.GetInt32("digitalZoomPersistenceMode", 0);
@@ -2367,10 +2367,10 @@ namespace Britetec.VidosLite.Viewer
 								persModeItem.Click					+= new EventHandler(this.DigitalZoomPersistenceMode_Click);
 							}
 
-							digZooMoPeItem.DropDownItems.Add(persModeItem);
+							digitalZoomPersistenceItem.DropDownItems.Add(persModeItem);
 						}
 
-						allScreensItemX.DropDownItems.Add(digZooMoPeItem);
+						globalConfigurationItem.DropDownItems.Add(digitalZoomPersistenceItem);
 					}
 				}
 
@@ -2378,11 +2378,11 @@ namespace Britetec.VidosLite.Viewer
 				if ((contextMenuMode & CONTEXT_MENU_MODE_ASPECT_RATIO) != 0)
 				{
 					{
-						ToolStripMenuItem aspRatItem			= new ToolStripMenuItem("Monitor Aspect Ratio");
+						ToolStripMenuItem aspectRatioItem			= new ToolStripMenuItem("Monitor Aspect Ratio");
 
 						if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 						{
-							aspRatItem.ToolTipText				= "Logical monitor aspect ratio";
+							aspectRatioItem.ToolTipText				= "Logical monitor aspect ratio";
 						}
 
 						int actualMode							= Config.GetInt32("cameoAspectRatio", 0);
@@ -2418,10 +2418,10 @@ namespace Britetec.VidosLite.Viewer
 								aspectItem.Click				+= new EventHandler(this.MonitorAspectRatio_Click);
 							}
 
-							aspRatItem.DropDownItems.Add(aspectItem);
+							aspectRatioItem.DropDownItems.Add(aspectItem);
 						}
 
-						allScreensItemX.DropDownItems.Add(aspRatItem);
+						globalConfigurationItem.DropDownItems.Add(aspectRatioItem);
 
 
 						ToolStripMenuItem scaleItem			= new ToolStripMenuItem("Video Scaling");
@@ -2492,7 +2492,7 @@ namespace Britetec.VidosLite.Viewer
 
 						scaleItem.DropDownItems.Add(stretchToSizeItem);
 
-						allScreensItemX.DropDownItems.Add(scaleItem);
+						globalConfigurationItem.DropDownItems.Add(scaleItem);
 					}
 				}
 
@@ -2500,11 +2500,11 @@ namespace Britetec.VidosLite.Viewer
 				if ((contextMenuMode & CONTEXT_MENU_MODE_RENDERING) != 0)
 				{
 					{
-						ToolStripMenuItem rendModItem			= new ToolStripMenuItem("Rendering Mode");
+						ToolStripMenuItem renderingModeItem			= new ToolStripMenuItem("Rendering Mode");
 
 						if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 						{
-							rendModItem.ToolTipText				= "Video rendering preferences\nDisclaimer: This setting may have an impact on the number of video streams\nthat can still be processed in parallel in real-time";
+							renderingModeItem.ToolTipText				= "Video rendering preferences\nDisclaimer: This setting may have an impact on the number of video streams\nthat can still be processed in parallel in real-time";
 						}
 
 						RenderingModeType actualMode			= (RenderingModeType)Config.GetInt32("renderingMode", 0);
@@ -2569,10 +2569,10 @@ namespace Britetec.VidosLite.Viewer
 								rendModeItem.Click					+= new EventHandler(this.RenderingMode_Click);
 							}
 
-							rendModItem.DropDownItems.Add(rendModeItem);
+							renderingModeItem.DropDownItems.Add(rendModeItem);
 						}
 
-						allScreensItemX.DropDownItems.Add(rendModItem);
+						globalConfigurationItem.DropDownItems.Add(renderingModeItem);
 
 
 						if (MonitorWallCarrier.IsEmbeddedDevice)
@@ -2623,7 +2623,7 @@ namespace Britetec.VidosLite.Viewer
 								}
 							}
 
-							allScreensItemX.DropDownItems.Add(changingItem);
+							globalConfigurationItem.DropDownItems.Add(changingItem);
 						}
 					}
 				}
@@ -2632,11 +2632,11 @@ namespace Britetec.VidosLite.Viewer
 				if ((contextMenuMode & CONTEXT_MENU_MODE_SCREEN_ASSIGNMENT) != 0)
 				{
 					{
-						ToolStripMenuItem assModItem		= new ToolStripMenuItem("Screen Assignment Mode");
+						ToolStripMenuItem assignmentModeItem		= new ToolStripMenuItem("Screen Assignment Mode");
 
 						if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 						{
-							assModItem.ToolTipText			= "Screen-to-display assignment mode";
+							assignmentModeItem.ToolTipText			= "Screen-to-display assignment mode";
 						}
 
 						// Assignment modes are offered only with at least two displays.
@@ -2731,15 +2731,15 @@ namespace Britetec.VidosLite.Viewer
 									}
 								}
 
-								assModItem.DropDownItems.Add(assModeItem);
+								assignmentModeItem.DropDownItems.Add(assModeItem);
 							}
 						}
 						else
 						{
-							assModItem.Enabled = false;
+							assignmentModeItem.Enabled = false;
 						}
 
-						allScreensItemX.DropDownItems.Add(assModItem);
+						globalConfigurationItem.DropDownItems.Add(assignmentModeItem);
 					}
 				}
 
@@ -3060,19 +3060,19 @@ namespace Britetec.VidosLite.Viewer
 							hwDecItem.Enabled						= false;
 						}
 
-						allScreensItemX.DropDownItems.Add(hwDecItem);
+						globalConfigurationItem.DropDownItems.Add(hwDecItem);
 					}
 				}
 
 
-				if (allScreensItemX.DropDownItems.Count > 0)
+				if (globalConfigurationItem.DropDownItems.Count > 0)
 				{
 			        if (allScreensItem.DropDownItems.Count > 0)
 			        {
 			            allScreensItem.DropDownItems.Add(new ToolStripSeparator());
 			        }
 
-					allScreensItem.DropDownItems.Add(allScreensItemX);
+					allScreensItem.DropDownItems.Add(globalConfigurationItem);
 				}
 
 
@@ -3093,17 +3093,17 @@ namespace Britetec.VidosLite.Viewer
 
 
 				// Turning the menu off stores 0. After that no menu can appear to undo it.
-				ToolStripMenuItem offItem1							= new ToolStripMenuItem("Off");
+				ToolStripMenuItem menuOffItem							= new ToolStripMenuItem("Off");
 
 				if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 				{
-					offItem1.ToolTipText							= "Disable context menu\nAttention: Context menu can only be enabled again\nwith the according RCP+ command";
+					menuOffItem.ToolTipText							= "Disable context menu\nAttention: Context menu can only be enabled again\nwith the according RCP+ command";
 				}
 
-				offItem1.Tag										= 0U;
-				offItem1.Click										+= new EventHandler(this.ContextMenuOption_Click);
+				menuOffItem.Tag										= 0U;
+				menuOffItem.Click										+= new EventHandler(this.ContextMenuOption_Click);
 
-				recoverItem.DropDownItems.Add(offItem1);
+				recoverItem.DropDownItems.Add(menuOffItem);
 
 				
 				ToolStripMenuItem operationsItem					= new ToolStripMenuItem("Operations");
@@ -3133,55 +3133,55 @@ namespace Britetec.VidosLite.Viewer
 				recoverItem.DropDownItems.Add(operationsItem);
 
 
-				ToolStripMenuItem allItem1							= new ToolStripMenuItem("All");
+				ToolStripMenuItem menuAllItem							= new ToolStripMenuItem("All");
 
 				if (contextMenuMode == CONTEXT_MENU_MODE_SUPPORT)
 				{
 					if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 					{
-						allItem1.ToolTipText						= "All live operation and configuration context menu options are enabled";
+						menuAllItem.ToolTipText						= "All live operation and configuration context menu options are enabled";
 					}
 
-					allItem1.Checked								= true;
+					menuAllItem.Checked								= true;
 				}
 				else
 				{
 					if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 					{
-						allItem1.ToolTipText						= "Enable all live operation and configuration context menu options";
+						menuAllItem.ToolTipText						= "Enable all live operation and configuration context menu options";
 					}
 
-					allItem1.Tag									= CONTEXT_MENU_MODE_SUPPORT;
-					allItem1.Click									+= new EventHandler(this.ContextMenuOption_Click);
+					menuAllItem.Tag									= CONTEXT_MENU_MODE_SUPPORT;
+					menuAllItem.Click									+= new EventHandler(this.ContextMenuOption_Click);
 				}
 
-				recoverItem.DropDownItems.Add(allItem1);
+				recoverItem.DropDownItems.Add(menuAllItem);
 
 
-				ToolStripMenuItem customItem1						= new ToolStripMenuItem("Custom");
+				ToolStripMenuItem menuCustomItem						= new ToolStripMenuItem("Custom");
 
 				if ((contextMenuMode != 0) && (contextMenuMode != CONTEXT_MENU_MODE_OPERATIONS) && (contextMenuMode != CONTEXT_MENU_MODE_SUPPORT))
 				{
 					if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 					{
-						customItem1.ToolTipText						= "Context menu options are customized";
+						menuCustomItem.ToolTipText						= "Context menu options are customized";
 					}
 
-					customItem1.Checked								= true;
+					menuCustomItem.Checked								= true;
 				}
 				else
 				{
 					if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 					{
-						customItem1.ToolTipText						= "Context menu custom options";
+						menuCustomItem.ToolTipText						= "Context menu custom options";
 					}
 				}
 
-				ToolStripMenuItem customItem2						= new ToolStripMenuItem("Operations");
+				ToolStripMenuItem customOperationsItem						= new ToolStripMenuItem("Operations");
 
 				if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 				{
-					customItem2.ToolTipText							= "Context menu custom options for live operations";
+					customOperationsItem.ToolTipText							= "Context menu custom options for live operations";
 				}
 
 				foreach (ContextMenuOption item in Enum.GetValues(typeof(ContextMenuOption)))
@@ -3216,22 +3216,22 @@ namespace Britetec.VidosLite.Viewer
 
 						modeItem.Click								+= new EventHandler(this.ContextMenuOption_Click);
 
-						customItem2.DropDownItems.Add(modeItem);
+						customOperationsItem.DropDownItems.Add(modeItem);
 					}
 				}
 
-				if (customItem2.DropDownItems.Count > 0)
+				if (customOperationsItem.DropDownItems.Count > 0)
 				{
-					customItem1.DropDownItems.Add(customItem2);
+					menuCustomItem.DropDownItems.Add(customOperationsItem);
 				}
 
 
 
-				ToolStripMenuItem customItem3										= new ToolStripMenuItem("Configurations");
+				ToolStripMenuItem customConfigurationsItem										= new ToolStripMenuItem("Configurations");
 
 				if ((contextMenuMode & CONTEXT_MENU_MODE_TOOL_TIPS) != 0)
 				{
-					customItem3.ToolTipText											= "Context menu custom options for configurations\nAttention: Certain changes here can only be reverted again\nwith the according RCP+ command";
+					customConfigurationsItem.ToolTipText											= "Context menu custom options for configurations\nAttention: Certain changes here can only be reverted again\nwith the according RCP+ command";
 				}
 
 				foreach (ContextMenuOption item in Enum.GetValues(typeof(ContextMenuOption)))
@@ -3264,18 +3264,18 @@ namespace Britetec.VidosLite.Viewer
 
 						modeItem.Click								+= new EventHandler(this.ContextMenuOption_Click);
 
-						customItem3.DropDownItems.Add(modeItem);
+						customConfigurationsItem.DropDownItems.Add(modeItem);
 					}
 				}
 
-				if (customItem3.DropDownItems.Count > 0)
+				if (customConfigurationsItem.DropDownItems.Count > 0)
 				{
-					customItem1.DropDownItems.Add(customItem3);
+					menuCustomItem.DropDownItems.Add(customConfigurationsItem);
 				}
 
-				if (customItem1.DropDownItems.Count > 0)
+				if (menuCustomItem.DropDownItems.Count > 0)
 				{
-					recoverItem.DropDownItems.Add(customItem1);
+					recoverItem.DropDownItems.Add(menuCustomItem);
 				}
 
 
@@ -3588,9 +3588,9 @@ namespace Britetec.VidosLite.Viewer
 				{
 					int coderId				= (int)item.Tag;
 
-					RcpClient antenna		= new RcpClient(GetOwnUrl(), 0, (ushort)0);
+					RcpClient hdl		= new RcpClient(GetOwnUrl(), 0, (ushort)0);
 
-					antenna.sendRequest(5000, (OpCode)RcpCmd.ActiveConnectionList, new RcpCallback(RcppCallbackActiveConnectionList), new Tuple<int, int>(LayoutManagerInstance.LineId, coderId));
+					hdl.sendRequest(5000, (OpCode)RcpCmd.ActiveConnectionList, new RcpCallback(RcppCallbackActiveConnectionList), new Tuple<int, int>(LayoutManagerInstance.LineId, coderId));
 				}
 			}
 			catch (Exception ex)
@@ -3976,9 +3976,9 @@ namespace Britetec.VidosLite.Viewer
 						RcpClient hdl				= new RcpClient(GetOwnUrl(), 0, (ushort)0);
 						RcpOutputStream payload		= new RcpOutputStream();
 
-						foreach (int item2 in geometryOrder)
+						foreach (int screenIndex in geometryOrder)
 						{
-							payload.writeOctet((byte)(item2 + 1));
+							payload.writeOctet((byte)(screenIndex + 1));
 						}
 
 						hdl.sendRequest(5000, (OpCode)RcpCmd.SetSwapMonitor, payload);
@@ -4011,9 +4011,9 @@ namespace Britetec.VidosLite.Viewer
 						RcpClient hdl				= new RcpClient(GetOwnUrl(), 0, (ushort)0);
 						RcpOutputStream payload		= new RcpOutputStream();
 
-						foreach (string item2 in monitorOrder)
+						foreach (string token in monitorOrder)
 						{
-							WriteStringWithLength(payload, item2);
+							WriteStringWithLength(payload, token);
 						}
 
 						if (actualMode == Display.LineToScreenAssignmentMode.ByMonitorInstanceID)
@@ -4243,13 +4243,13 @@ namespace Britetec.VidosLite.Viewer
 
 			        // Each value is preceded by its ushort index: 1 for H.264, 2 for H.265, 3 for
 			        // the total.
-			        payload.writeUShort(1);
+			        payload.writeUShort((ushort)BudgetMaxThresholdType.MaxInstancesHwDecodingH264);
 			        payload.writeInt(override264);
 
-			        payload.writeUShort(2);
+			        payload.writeUShort((ushort)BudgetMaxThresholdType.MaxInstancesHwDecodingH265);
 			        payload.writeInt(override265);
 
-			        payload.writeUShort(3);
+			        payload.writeUShort((ushort)BudgetMaxThresholdType.MaxInstancesHwDecodingH26x);
 			        payload.writeInt(override26x);
 
 					hdl.sendRequest(5000, (OpCode)RcpCmd.SetHwDecodingThresholdsOverride, payload);
