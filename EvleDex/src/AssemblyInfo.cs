@@ -38,12 +38,12 @@ namespace EvleDex
 				{
 					Init();
 				}
-				_ISearchSessionEvents_SinkHelper obj = new _ISearchSessionEvents_SinkHelper();
+				_ISearchSessionEvents_SinkHelper sinkHelper = new _ISearchSessionEvents_SinkHelper();
 				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
-				obj.m_dwCookie = pdwCookie;
-				obj.m_ProgressDelegate = value;
-				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
+				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(sinkHelper), out pdwCookie);
+				sinkHelper.m_dwCookie = pdwCookie;
+				sinkHelper.m_ProgressDelegate = value;
+				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(sinkHelper));
 			}
 			finally
 			{
@@ -59,13 +59,13 @@ namespace EvleDex
 				if (m_aEventSinkHelpers != null)
 				{
 					int count = m_aEventSinkHelpers.Count;
-					for (int num = 0; num <= count - 1; num = checked(num + 1))
+					for (int index = 0; index <= count - 1; index = checked(index + 1))
 					{
-						_ISearchSessionEvents_SinkHelper obj = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_ProgressDelegate != null && obj.m_ProgressDelegate.Equals(value))
+						_ISearchSessionEvents_SinkHelper sinkHelper = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_ProgressDelegate != null && sinkHelper.m_ProgressDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count > 1)
 							{
 								break;
@@ -96,12 +96,12 @@ namespace EvleDex
 				{
 					Init();
 				}
-				_ISearchSessionEvents_SinkHelper obj = new _ISearchSessionEvents_SinkHelper();
+				_ISearchSessionEvents_SinkHelper sinkHelper = new _ISearchSessionEvents_SinkHelper();
 				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
-				obj.m_dwCookie = pdwCookie;
-				obj.m_ResultAvailableDelegate = value;
-				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
+				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(sinkHelper), out pdwCookie);
+				sinkHelper.m_dwCookie = pdwCookie;
+				sinkHelper.m_ResultAvailableDelegate = value;
+				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(sinkHelper));
 			}
 			finally
 			{
@@ -117,13 +117,13 @@ namespace EvleDex
 				if (m_aEventSinkHelpers != null)
 				{
 					int count = m_aEventSinkHelpers.Count;
-					for (int num = 0; num <= count - 1; num = checked(num + 1))
+					for (int index = 0; index <= count - 1; index = checked(index + 1))
 					{
-						_ISearchSessionEvents_SinkHelper obj = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_ResultAvailableDelegate != null && obj.m_ResultAvailableDelegate.Equals(value))
+						_ISearchSessionEvents_SinkHelper sinkHelper = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_ResultAvailableDelegate != null && sinkHelper.m_ResultAvailableDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count > 1)
 							{
 								break;
@@ -154,12 +154,12 @@ namespace EvleDex
 				{
 					Init();
 				}
-				_ISearchSessionEvents_SinkHelper obj = new _ISearchSessionEvents_SinkHelper();
+				_ISearchSessionEvents_SinkHelper sinkHelper = new _ISearchSessionEvents_SinkHelper();
 				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
-				obj.m_dwCookie = pdwCookie;
-				obj.m_TimelineAvailableDelegate = value;
-				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
+				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(sinkHelper), out pdwCookie);
+				sinkHelper.m_dwCookie = pdwCookie;
+				sinkHelper.m_TimelineAvailableDelegate = value;
+				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(sinkHelper));
 			}
 			finally
 			{
@@ -175,13 +175,13 @@ namespace EvleDex
 				if (m_aEventSinkHelpers != null)
 				{
 					int count = m_aEventSinkHelpers.Count;
-					for (int num = 0; num <= count - 1; num = checked(num + 1))
+					for (int index = 0; index <= count - 1; index = checked(index + 1))
 					{
-						_ISearchSessionEvents_SinkHelper obj = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_TimelineAvailableDelegate != null && obj.m_TimelineAvailableDelegate.Equals(value))
+						_ISearchSessionEvents_SinkHelper sinkHelper = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_TimelineAvailableDelegate != null && sinkHelper.m_TimelineAvailableDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count > 1)
 							{
 								break;
@@ -212,12 +212,12 @@ namespace EvleDex
 				{
 					Init();
 				}
-				_ISearchSessionEvents_SinkHelper obj = new _ISearchSessionEvents_SinkHelper();
+				_ISearchSessionEvents_SinkHelper sinkHelper = new _ISearchSessionEvents_SinkHelper();
 				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
-				obj.m_dwCookie = pdwCookie;
-				obj.m_TrackAvailableDelegate = value;
-				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
+				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(sinkHelper), out pdwCookie);
+				sinkHelper.m_dwCookie = pdwCookie;
+				sinkHelper.m_TrackAvailableDelegate = value;
+				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(sinkHelper));
 			}
 			finally
 			{
@@ -233,13 +233,13 @@ namespace EvleDex
 				if (m_aEventSinkHelpers != null)
 				{
 					int count = m_aEventSinkHelpers.Count;
-					for (int num = 0; num <= count - 1; num = checked(num + 1))
+					for (int index = 0; index <= count - 1; index = checked(index + 1))
 					{
-						_ISearchSessionEvents_SinkHelper obj = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_TrackAvailableDelegate != null && obj.m_TrackAvailableDelegate.Equals(value))
+						_ISearchSessionEvents_SinkHelper sinkHelper = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_TrackAvailableDelegate != null && sinkHelper.m_TrackAvailableDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count > 1)
 							{
 								break;
@@ -270,12 +270,12 @@ namespace EvleDex
 				{
 					Init();
 				}
-				_ISearchSessionEvents_SinkHelper obj = new _ISearchSessionEvents_SinkHelper();
+				_ISearchSessionEvents_SinkHelper sinkHelper = new _ISearchSessionEvents_SinkHelper();
 				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
-				obj.m_dwCookie = pdwCookie;
-				obj.m_VcaConfigResultAvailableDelegate = value;
-				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
+				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(sinkHelper), out pdwCookie);
+				sinkHelper.m_dwCookie = pdwCookie;
+				sinkHelper.m_VcaConfigResultAvailableDelegate = value;
+				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(sinkHelper));
 			}
 			finally
 			{
@@ -291,13 +291,13 @@ namespace EvleDex
 				if (m_aEventSinkHelpers != null)
 				{
 					int count = m_aEventSinkHelpers.Count;
-					for (int num = 0; num <= count - 1; num = checked(num + 1))
+					for (int index = 0; index <= count - 1; index = checked(index + 1))
 					{
-						_ISearchSessionEvents_SinkHelper obj = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_VcaConfigResultAvailableDelegate != null && obj.m_VcaConfigResultAvailableDelegate.Equals(value))
+						_ISearchSessionEvents_SinkHelper sinkHelper = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_VcaConfigResultAvailableDelegate != null && sinkHelper.m_VcaConfigResultAvailableDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count > 1)
 							{
 								break;
@@ -328,12 +328,12 @@ namespace EvleDex
 				{
 					Init();
 				}
-				_ISearchSessionEvents_SinkHelper obj = new _ISearchSessionEvents_SinkHelper();
+				_ISearchSessionEvents_SinkHelper sinkHelper = new _ISearchSessionEvents_SinkHelper();
 				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
-				obj.m_dwCookie = pdwCookie;
-				obj.m_DataSizeResultAvailableDelegate = value;
-				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
+				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(sinkHelper), out pdwCookie);
+				sinkHelper.m_dwCookie = pdwCookie;
+				sinkHelper.m_DataSizeResultAvailableDelegate = value;
+				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(sinkHelper));
 			}
 			finally
 			{
@@ -349,13 +349,13 @@ namespace EvleDex
 				if (m_aEventSinkHelpers != null)
 				{
 					int count = m_aEventSinkHelpers.Count;
-					for (int num = 0; num <= count - 1; num = checked(num + 1))
+					for (int index = 0; index <= count - 1; index = checked(index + 1))
 					{
-						_ISearchSessionEvents_SinkHelper obj = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_DataSizeResultAvailableDelegate != null && obj.m_DataSizeResultAvailableDelegate.Equals(value))
+						_ISearchSessionEvents_SinkHelper sinkHelper = (_ISearchSessionEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_DataSizeResultAvailableDelegate != null && sinkHelper.m_DataSizeResultAvailableDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count > 1)
 							{
 								break;
@@ -375,11 +375,11 @@ namespace EvleDex
 		}
 		}
 
-		public _ISearchSessionEvents_EventProvider(object A_1)
+		public _ISearchSessionEvents_EventProvider(object connectionPointContainer)
 		{
 			checked
 			{
-				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(A_1));
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(connectionPointContainer));
 			}
 		}
 
@@ -451,11 +451,11 @@ namespace EvleDex
 			m_aEventSinkHelpers = new ArrayList();
 		}
 
-		public _IRelaysEvents_EventProvider(object A_1)
+		public _IRelaysEvents_EventProvider(object connectionPointContainer)
 		{
 			checked
 			{
-				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(A_1));
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(connectionPointContainer));
 			}
 		}
 
@@ -549,12 +549,12 @@ namespace EvleDex
 				{
 					Init();
 				}
-				_IAlarmInputEvents_SinkHelper obj = new _IAlarmInputEvents_SinkHelper();
+				_IAlarmInputEvents_SinkHelper sinkHelper = new _IAlarmInputEvents_SinkHelper();
 				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(obj), out pdwCookie);
-				obj.m_dwCookie = pdwCookie;
-				obj.m_StateChangedDelegate = value;
-				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(obj));
+				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(sinkHelper), out pdwCookie);
+				sinkHelper.m_dwCookie = pdwCookie;
+				sinkHelper.m_StateChangedDelegate = value;
+				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(sinkHelper));
 			}
 			finally
 			{
@@ -570,13 +570,13 @@ namespace EvleDex
 				if (m_aEventSinkHelpers != null)
 				{
 					int count = m_aEventSinkHelpers.Count;
-					for (int num = 0; num <= count - 1; num = checked(num + 1))
+					for (int index = 0; index <= count - 1; index = checked(index + 1))
 					{
-						_IAlarmInputEvents_SinkHelper obj = (_IAlarmInputEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_StateChangedDelegate != null && obj.m_StateChangedDelegate.Equals(value))
+						_IAlarmInputEvents_SinkHelper sinkHelper = (_IAlarmInputEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_StateChangedDelegate != null && sinkHelper.m_StateChangedDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count > 1)
 							{
 								break;
@@ -596,11 +596,11 @@ namespace EvleDex
 		}
 		}
 
-		public _IAlarmInputEvents_EventProvider(object A_1)
+		public _IAlarmInputEvents_EventProvider(object connectionPointContainer)
 		{
 			checked
 			{
-				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(A_1));
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(connectionPointContainer));
 			}
 		}
 
@@ -672,11 +672,11 @@ namespace EvleDex
 			m_aEventSinkHelpers = new ArrayList();
 		}
 
-		public _IAlarmInputsEvents_EventProvider(object A_1)
+		public _IAlarmInputsEvents_EventProvider(object connectionPointContainer)
 		{
 			checked
 			{
-				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(A_1));
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(connectionPointContainer));
 			}
 		}
 
@@ -748,11 +748,11 @@ namespace EvleDex
 			m_aEventSinkHelpers = new ArrayList();
 		}
 
-		public _IAuxCommandsEvents_EventProvider(object A_1)
+		public _IAuxCommandsEvents_EventProvider(object connectionPointContainer)
 		{
 			checked
 			{
-				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(A_1));
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(connectionPointContainer));
 			}
 		}
 
@@ -824,11 +824,11 @@ namespace EvleDex
 			m_aEventSinkHelpers = new ArrayList();
 		}
 
-		public _INameValuePairsEvents_EventProvider(object A_1)
+		public _INameValuePairsEvents_EventProvider(object connectionPointContainer)
 		{
 			checked
 			{
-				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(A_1));
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(connectionPointContainer));
 			}
 		}
 
@@ -900,11 +900,11 @@ namespace EvleDex
 			m_aEventSinkHelpers = new ArrayList();
 		}
 
-		public _INameValuePairEvents_EventProvider(object A_1)
+		public _INameValuePairEvents_EventProvider(object connectionPointContainer)
 		{
 			checked
 			{
-				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(A_1));
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(connectionPointContainer));
 			}
 		}
 

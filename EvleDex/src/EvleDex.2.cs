@@ -292,9 +292,9 @@ namespace EvleDex
         /// Holds the container weakly, so the provider does not keep the component alive. The cast
         /// throws InvalidCastException when the argument is not an IConnectionPointContainer.
         /// </summary>
-        public _IOpenObjectTrackerEvents_EventProvider(object A_1)
+        public _IOpenObjectTrackerEvents_EventProvider(object connectionPointContainer)
         {
-            m_wkConnectionPointContainer = new System.WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)A_1, false);
+            m_wkConnectionPointContainer = new System.WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer, false);
         }
 
         /// <summary>
@@ -522,9 +522,9 @@ namespace EvleDex
         /// <summary>
         /// Weak hold on the session's container, so the provider does not keep it alive.
         /// </summary>
-        public _IOpenDatastreamSessionEvents_EventProvider(object A_1)
+        public _IOpenDatastreamSessionEvents_EventProvider(object connectionPointContainer)
         {
-            m_wkConnectionPointContainer = new System.WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)A_1, false);
+            m_wkConnectionPointContainer = new System.WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer, false);
         }
 
         public void Dispose()
@@ -718,9 +718,9 @@ namespace EvleDex
 
 #endregion
 
-        public _IOpenRequestEvents_EventProvider(object A_1)
+        public _IOpenRequestEvents_EventProvider(object connectionPointContainer)
         {
-            m_wkConnectionPointContainer = new System.WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)A_1, false);
+            m_wkConnectionPointContainer = new System.WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer, false);
         }
 
         public void Dispose()
@@ -915,9 +915,9 @@ namespace EvleDex
 
 #endregion
 
-        public _ITranscoderSessionsEvents_EventProvider(object A_1)
+        public _ITranscoderSessionsEvents_EventProvider(object connectionPointContainer)
         {
-            m_wkConnectionPointContainer = new System.WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)A_1, false);
+            m_wkConnectionPointContainer = new System.WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer, false);
         }
 
         public void Dispose()
@@ -1109,9 +1109,9 @@ namespace EvleDex
 
 #endregion
 
-        public _IBVIPStatisticProviderEvents_EventProvider(object A_1)
+        public _IBVIPStatisticProviderEvents_EventProvider(object connectionPointContainer)
         {
-            m_wkConnectionPointContainer = new System.WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)A_1, false);
+            m_wkConnectionPointContainer = new System.WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer, false);
         }
 
         public void Dispose()
@@ -1208,9 +1208,9 @@ namespace EvleDex
         /// <summary>
         /// Keeps a weak reference to the container, like the providers that have events.
         /// </summary>
-        public _IBVIPStreamItemProviderEvents_EventProvider(object A_1)
+        public _IBVIPStreamItemProviderEvents_EventProvider(object connectionPointContainer)
         {
-            m_wkConnectionPointContainer = new System.WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)A_1, false);
+            m_wkConnectionPointContainer = new System.WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer, false);
         }
 
         public void Dispose()
@@ -1308,9 +1308,9 @@ namespace EvleDex
         /// <summary>
         /// Weak hold on the live stream container.
         /// </summary>
-        public _IBVIPLiveStreamEvents_EventProvider(object A_1)
+        public _IBVIPLiveStreamEvents_EventProvider(object connectionPointContainer)
         {
-            m_wkConnectionPointContainer = new System.WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)A_1, false);
+            m_wkConnectionPointContainer = new System.WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer, false);
         }
 
         public void Dispose()

@@ -136,9 +136,9 @@ namespace EvleDex
 		/// <summary>
 		/// The source has to implement IConnectionPointContainer, or the cast here throws.
 		/// </summary>
-		public _IOpenLiveStreamEvents_EventProvider(object A_1)
+		public _IOpenLiveStreamEvents_EventProvider(object connectionPointContainer)
 		{
-			m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)A_1);
+			m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer);
 		}
 
 		public void Dispose()
@@ -265,9 +265,9 @@ namespace EvleDex
 		}
 		}
 
-		public _IOpenLiveStreamEvents2_EventProvider(object A_1)
+		public _IOpenLiveStreamEvents2_EventProvider(object connectionPointContainer)
 		{
-			m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)A_1);
+			m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer);
 		}
 
 		public void Dispose()
@@ -397,9 +397,9 @@ namespace EvleDex
 		}
 		}
 
-		public _IOpenLiveStreamEvents3_EventProvider(object A_1)
+		public _IOpenLiveStreamEvents3_EventProvider(object connectionPointContainer)
 		{
-			m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)A_1);
+			m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer);
 		}
 
 		public void Dispose()
@@ -526,9 +526,9 @@ namespace EvleDex
 		}
 		}
 
-		public _IOpenAsyncDataStreamEvents_EventProvider(object A_1)
+		public _IOpenAsyncDataStreamEvents_EventProvider(object connectionPointContainer)
 		{
-			m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)A_1);
+			m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer);
 		}
 
 		public void Dispose()
@@ -782,9 +782,9 @@ namespace EvleDex
 		}
 		}
 
-		public _IOpenPlaybackControllerEvents_EventProvider(object A_1)
+		public _IOpenPlaybackControllerEvents_EventProvider(object connectionPointContainer)
 		{
-			m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)A_1);
+			m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer);
 		}
 
 		public void Dispose()

@@ -35,9 +35,9 @@ namespace EvleDex
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
-        public _ITimelineEvents_EventProvider(object A_1)
+        public _ITimelineEvents_EventProvider(object connectionPointContainer)
         {
-            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1, false);
+            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer, false);
         }
 
         /// <summary>
@@ -241,9 +241,9 @@ namespace EvleDex
         /// Only a weak reference to the container is kept. The cast makes an object that is not an
         /// IConnectionPointContainer fail at construction rather than at the first subscription.
         /// </summary>
-        public _IVideoInputEvents_EventProvider(object A_1)
+        public _IVideoInputEvents_EventProvider(object connectionPointContainer)
         {
-            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1, false);
+            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer, false);
         }
 
         public void Dispose()
@@ -410,9 +410,9 @@ namespace EvleDex
         }
         }
 
-        public _IVideoInputRecordingEvents_EventProvider(object A_1)
+        public _IVideoInputRecordingEvents_EventProvider(object connectionPointContainer)
         {
-            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1, false);
+            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer, false);
         }
 
         public void Dispose()
@@ -573,9 +573,9 @@ namespace EvleDex
         }
         }
 
-        public _IVideoInputStateEvents_EventProvider(object A_1)
+        public _IVideoInputStateEvents_EventProvider(object connectionPointContainer)
         {
-            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1, false);
+            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer, false);
         }
 
         public void Dispose()
@@ -740,9 +740,9 @@ namespace EvleDex
         }
         }
 
-        public _IVideoInputVCAEvents_EventProvider(object A_1)
+        public _IVideoInputVCAEvents_EventProvider(object connectionPointContainer)
         {
-            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1, false);
+            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer, false);
         }
 
         public void Dispose()
@@ -814,9 +814,9 @@ namespace EvleDex
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
-        public _IVideoInputsEvents_EventProvider(object A_1)
+        public _IVideoInputsEvents_EventProvider(object connectionPointContainer)
         {
-            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1, false);
+            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer, false);
         }
 
         public void Dispose()
@@ -885,9 +885,9 @@ namespace EvleDex
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
-        public _IAudioInputsEvents_EventProvider(object A_1)
+        public _IAudioInputsEvents_EventProvider(object connectionPointContainer)
         {
-            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1, false);
+            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer, false);
         }
 
         public void Dispose()
@@ -1051,9 +1051,9 @@ namespace EvleDex
         }
         }
 
-        public _IVideoOutputEvents_EventProvider(object A_1)
+        public _IVideoOutputEvents_EventProvider(object connectionPointContainer)
         {
-            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1, false);
+            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer, false);
         }
 
         public void Dispose()

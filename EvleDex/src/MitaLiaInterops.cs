@@ -254,7 +254,7 @@ namespace EvleDex {
         public event _IPFObjectEvents_WelcomeEventHandler Welcome {
         add {
             _IPFObjectEvents_SinkHelper tmpSinkHelper;
-            int tmpUnusedInt;
+            int cookie;
             bool __lockTaken = false;
             try {
                 // Passing lockTaken by ref ensures the finally block exits the monitor only if it
@@ -264,13 +264,13 @@ namespace EvleDex {
                     this.Init();
                 }
                 tmpSinkHelper = new _IPFObjectEvents_SinkHelper();
-                tmpUnusedInt = 0;
+                cookie = 0;
                 // Advise runs before the handler and the list entry are set. If Advise throws,
                 // nothing is recorded and the list stays unchanged.
-                this.m_ConnectionPoint.Advise(tmpSinkHelper, out tmpUnusedInt);
+                this.m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
                 // The cookie must be stored on the sink, because remove finds the sink by its
                 // delegate and then unadvises it through this cookie.
-                tmpSinkHelper.m_dwCookie = tmpUnusedInt;
+                tmpSinkHelper.m_dwCookie = cookie;
                 tmpSinkHelper.m_WelcomeDelegate = value;
                 this.m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
@@ -408,7 +408,7 @@ namespace EvleDex {
         public event _IPFControlEvents_WelcomeEventHandler Welcome {
         add {
             _IPFControlEvents_SinkHelper tmpSinkHelper;
-            int tmpUnusedInt;
+            int cookie;
             bool __lockTaken = false;
             try {
                 System.Threading.Monitor.Enter(this, ref __lockTaken);
@@ -416,9 +416,9 @@ namespace EvleDex {
                     this.Init();
                 }
                 tmpSinkHelper = new _IPFControlEvents_SinkHelper();
-                tmpUnusedInt = 0;
-                this.m_ConnectionPoint.Advise(tmpSinkHelper, out tmpUnusedInt);
-                tmpSinkHelper.m_dwCookie = tmpUnusedInt;
+                cookie = 0;
+                this.m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
+                tmpSinkHelper.m_dwCookie = cookie;
                 tmpSinkHelper.m_WelcomeDelegate = value;
                 this.m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
@@ -540,7 +540,7 @@ namespace EvleDex {
         public event _IDeviceProxyEvents_ConnectionStateChangedEventHandler ConnectionStateChanged {
         add {
             _IDeviceProxyEvents_SinkHelper tmpSinkHelper;
-            int tmpUnusedInt;
+            int cookie;
             bool __lockTaken = false;
             try {
                 System.Threading.Monitor.Enter(this, ref __lockTaken);
@@ -548,9 +548,9 @@ namespace EvleDex {
                     this.Init();
                 }
                 tmpSinkHelper = new _IDeviceProxyEvents_SinkHelper();
-                tmpUnusedInt = 0;
-                this.m_ConnectionPoint.Advise(tmpSinkHelper, out tmpUnusedInt);
-                tmpSinkHelper.m_dwCookie = tmpUnusedInt;
+                cookie = 0;
+                this.m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
+                tmpSinkHelper.m_dwCookie = cookie;
                 tmpSinkHelper.m_ConnectionStateChangedDelegate = value;
                 this.m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
@@ -608,7 +608,7 @@ namespace EvleDex {
         public event _IDeviceProxyEvents_DeviceEventReceivedEventHandler DeviceEventReceived {
         add {
             _IDeviceProxyEvents_SinkHelper tmpSinkHelper;
-            int tmpUnusedInt;
+            int cookie;
             bool __lockTaken = false;
             try {
                 System.Threading.Monitor.Enter(this, ref __lockTaken);
@@ -616,9 +616,9 @@ namespace EvleDex {
                     this.Init();
                 }
                 tmpSinkHelper = new _IDeviceProxyEvents_SinkHelper();
-                tmpUnusedInt = 0;
-                this.m_ConnectionPoint.Advise(tmpSinkHelper, out tmpUnusedInt);
-                tmpSinkHelper.m_dwCookie = tmpUnusedInt;
+                cookie = 0;
+                this.m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
+                tmpSinkHelper.m_dwCookie = cookie;
                 tmpSinkHelper.m_DeviceEventReceivedDelegate = value;
                 this.m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
@@ -672,7 +672,7 @@ namespace EvleDex {
         public event _IDeviceProxyEvents_ConfigurationChangedEventHandler ConfigurationChanged {
         add {
             _IDeviceProxyEvents_SinkHelper tmpSinkHelper;
-            int tmpUnusedInt;
+            int cookie;
             bool __lockTaken = false;
             try {
                 System.Threading.Monitor.Enter(this, ref __lockTaken);
@@ -680,9 +680,9 @@ namespace EvleDex {
                     this.Init();
                 }
                 tmpSinkHelper = new _IDeviceProxyEvents_SinkHelper();
-                tmpUnusedInt = 0;
-                this.m_ConnectionPoint.Advise(tmpSinkHelper, out tmpUnusedInt);
-                tmpSinkHelper.m_dwCookie = tmpUnusedInt;
+                cookie = 0;
+                this.m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
+                tmpSinkHelper.m_dwCookie = cookie;
                 tmpSinkHelper.m_ConfigurationChangedDelegate = value;
                 this.m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
@@ -736,7 +736,7 @@ namespace EvleDex {
         public event _IDeviceProxyEvents_AlarmStateChangedEventHandler AlarmStateChanged {
         add {
             _IDeviceProxyEvents_SinkHelper tmpSinkHelper;
-            int tmpUnusedInt;
+            int cookie;
             bool __lockTaken = false;
             try {
                 System.Threading.Monitor.Enter(this, ref __lockTaken);
@@ -744,9 +744,9 @@ namespace EvleDex {
                     this.Init();
                 }
                 tmpSinkHelper = new _IDeviceProxyEvents_SinkHelper();
-                tmpUnusedInt = 0;
-                this.m_ConnectionPoint.Advise(tmpSinkHelper, out tmpUnusedInt);
-                tmpSinkHelper.m_dwCookie = tmpUnusedInt;
+                cookie = 0;
+                this.m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
+                tmpSinkHelper.m_dwCookie = cookie;
                 tmpSinkHelper.m_AlarmStateChangedDelegate = value;
                 this.m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
@@ -868,7 +868,7 @@ namespace EvleDex {
         public event _IDeviceFinderEvents_DeviceDetectedEventHandler DeviceDetected {
         add {
             _IDeviceFinderEvents_SinkHelper tmpSinkHelper;
-            int tmpUnusedInt;
+            int cookie;
             bool __lockTaken = false;
             try {
                 System.Threading.Monitor.Enter(this, ref __lockTaken);
@@ -876,9 +876,9 @@ namespace EvleDex {
                     this.Init();
                 }
                 tmpSinkHelper = new _IDeviceFinderEvents_SinkHelper();
-                tmpUnusedInt = 0;
-                this.m_ConnectionPoint.Advise(tmpSinkHelper, out tmpUnusedInt);
-                tmpSinkHelper.m_dwCookie = tmpUnusedInt;
+                cookie = 0;
+                this.m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
+                tmpSinkHelper.m_dwCookie = cookie;
                 tmpSinkHelper.m_DeviceDetectedDelegate = value;
                 this.m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
@@ -932,7 +932,7 @@ namespace EvleDex {
         public event _IDeviceFinderEvents_DeviceRemovedEventHandler DeviceRemoved {
         add {
             _IDeviceFinderEvents_SinkHelper tmpSinkHelper;
-            int tmpUnusedInt;
+            int cookie;
             bool __lockTaken = false;
             try {
                 System.Threading.Monitor.Enter(this, ref __lockTaken);
@@ -940,9 +940,9 @@ namespace EvleDex {
                     this.Init();
                 }
                 tmpSinkHelper = new _IDeviceFinderEvents_SinkHelper();
-                tmpUnusedInt = 0;
-                this.m_ConnectionPoint.Advise(tmpSinkHelper, out tmpUnusedInt);
-                tmpSinkHelper.m_dwCookie = tmpUnusedInt;
+                cookie = 0;
+                this.m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
+                tmpSinkHelper.m_dwCookie = cookie;
                 tmpSinkHelper.m_DeviceRemovedDelegate = value;
                 this.m_aEventSinkHelpers.Add(tmpSinkHelper);
             }

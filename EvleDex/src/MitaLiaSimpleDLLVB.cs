@@ -138,9 +138,9 @@ namespace EvleDex
         /// source that does not expose connection points. WeakReference with trackResurrection
         /// false lets the source be collected despite this provider.
         /// </summary>
-        public _IVideoOutputEvents2_EventProvider(object A_1)
+        public _IVideoOutputEvents2_EventProvider(object connectionPointContainer)
         {
-            this.m_wkConnectionPointContainer = new WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)A_1, false);
+            this.m_wkConnectionPointContainer = new WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer, false);
         }
 
         /// <summary>
@@ -238,9 +238,9 @@ namespace EvleDex
         /// <summary>
         /// Keeps only a weak reference, so the provider does not keep the COM source alive.
         /// </summary>
-        public _IVideoOutputsEvents_EventProvider(object A_1)
+        public _IVideoOutputsEvents_EventProvider(object connectionPointContainer)
         {
-            this.m_wkConnectionPointContainer = new WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)A_1, false);
+            this.m_wkConnectionPointContainer = new WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer, false);
         }
 
         public void Dispose()
@@ -489,9 +489,9 @@ namespace EvleDex
         }
         }
 
-        public _IVideoOutputChannelEvents_EventProvider(object A_1)
+        public _IVideoOutputChannelEvents_EventProvider(object connectionPointContainer)
         {
-            this.m_wkConnectionPointContainer = new WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)A_1, false);
+            this.m_wkConnectionPointContainer = new WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer, false);
         }
 
         public void Dispose()
@@ -581,9 +581,9 @@ namespace EvleDex
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
-        public _IAudioOutputsEvents_EventProvider(object A_1)
+        public _IAudioOutputsEvents_EventProvider(object connectionPointContainer)
         {
-            this.m_wkConnectionPointContainer = new WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)A_1, false);
+            this.m_wkConnectionPointContainer = new WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer, false);
         }
 
         public void Dispose()
@@ -748,9 +748,9 @@ namespace EvleDex
         }
         }
 
-        public _IRelayEvents_EventProvider(object A_1)
+        public _IRelayEvents_EventProvider(object connectionPointContainer)
         {
-            this.m_wkConnectionPointContainer = new WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)A_1, false);
+            this.m_wkConnectionPointContainer = new WeakReference((object)(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer, false);
         }
 
         public void Dispose()

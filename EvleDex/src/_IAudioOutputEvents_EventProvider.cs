@@ -122,9 +122,9 @@ namespace EvleDex
 		/// <summary>
 		/// Holds the source only weakly, so this provider does not keep the native object alive.
 		/// </summary>
-		public _IAudioOutputEvents_EventProvider(object A_1)
+		public _IAudioOutputEvents_EventProvider(object connectionPointContainer)
 		{
-			this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1, false);
+			this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer, false);
 		}
 
 		public void Dispose()

@@ -49,9 +49,9 @@ namespace EvleDex
         /// The argument must implement IConnectionPointContainer, otherwise the cast throws before
         /// any field is set.
         /// </summary>
-        public _IBVIPLiveEmulationStreamEvents_EventProvider(object A_1)
+        public _IBVIPLiveEmulationStreamEvents_EventProvider(object connectionPointContainer)
         {
-            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer) A_1, false);
+            this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer) connectionPointContainer, false);
         }
 
         /// <summary>

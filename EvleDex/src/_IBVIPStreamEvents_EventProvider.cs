@@ -75,7 +75,7 @@ namespace EvleDex
 		{
 			add
 			{
-				_IBVIPStreamEvents_SinkHelper obj = null;
+				_IBVIPStreamEvents_SinkHelper sinkHelper = null;
 				int dwCookie = 0;
 				// The lock makes Init, Advise and the list update happen as one step. Without it,
 				// two first subscribers could both see a null connection point and initialise
@@ -86,17 +86,17 @@ namespace EvleDex
 					{
 						Init();
 					}
-					obj = new _IBVIPStreamEvents_SinkHelper();
+					sinkHelper = new _IBVIPStreamEvents_SinkHelper();
 					// Advise runs before the helper is stored. If Advise throws, nothing is added
 					// to the list and no cookie is kept.
-					m_ConnectionPoint.Advise(obj, out dwCookie);
+					m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
 					// The cookie is the only handle Unadvise accepts, so it must be stored with
 					// the helper that owns it.
-					obj.m_dwCookie = dwCookie;
-					obj.m_StreamConnectionStateChangedDelegate = value;
+					sinkHelper.m_dwCookie = dwCookie;
+					sinkHelper.m_StreamConnectionStateChangedDelegate = value;
 					// Adding the same delegate twice creates two helpers and two advisories, and
 					// each one needs its own remove.
-					m_aEventSinkHelpers.Add(obj);
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			// Removes the first helper whose delegate for this event equals the given one. Helpers
@@ -113,7 +113,7 @@ namespace EvleDex
 					// The count is taken before RemoveAt, so later tests against it refer to the
 					// list's size before removal.
 					int count = m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					// This is simply a test for an empty list. An unsigned comparison with zero
 					// holds only when count is 0, which keeps the indexing below away from an
 					// empty list.
@@ -125,17 +125,17 @@ namespace EvleDex
 					// helper matches, the loop ends without changing anything.
 					while (true)
 					{
-						_IBVIPStreamEvents_SinkHelper obj = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[num];
+						_IBVIPStreamEvents_SinkHelper sinkHelper = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
 						// Delegate.Equals compares target and method, so an equal but separately
 						// created delegate still matches. A null value never matches, since the
 						// stored delegate is known to be non-null here.
-						if (obj.m_StreamConnectionStateChangedDelegate != null && obj.m_StreamConnectionStateChangedDelegate.Equals(value))
+						if (sinkHelper.m_StreamConnectionStateChangedDelegate != null && sinkHelper.m_StreamConnectionStateChangedDelegate.Equals(value))
 						{
 							// The helper leaves the list before Unadvise is called. If Unadvise
 							// throws, the helper is already gone from the list and cannot be found
 							// again.
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							// The count was taken before removal, so 1 here means the list is now
 							// empty. The connection point is then released so the component holds
 							// no reference through this provider.
@@ -155,10 +155,10 @@ namespace EvleDex
 							// stays subscribed once.
 							break;
 						}
-						num++;
+						index++;
 						// Index bound uses the count from before any removal. This is valid only
 						// because the loop ends right after a RemoveAt.
-						if (num < count)
+						if (index < count)
 						{
 							continue;
 						}
@@ -176,7 +176,7 @@ namespace EvleDex
 		{
 			add
 			{
-				_IBVIPStreamEvents_SinkHelper obj = null;
+				_IBVIPStreamEvents_SinkHelper sinkHelper = null;
 				int dwCookie = 0;
 				lock (this)
 				{
@@ -184,11 +184,11 @@ namespace EvleDex
 					{
 						Init();
 					}
-					obj = new _IBVIPStreamEvents_SinkHelper();
-					m_ConnectionPoint.Advise(obj, out dwCookie);
-					obj.m_dwCookie = dwCookie;
-					obj.m_SessionIdChangedDelegate = value;
-					m_aEventSinkHelpers.Add(obj);
+					sinkHelper = new _IBVIPStreamEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+					sinkHelper.m_dwCookie = dwCookie;
+					sinkHelper.m_SessionIdChangedDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -200,18 +200,18 @@ namespace EvleDex
 						return;
 					}
 					int count = m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if (0uL >= (ulong)count)
 					{
 						return;
 					}
 					while (true)
 					{
-						_IBVIPStreamEvents_SinkHelper obj = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_SessionIdChangedDelegate != null && obj.m_SessionIdChangedDelegate.Equals(value))
+						_IBVIPStreamEvents_SinkHelper sinkHelper = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_SessionIdChangedDelegate != null && sinkHelper.m_SessionIdChangedDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -220,8 +220,8 @@ namespace EvleDex
 							}
 							break;
 						}
-						num++;
-						if (num < count)
+						index++;
+						if (index < count)
 						{
 							continue;
 						}
@@ -238,7 +238,7 @@ namespace EvleDex
 		{
 			add
 			{
-				_IBVIPStreamEvents_SinkHelper obj = null;
+				_IBVIPStreamEvents_SinkHelper sinkHelper = null;
 				int dwCookie = 0;
 				lock (this)
 				{
@@ -246,11 +246,11 @@ namespace EvleDex
 					{
 						Init();
 					}
-					obj = new _IBVIPStreamEvents_SinkHelper();
-					m_ConnectionPoint.Advise(obj, out dwCookie);
-					obj.m_dwCookie = dwCookie;
-					obj.m_PlaybackTimeChangedDelegate = value;
-					m_aEventSinkHelpers.Add(obj);
+					sinkHelper = new _IBVIPStreamEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+					sinkHelper.m_dwCookie = dwCookie;
+					sinkHelper.m_PlaybackTimeChangedDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -262,18 +262,18 @@ namespace EvleDex
 						return;
 					}
 					int count = m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if (0uL >= (ulong)count)
 					{
 						return;
 					}
 					while (true)
 					{
-						_IBVIPStreamEvents_SinkHelper obj = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_PlaybackTimeChangedDelegate != null && obj.m_PlaybackTimeChangedDelegate.Equals(value))
+						_IBVIPStreamEvents_SinkHelper sinkHelper = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_PlaybackTimeChangedDelegate != null && sinkHelper.m_PlaybackTimeChangedDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -282,8 +282,8 @@ namespace EvleDex
 							}
 							break;
 						}
-						num++;
-						if (num < count)
+						index++;
+						if (index < count)
 						{
 							continue;
 						}
@@ -300,7 +300,7 @@ namespace EvleDex
 		{
 			add
 			{
-				_IBVIPStreamEvents_SinkHelper obj = null;
+				_IBVIPStreamEvents_SinkHelper sinkHelper = null;
 				int dwCookie = 0;
 				lock (this)
 				{
@@ -308,11 +308,11 @@ namespace EvleDex
 					{
 						Init();
 					}
-					obj = new _IBVIPStreamEvents_SinkHelper();
-					m_ConnectionPoint.Advise(obj, out dwCookie);
-					obj.m_dwCookie = dwCookie;
-					obj.m_StreamRecordingStoppedDelegate = value;
-					m_aEventSinkHelpers.Add(obj);
+					sinkHelper = new _IBVIPStreamEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+					sinkHelper.m_dwCookie = dwCookie;
+					sinkHelper.m_StreamRecordingStoppedDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -324,18 +324,18 @@ namespace EvleDex
 						return;
 					}
 					int count = m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if (0uL >= (ulong)count)
 					{
 						return;
 					}
 					while (true)
 					{
-						_IBVIPStreamEvents_SinkHelper obj = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_StreamRecordingStoppedDelegate != null && obj.m_StreamRecordingStoppedDelegate.Equals(value))
+						_IBVIPStreamEvents_SinkHelper sinkHelper = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_StreamRecordingStoppedDelegate != null && sinkHelper.m_StreamRecordingStoppedDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -344,8 +344,8 @@ namespace EvleDex
 							}
 							break;
 						}
-						num++;
-						if (num < count)
+						index++;
+						if (index < count)
 						{
 							continue;
 						}
@@ -362,7 +362,7 @@ namespace EvleDex
 		{
 			add
 			{
-				_IBVIPStreamEvents_SinkHelper obj = null;
+				_IBVIPStreamEvents_SinkHelper sinkHelper = null;
 				int dwCookie = 0;
 				lock (this)
 				{
@@ -370,11 +370,11 @@ namespace EvleDex
 					{
 						Init();
 					}
-					obj = new _IBVIPStreamEvents_SinkHelper();
-					m_ConnectionPoint.Advise(obj, out dwCookie);
-					obj.m_dwCookie = dwCookie;
-					obj.m_StreamRecordingProgressChangedDelegate = value;
-					m_aEventSinkHelpers.Add(obj);
+					sinkHelper = new _IBVIPStreamEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+					sinkHelper.m_dwCookie = dwCookie;
+					sinkHelper.m_StreamRecordingProgressChangedDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -386,18 +386,18 @@ namespace EvleDex
 						return;
 					}
 					int count = m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if (0uL >= (ulong)count)
 					{
 						return;
 					}
 					while (true)
 					{
-						_IBVIPStreamEvents_SinkHelper obj = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_StreamRecordingProgressChangedDelegate != null && obj.m_StreamRecordingProgressChangedDelegate.Equals(value))
+						_IBVIPStreamEvents_SinkHelper sinkHelper = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_StreamRecordingProgressChangedDelegate != null && sinkHelper.m_StreamRecordingProgressChangedDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -406,8 +406,8 @@ namespace EvleDex
 							}
 							break;
 						}
-						num++;
-						if (num < count)
+						index++;
+						if (index < count)
 						{
 							continue;
 						}
@@ -424,7 +424,7 @@ namespace EvleDex
 		{
 			add
 			{
-				_IBVIPStreamEvents_SinkHelper obj = null;
+				_IBVIPStreamEvents_SinkHelper sinkHelper = null;
 				int dwCookie = 0;
 				lock (this)
 				{
@@ -432,11 +432,11 @@ namespace EvleDex
 					{
 						Init();
 					}
-					obj = new _IBVIPStreamEvents_SinkHelper();
-					m_ConnectionPoint.Advise(obj, out dwCookie);
-					obj.m_dwCookie = dwCookie;
-					obj.m_NewMediaFileCreatedDelegate = value;
-					m_aEventSinkHelpers.Add(obj);
+					sinkHelper = new _IBVIPStreamEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+					sinkHelper.m_dwCookie = dwCookie;
+					sinkHelper.m_NewMediaFileCreatedDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -448,18 +448,18 @@ namespace EvleDex
 						return;
 					}
 					int count = m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if (0uL >= (ulong)count)
 					{
 						return;
 					}
 					while (true)
 					{
-						_IBVIPStreamEvents_SinkHelper obj = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_NewMediaFileCreatedDelegate != null && obj.m_NewMediaFileCreatedDelegate.Equals(value))
+						_IBVIPStreamEvents_SinkHelper sinkHelper = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_NewMediaFileCreatedDelegate != null && sinkHelper.m_NewMediaFileCreatedDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -468,8 +468,8 @@ namespace EvleDex
 							}
 							break;
 						}
-						num++;
-						if (num < count)
+						index++;
+						if (index < count)
 						{
 							continue;
 						}
@@ -486,7 +486,7 @@ namespace EvleDex
 		{
 			add
 			{
-				_IBVIPStreamEvents_SinkHelper obj = null;
+				_IBVIPStreamEvents_SinkHelper sinkHelper = null;
 				int dwCookie = 0;
 				lock (this)
 				{
@@ -494,11 +494,11 @@ namespace EvleDex
 					{
 						Init();
 					}
-					obj = new _IBVIPStreamEvents_SinkHelper();
-					m_ConnectionPoint.Advise(obj, out dwCookie);
-					obj.m_dwCookie = dwCookie;
-					obj.m_SliceEndReachedDelegate = value;
-					m_aEventSinkHelpers.Add(obj);
+					sinkHelper = new _IBVIPStreamEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+					sinkHelper.m_dwCookie = dwCookie;
+					sinkHelper.m_SliceEndReachedDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -510,18 +510,18 @@ namespace EvleDex
 						return;
 					}
 					int count = m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if (0uL >= (ulong)count)
 					{
 						return;
 					}
 					while (true)
 					{
-						_IBVIPStreamEvents_SinkHelper obj = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_SliceEndReachedDelegate != null && obj.m_SliceEndReachedDelegate.Equals(value))
+						_IBVIPStreamEvents_SinkHelper sinkHelper = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_SliceEndReachedDelegate != null && sinkHelper.m_SliceEndReachedDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -530,8 +530,8 @@ namespace EvleDex
 							}
 							break;
 						}
-						num++;
-						if (num < count)
+						index++;
+						if (index < count)
 						{
 							continue;
 						}
@@ -548,7 +548,7 @@ namespace EvleDex
 		{
 			add
 			{
-				_IBVIPStreamEvents_SinkHelper obj = null;
+				_IBVIPStreamEvents_SinkHelper sinkHelper = null;
 				int dwCookie = 0;
 				lock (this)
 				{
@@ -556,11 +556,11 @@ namespace EvleDex
 					{
 						Init();
 					}
-					obj = new _IBVIPStreamEvents_SinkHelper();
-					m_ConnectionPoint.Advise(obj, out dwCookie);
-					obj.m_dwCookie = dwCookie;
-					obj.m_SearchResultAvailableDelegate = value;
-					m_aEventSinkHelpers.Add(obj);
+					sinkHelper = new _IBVIPStreamEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+					sinkHelper.m_dwCookie = dwCookie;
+					sinkHelper.m_SearchResultAvailableDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -572,18 +572,18 @@ namespace EvleDex
 						return;
 					}
 					int count = m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if (0uL >= (ulong)count)
 					{
 						return;
 					}
 					while (true)
 					{
-						_IBVIPStreamEvents_SinkHelper obj = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_SearchResultAvailableDelegate != null && obj.m_SearchResultAvailableDelegate.Equals(value))
+						_IBVIPStreamEvents_SinkHelper sinkHelper = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_SearchResultAvailableDelegate != null && sinkHelper.m_SearchResultAvailableDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -592,8 +592,8 @@ namespace EvleDex
 							}
 							break;
 						}
-						num++;
-						if (num < count)
+						index++;
+						if (index < count)
 						{
 							continue;
 						}
@@ -610,7 +610,7 @@ namespace EvleDex
 		{
 			add
 			{
-				_IBVIPStreamEvents_SinkHelper obj = null;
+				_IBVIPStreamEvents_SinkHelper sinkHelper = null;
 				int dwCookie = 0;
 				lock (this)
 				{
@@ -618,11 +618,11 @@ namespace EvleDex
 					{
 						Init();
 					}
-					obj = new _IBVIPStreamEvents_SinkHelper();
-					m_ConnectionPoint.Advise(obj, out dwCookie);
-					obj.m_dwCookie = dwCookie;
-					obj.m_SearchProgressChangedDelegate = value;
-					m_aEventSinkHelpers.Add(obj);
+					sinkHelper = new _IBVIPStreamEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+					sinkHelper.m_dwCookie = dwCookie;
+					sinkHelper.m_SearchProgressChangedDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -634,18 +634,18 @@ namespace EvleDex
 						return;
 					}
 					int count = m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if (0uL >= (ulong)count)
 					{
 						return;
 					}
 					while (true)
 					{
-						_IBVIPStreamEvents_SinkHelper obj = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_SearchProgressChangedDelegate != null && obj.m_SearchProgressChangedDelegate.Equals(value))
+						_IBVIPStreamEvents_SinkHelper sinkHelper = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_SearchProgressChangedDelegate != null && sinkHelper.m_SearchProgressChangedDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -654,8 +654,8 @@ namespace EvleDex
 							}
 							break;
 						}
-						num++;
-						if (num < count)
+						index++;
+						if (index < count)
 						{
 							continue;
 						}
@@ -672,7 +672,7 @@ namespace EvleDex
 		{
 			add
 			{
-				_IBVIPStreamEvents_SinkHelper obj = null;
+				_IBVIPStreamEvents_SinkHelper sinkHelper = null;
 				int dwCookie = 0;
 				lock (this)
 				{
@@ -680,11 +680,11 @@ namespace EvleDex
 					{
 						Init();
 					}
-					obj = new _IBVIPStreamEvents_SinkHelper();
-					m_ConnectionPoint.Advise(obj, out dwCookie);
-					obj.m_dwCookie = dwCookie;
-					obj.m_VcaConfigStateChangedDelegate = value;
-					m_aEventSinkHelpers.Add(obj);
+					sinkHelper = new _IBVIPStreamEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+					sinkHelper.m_dwCookie = dwCookie;
+					sinkHelper.m_VcaConfigStateChangedDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -696,18 +696,18 @@ namespace EvleDex
 						return;
 					}
 					int count = m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if (0uL >= (ulong)count)
 					{
 						return;
 					}
 					while (true)
 					{
-						_IBVIPStreamEvents_SinkHelper obj = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_VcaConfigStateChangedDelegate != null && obj.m_VcaConfigStateChangedDelegate.Equals(value))
+						_IBVIPStreamEvents_SinkHelper sinkHelper = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_VcaConfigStateChangedDelegate != null && sinkHelper.m_VcaConfigStateChangedDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -716,8 +716,8 @@ namespace EvleDex
 							}
 							break;
 						}
-						num++;
-						if (num < count)
+						index++;
+						if (index < count)
 						{
 							continue;
 						}
@@ -734,7 +734,7 @@ namespace EvleDex
 		{
 			add
 			{
-				_IBVIPStreamEvents_SinkHelper obj = null;
+				_IBVIPStreamEvents_SinkHelper sinkHelper = null;
 				int dwCookie = 0;
 				lock (this)
 				{
@@ -742,11 +742,11 @@ namespace EvleDex
 					{
 						Init();
 					}
-					obj = new _IBVIPStreamEvents_SinkHelper();
-					m_ConnectionPoint.Advise(obj, out dwCookie);
-					obj.m_dwCookie = dwCookie;
-					obj.m_VideoFrameSEITimeChangedDelegate = value;
-					m_aEventSinkHelpers.Add(obj);
+					sinkHelper = new _IBVIPStreamEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+					sinkHelper.m_dwCookie = dwCookie;
+					sinkHelper.m_VideoFrameSEITimeChangedDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -758,18 +758,18 @@ namespace EvleDex
 						return;
 					}
 					int count = m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if (0uL >= (ulong)count)
 					{
 						return;
 					}
 					while (true)
 					{
-						_IBVIPStreamEvents_SinkHelper obj = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_VideoFrameSEITimeChangedDelegate != null && obj.m_VideoFrameSEITimeChangedDelegate.Equals(value))
+						_IBVIPStreamEvents_SinkHelper sinkHelper = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_VideoFrameSEITimeChangedDelegate != null && sinkHelper.m_VideoFrameSEITimeChangedDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -778,8 +778,8 @@ namespace EvleDex
 							}
 							break;
 						}
-						num++;
-						if (num < count)
+						index++;
+						if (index < count)
 						{
 							continue;
 						}
@@ -796,7 +796,7 @@ namespace EvleDex
 		{
 			add
 			{
-				_IBVIPStreamEvents_SinkHelper obj = null;
+				_IBVIPStreamEvents_SinkHelper sinkHelper = null;
 				int dwCookie = 0;
 				lock (this)
 				{
@@ -804,11 +804,11 @@ namespace EvleDex
 					{
 						Init();
 					}
-					obj = new _IBVIPStreamEvents_SinkHelper();
-					m_ConnectionPoint.Advise(obj, out dwCookie);
-					obj.m_dwCookie = dwCookie;
-					obj.m_ViewTypeChangedDelegate = value;
-					m_aEventSinkHelpers.Add(obj);
+					sinkHelper = new _IBVIPStreamEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+					sinkHelper.m_dwCookie = dwCookie;
+					sinkHelper.m_ViewTypeChangedDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -820,18 +820,18 @@ namespace EvleDex
 						return;
 					}
 					int count = m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if (0uL >= (ulong)count)
 					{
 						return;
 					}
 					while (true)
 					{
-						_IBVIPStreamEvents_SinkHelper obj = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_ViewTypeChangedDelegate != null && obj.m_ViewTypeChangedDelegate.Equals(value))
+						_IBVIPStreamEvents_SinkHelper sinkHelper = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_ViewTypeChangedDelegate != null && sinkHelper.m_ViewTypeChangedDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -840,8 +840,8 @@ namespace EvleDex
 							}
 							break;
 						}
-						num++;
-						if (num < count)
+						index++;
+						if (index < count)
 						{
 							continue;
 						}
@@ -858,7 +858,7 @@ namespace EvleDex
 		{
 			add
 			{
-				_IBVIPStreamEvents_SinkHelper obj = null;
+				_IBVIPStreamEvents_SinkHelper sinkHelper = null;
 				int dwCookie = 0;
 				lock (this)
 				{
@@ -866,11 +866,11 @@ namespace EvleDex
 					{
 						Init();
 					}
-					obj = new _IBVIPStreamEvents_SinkHelper();
-					m_ConnectionPoint.Advise(obj, out dwCookie);
-					obj.m_dwCookie = dwCookie;
-					obj.m_FirstFrameReceivedDelegate = value;
-					m_aEventSinkHelpers.Add(obj);
+					sinkHelper = new _IBVIPStreamEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+					sinkHelper.m_dwCookie = dwCookie;
+					sinkHelper.m_FirstFrameReceivedDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -882,18 +882,18 @@ namespace EvleDex
 						return;
 					}
 					int count = m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if (0uL >= (ulong)count)
 					{
 						return;
 					}
 					while (true)
 					{
-						_IBVIPStreamEvents_SinkHelper obj = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_FirstFrameReceivedDelegate != null && obj.m_FirstFrameReceivedDelegate.Equals(value))
+						_IBVIPStreamEvents_SinkHelper sinkHelper = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_FirstFrameReceivedDelegate != null && sinkHelper.m_FirstFrameReceivedDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -902,8 +902,8 @@ namespace EvleDex
 							}
 							break;
 						}
-						num++;
-						if (num < count)
+						index++;
+						if (index < count)
 						{
 							continue;
 						}
@@ -920,7 +920,7 @@ namespace EvleDex
 		{
 			add
 			{
-				_IBVIPStreamEvents_SinkHelper obj = null;
+				_IBVIPStreamEvents_SinkHelper sinkHelper = null;
 				int dwCookie = 0;
 				lock (this)
 				{
@@ -928,11 +928,11 @@ namespace EvleDex
 					{
 						Init();
 					}
-					obj = new _IBVIPStreamEvents_SinkHelper();
-					m_ConnectionPoint.Advise(obj, out dwCookie);
-					obj.m_dwCookie = dwCookie;
-					obj.m_MouseActionDelegate = value;
-					m_aEventSinkHelpers.Add(obj);
+					sinkHelper = new _IBVIPStreamEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+					sinkHelper.m_dwCookie = dwCookie;
+					sinkHelper.m_MouseActionDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -944,18 +944,18 @@ namespace EvleDex
 						return;
 					}
 					int count = m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if (0uL >= (ulong)count)
 					{
 						return;
 					}
 					while (true)
 					{
-						_IBVIPStreamEvents_SinkHelper obj = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_MouseActionDelegate != null && obj.m_MouseActionDelegate.Equals(value))
+						_IBVIPStreamEvents_SinkHelper sinkHelper = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_MouseActionDelegate != null && sinkHelper.m_MouseActionDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -964,8 +964,8 @@ namespace EvleDex
 							}
 							break;
 						}
-						num++;
-						if (num < count)
+						index++;
+						if (index < count)
 						{
 							continue;
 						}
@@ -982,7 +982,7 @@ namespace EvleDex
 		{
 			add
 			{
-				_IBVIPStreamEvents_SinkHelper obj = null;
+				_IBVIPStreamEvents_SinkHelper sinkHelper = null;
 				int dwCookie = 0;
 				lock (this)
 				{
@@ -990,11 +990,11 @@ namespace EvleDex
 					{
 						Init();
 					}
-					obj = new _IBVIPStreamEvents_SinkHelper();
-					m_ConnectionPoint.Advise(obj, out dwCookie);
-					obj.m_dwCookie = dwCookie;
-					obj.m_VideoStatusChangedDelegate = value;
-					m_aEventSinkHelpers.Add(obj);
+					sinkHelper = new _IBVIPStreamEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+					sinkHelper.m_dwCookie = dwCookie;
+					sinkHelper.m_VideoStatusChangedDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -1006,18 +1006,18 @@ namespace EvleDex
 						return;
 					}
 					int count = m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if (0uL >= (ulong)count)
 					{
 						return;
 					}
 					while (true)
 					{
-						_IBVIPStreamEvents_SinkHelper obj = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_VideoStatusChangedDelegate != null && obj.m_VideoStatusChangedDelegate.Equals(value))
+						_IBVIPStreamEvents_SinkHelper sinkHelper = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_VideoStatusChangedDelegate != null && sinkHelper.m_VideoStatusChangedDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -1026,8 +1026,8 @@ namespace EvleDex
 							}
 							break;
 						}
-						num++;
-						if (num < count)
+						index++;
+						if (index < count)
 						{
 							continue;
 						}
@@ -1044,7 +1044,7 @@ namespace EvleDex
 		{
 			add
 			{
-				_IBVIPStreamEvents_SinkHelper obj = null;
+				_IBVIPStreamEvents_SinkHelper sinkHelper = null;
 				int dwCookie = 0;
 				lock (this)
 				{
@@ -1052,11 +1052,11 @@ namespace EvleDex
 					{
 						Init();
 					}
-					obj = new _IBVIPStreamEvents_SinkHelper();
-					m_ConnectionPoint.Advise(obj, out dwCookie);
-					obj.m_dwCookie = dwCookie;
-					obj.m_FileNameChangedDelegate = value;
-					m_aEventSinkHelpers.Add(obj);
+					sinkHelper = new _IBVIPStreamEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
+					sinkHelper.m_dwCookie = dwCookie;
+					sinkHelper.m_FileNameChangedDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -1068,18 +1068,18 @@ namespace EvleDex
 						return;
 					}
 					int count = m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if (0uL >= (ulong)count)
 					{
 						return;
 					}
 					while (true)
 					{
-						_IBVIPStreamEvents_SinkHelper obj = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[num];
-						if (obj.m_FileNameChangedDelegate != null && obj.m_FileNameChangedDelegate.Equals(value))
+						_IBVIPStreamEvents_SinkHelper sinkHelper = (_IBVIPStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_FileNameChangedDelegate != null && sinkHelper.m_FileNameChangedDelegate.Equals(value))
 						{
-							m_aEventSinkHelpers.RemoveAt(num);
-							m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -1088,8 +1088,8 @@ namespace EvleDex
 							}
 							break;
 						}
-						num++;
-						if (num < count)
+						index++;
+						if (index < count)
 						{
 							continue;
 						}

@@ -337,9 +337,9 @@ namespace EvleDex
 		/// The cast fails right away if the source is not a connection point container; it is only
 		/// held weakly.
 		/// </summary>
-		public _ICameoEvents_EventProvider(object A_1)
+		public _ICameoEvents_EventProvider(object connectionPointContainer)
 		{
-			this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1, false);
+			this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer, false);
 		}
 
 		public void Dispose()

@@ -82,11 +82,11 @@ namespace EvleDex
 				{
 					return;
 				}
-				_IDataStreamEvents_SinkHelper obj;
+				_IDataStreamEvents_SinkHelper sinkHelper;
 				while (true)
 				{
-					obj = (_IDataStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
-					if (obj.m_DisconnectedDelegate != null && obj.m_DisconnectedDelegate.Equals(value))
+					sinkHelper = (_IDataStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
+					if (sinkHelper.m_DisconnectedDelegate != null && sinkHelper.m_DisconnectedDelegate.Equals(value))
 					{
 						break;
 					}
@@ -99,7 +99,7 @@ namespace EvleDex
 				// The sink is removed from the list before Unadvise, so the two are not both
 				// undone if Unadvise fails.
 				m_aEventSinkHelpers.RemoveAt(index);
-				m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+				m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 				// Pre-removal count of 1 means no sinks remain: the connection point is released
 				// and Init runs again on the next add.
 				if (count <= 1)
@@ -169,11 +169,11 @@ namespace EvleDex
 				{
 					return;
 				}
-				_IDataStreamEvents_SinkHelper obj;
+				_IDataStreamEvents_SinkHelper sinkHelper;
 				while (true)
 				{
-					obj = (_IDataStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
-					if (obj.m_VolumeChangedDelegate != null && obj.m_VolumeChangedDelegate.Equals(value))
+					sinkHelper = (_IDataStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
+					if (sinkHelper.m_VolumeChangedDelegate != null && sinkHelper.m_VolumeChangedDelegate.Equals(value))
 					{
 						break;
 					}
@@ -184,7 +184,7 @@ namespace EvleDex
 					}
 				}
 				m_aEventSinkHelpers.RemoveAt(index);
-				m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+				m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 				if (count <= 1)
 				{
 					Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -253,11 +253,11 @@ namespace EvleDex
 				{
 					return;
 				}
-				_IDataStreamEvents_SinkHelper obj;
+				_IDataStreamEvents_SinkHelper sinkHelper;
 				while (true)
 				{
-					obj = (_IDataStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
-					if (obj.m_ConnectionStateChangedDelegate != null && obj.m_ConnectionStateChangedDelegate.Equals(value))
+					sinkHelper = (_IDataStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
+					if (sinkHelper.m_ConnectionStateChangedDelegate != null && sinkHelper.m_ConnectionStateChangedDelegate.Equals(value))
 					{
 						break;
 					}
@@ -268,7 +268,7 @@ namespace EvleDex
 					}
 				}
 				m_aEventSinkHelpers.RemoveAt(index);
-				m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+				m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 				if (count <= 1)
 				{
 					Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -286,9 +286,9 @@ namespace EvleDex
 		}
 		}
 
-		public _IDataStreamEvents_EventProvider(object A_1)
+		public _IDataStreamEvents_EventProvider(object connectionPointContainer)
 		{
-			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1);
+			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer);
 		}
 
 		/// <summary>

@@ -27,13 +27,13 @@ namespace EvleDex {
 		/// throws.
 		/// </summary>
 		private void Init() {
-			IConnectionPoint A_0 = null;
+			IConnectionPoint connectionPoint = null;
 			Guid refiid = new Guid( new byte[]
 			{
 				0x19, 0x63, 0xb5, 0xf1, 0xaf, 0xac, 0x4a, 0x4e, 0xb4, 0x47, 0x15, 0xff, 0x90, 0x9f, 0x1c, 0xc2
 			});
-			((IConnectionPointContainer)this.m_wkConnectionPointContainer.Target).FindConnectionPoint( ref refiid, out A_0 );
-			this.m_ConnectionPoint = (IConnectionPoint)A_0;
+			((IConnectionPointContainer)this.m_wkConnectionPointContainer.Target).FindConnectionPoint( ref refiid, out connectionPoint );
+			this.m_ConnectionPoint = (IConnectionPoint)connectionPoint;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 
@@ -73,12 +73,12 @@ namespace EvleDex {
 				Monitor.Enter( this, ref lockTaken );
 				if( this.m_aEventSinkHelpers != null ) {
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if( 0 < count ) {
 						do {
-							_IDeviceConnectorEvents_SinkHelper eventSinkHelper = (_IDeviceConnectorEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							_IDeviceConnectorEvents_SinkHelper eventSinkHelper = (_IDeviceConnectorEvents_SinkHelper)this.m_aEventSinkHelpers[index];
 							if( eventSinkHelper.m_ConnectResultDelegate != null && eventSinkHelper.m_ConnectResultDelegate.Equals( value ) ) {
-								this.m_aEventSinkHelpers.RemoveAt( num );
+								this.m_aEventSinkHelpers.RemoveAt( index );
 								this.m_ConnectionPoint.Unadvise( eventSinkHelper.m_dwCookie );
 								// When other sinks remain, the connection point stays in use. When
 								// the last one goes, it is released and the fields are reset, so
@@ -91,8 +91,8 @@ namespace EvleDex {
 								this.m_aEventSinkHelpers = (ArrayList)null;
 								break;
 							}
-							++num;
-						} while( num < count );
+							++index;
+						} while( index < count );
 					}
 				}
 			}
@@ -104,9 +104,9 @@ namespace EvleDex {
 		}
 		}
 
-		public _IDeviceConnectorEvents_EventProvider( object A_1 )
+		public _IDeviceConnectorEvents_EventProvider( object connectionPointContainer )
 			: base() {
-			this.m_wkConnectionPointContainer = new WeakReference( (object)(IConnectionPointContainer)A_1, false );
+			this.m_wkConnectionPointContainer = new WeakReference( (object)(IConnectionPointContainer)connectionPointContainer, false );
 		}
 		public void Dispose() {
 			this.GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);

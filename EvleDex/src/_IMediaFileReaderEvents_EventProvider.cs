@@ -19,7 +19,7 @@ namespace EvleDex
 
 		private void Init()
 		{
-			IConnectionPoint A_0 = null;
+			IConnectionPoint connectionPoint = null;
 			Guid refiid = new Guid(new byte[16]
 			{
 				249,
@@ -39,14 +39,14 @@ namespace EvleDex
 				66,
 				126
 			});
-			((IConnectionPointContainer) this.m_wkConnectionPointContainer.Target).FindConnectionPoint(ref refiid, out A_0);
-			this.m_ConnectionPoint = (IConnectionPoint) A_0;
+			((IConnectionPointContainer) this.m_wkConnectionPointContainer.Target).FindConnectionPoint(ref refiid, out connectionPoint);
+			this.m_ConnectionPoint = (IConnectionPoint) connectionPoint;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 
-		public _IMediaFileReaderEvents_EventProvider(object A_1) : base()
+		public _IMediaFileReaderEvents_EventProvider(object connectionPointContainer) : base()
 		{
-			this.m_wkConnectionPointContainer = new WeakReference((object) (IConnectionPointContainer) A_1, false);
+			this.m_wkConnectionPointContainer = new WeakReference((object) (IConnectionPointContainer) connectionPointContainer, false);
 		}
 
 		/// <summary>

@@ -28,7 +28,7 @@ namespace EvleDex
 		/// </summary>
 		private void Init()
 		{
-			IConnectionPoint A_0 = null;
+			IConnectionPoint connectionPoint = null;
 			Guid refiid = new Guid(new byte[16]
 			{
 				120,
@@ -48,8 +48,8 @@ namespace EvleDex
 				102,
 				106
 			});
-			((IConnectionPointContainer) this.m_wkConnectionPointContainer.Target).FindConnectionPoint(ref refiid, out A_0);
-			this.m_ConnectionPoint = (IConnectionPoint) A_0;
+			((IConnectionPointContainer) this.m_wkConnectionPointContainer.Target).FindConnectionPoint(ref refiid, out connectionPoint);
+			this.m_ConnectionPoint = (IConnectionPoint) connectionPoint;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 
@@ -96,18 +96,18 @@ namespace EvleDex
 				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					// An empty list just returns. The finally block still releases the lock.
 					if (0 >= count)
 						return;
 					do
 					{
-						_IMediaFileWriterEvents_SinkHelper eventSinkHelper = (_IMediaFileWriterEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+						_IMediaFileWriterEvents_SinkHelper eventSinkHelper = (_IMediaFileWriterEvents_SinkHelper) this.m_aEventSinkHelpers[index];
 						if (eventSinkHelper.m_RecordingStoppedDelegate != null && eventSinkHelper.m_RecordingStoppedDelegate.Equals((object) value))
 						{
 							// The sink is removed from the list before Unadvise. If Unadvise
 							// throws, the sink is already gone from the list.
-							this.m_aEventSinkHelpers.RemoveAt(num);
+							this.m_aEventSinkHelpers.RemoveAt(index);
 							this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                             // The check uses the count taken before removal. For example, with
                             // count 1 the list is now empty, so the connection point is released
@@ -122,9 +122,9 @@ namespace EvleDex
 							// handler was added more than once.
 							break;
 						}
-						++num;
+						++index;
 					}
-					while (num < count);
+					while (index < count);
 				}
 			}
 			finally
@@ -175,15 +175,15 @@ namespace EvleDex
 				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if (0 >= count)
 						return;
 					do
 					{
-						_IMediaFileWriterEvents_SinkHelper eventSinkHelper = (_IMediaFileWriterEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+						_IMediaFileWriterEvents_SinkHelper eventSinkHelper = (_IMediaFileWriterEvents_SinkHelper) this.m_aEventSinkHelpers[index];
 						if (eventSinkHelper.m_ProgressDelegate != null && eventSinkHelper.m_ProgressDelegate.Equals((object) value))
 						{
-							this.m_aEventSinkHelpers.RemoveAt(num);
+							this.m_aEventSinkHelpers.RemoveAt(index);
 							this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
@@ -193,9 +193,9 @@ namespace EvleDex
                             }
 							break;
 						}
-						++num;
+						++index;
 					}
-					while (num < count);
+					while (index < count);
 				}
 			}
 			finally
@@ -246,15 +246,15 @@ namespace EvleDex
 				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if (0 >= count)
 						return;
 					do
 					{
-						_IMediaFileWriterEvents_SinkHelper eventSinkHelper = (_IMediaFileWriterEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+						_IMediaFileWriterEvents_SinkHelper eventSinkHelper = (_IMediaFileWriterEvents_SinkHelper) this.m_aEventSinkHelpers[index];
 						if (eventSinkHelper.m_NewFileCreatedDelegate != null && eventSinkHelper.m_NewFileCreatedDelegate.Equals((object) value))
 						{
-							this.m_aEventSinkHelpers.RemoveAt(num);
+							this.m_aEventSinkHelpers.RemoveAt(index);
 							this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
@@ -264,9 +264,9 @@ namespace EvleDex
                             }
 							break;
 						}
-						++num;
+						++index;
 					}
-					while (num < count);
+					while (index < count);
 				}
 			}
 			finally
@@ -280,9 +280,9 @@ namespace EvleDex
 		/// <summary>
 		/// The argument must implement IConnectionPointContainer, or the cast throws here.
 		/// </summary>
-		public _IMediaFileWriterEvents_EventProvider(object A_1) : base()
+		public _IMediaFileWriterEvents_EventProvider(object connectionPointContainer) : base()
 		{
-			this.m_wkConnectionPointContainer = new WeakReference((object) (IConnectionPointContainer) A_1, false);
+			this.m_wkConnectionPointContainer = new WeakReference((object) (IConnectionPointContainer) connectionPointContainer, false);
 		}
 
 		/// <summary>

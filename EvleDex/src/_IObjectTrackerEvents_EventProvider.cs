@@ -25,12 +25,12 @@ namespace EvleDex {
 		/// Finds the tracker connection point the first time any of the four events is subscribed.
 		/// </summary>
 		private void Init() {
-			IConnectionPoint A_0 = null;
+			IConnectionPoint connectionPoint = null;
 			Guid refiid = new Guid( new byte[] {
 				0x45, 0x9a, 0x73, 0x8b, 0x2e, 0xf5, 0x4d, 0x44, 0xa1, 0xf7, 0xdf, 0x41, 0x37, 0x3e, 0x3c, 0xaf
 			});
-			((IConnectionPointContainer)this.m_wkConnectionPointContainer.Target).FindConnectionPoint( ref refiid, out A_0 );
-			this.m_ConnectionPoint = (IConnectionPoint)A_0;
+			((IConnectionPointContainer)this.m_wkConnectionPointContainer.Target).FindConnectionPoint( ref refiid, out connectionPoint );
+			this.m_ConnectionPoint = (IConnectionPoint)connectionPoint;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 
@@ -71,14 +71,14 @@ namespace EvleDex {
 				Monitor.Enter( this, ref lockTaken );
 				if( this.m_aEventSinkHelpers != null ) {
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if( 0 < count ) {
 						do {
-							_IObjectTrackerEvents_SinkHelper eventSinkHelper = (_IObjectTrackerEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							_IObjectTrackerEvents_SinkHelper eventSinkHelper = (_IObjectTrackerEvents_SinkHelper)this.m_aEventSinkHelpers[index];
 							if( eventSinkHelper.m_ObjectTrackedDelegate != null && eventSinkHelper.m_ObjectTrackedDelegate.Equals( value ) ) {
-								// Removing at index num is safe because the loop breaks right
+								// Removing at this index is safe because the loop breaks right
 								// after and never revisits the list.
-								this.m_aEventSinkHelpers.RemoveAt( num );
+								this.m_aEventSinkHelpers.RemoveAt( index );
 								this.m_ConnectionPoint.Unadvise( eventSinkHelper.m_dwCookie );
 								// count was taken before the removal, so a value of 1 means the
 								// list just became empty.
@@ -92,8 +92,8 @@ namespace EvleDex {
 								this.m_aEventSinkHelpers = (ArrayList)null;
 								break;
 							}
-							++num;
-						} while( num < count );
+							++index;
+						} while( index < count );
 					}
 				}
 			}
@@ -140,12 +140,12 @@ namespace EvleDex {
 				Monitor.Enter( this, ref lockTaken );
 				if( this.m_aEventSinkHelpers != null ) {
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if( 0 < count ) {
 						do {
-							_IObjectTrackerEvents_SinkHelper eventSinkHelper = (_IObjectTrackerEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							_IObjectTrackerEvents_SinkHelper eventSinkHelper = (_IObjectTrackerEvents_SinkHelper)this.m_aEventSinkHelpers[index];
 							if( eventSinkHelper.m_ObjectUntrackedDelegate != null && eventSinkHelper.m_ObjectUntrackedDelegate.Equals( value ) ) {
-								this.m_aEventSinkHelpers.RemoveAt( num );
+								this.m_aEventSinkHelpers.RemoveAt( index );
 								this.m_ConnectionPoint.Unadvise( eventSinkHelper.m_dwCookie );
 								if( count > 1 ) {
 									break;
@@ -155,8 +155,8 @@ namespace EvleDex {
 								this.m_aEventSinkHelpers = (ArrayList)null;
 								break;
 							}
-							++num;
-						} while( num < count );
+							++index;
+						} while( index < count );
 					}
 				}
 			}
@@ -202,12 +202,12 @@ namespace EvleDex {
 				Monitor.Enter( this, ref lockTaken );
 				if( this.m_aEventSinkHelpers != null ) {
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if( 0 < count ) {
 						do {
-							_IObjectTrackerEvents_SinkHelper eventSinkHelper = (_IObjectTrackerEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							_IObjectTrackerEvents_SinkHelper eventSinkHelper = (_IObjectTrackerEvents_SinkHelper)this.m_aEventSinkHelpers[index];
 							if( eventSinkHelper.m_ObjectLostDelegate != null && eventSinkHelper.m_ObjectLostDelegate.Equals( value ) ) {
-								this.m_aEventSinkHelpers.RemoveAt( num );
+								this.m_aEventSinkHelpers.RemoveAt( index );
 								this.m_ConnectionPoint.Unadvise( eventSinkHelper.m_dwCookie );
 								if( count > 1 ) {
 									break;
@@ -217,8 +217,8 @@ namespace EvleDex {
 								this.m_aEventSinkHelpers = (ArrayList)null;
 								break;
 							}
-							++num;
-						} while( num < count );
+							++index;
+						} while( index < count );
 					}
 				}
 			}
@@ -265,13 +265,13 @@ namespace EvleDex {
 				Monitor.Enter( this, ref lockTaken );
 				if( this.m_aEventSinkHelpers != null ) {
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if( 0 < count ) {
 						do {
 							_IObjectTrackerEvents_SinkHelper eventSinkHelper = (_IObjectTrackerEvents_SinkHelper)
-							   this.m_aEventSinkHelpers[num];
+							   this.m_aEventSinkHelpers[index];
 							if( eventSinkHelper.m_TrackModeChangedDelegate != null && eventSinkHelper.m_TrackModeChangedDelegate.Equals( value ) ) {
-								this.m_aEventSinkHelpers.RemoveAt( num );
+								this.m_aEventSinkHelpers.RemoveAt( index );
 								this.m_ConnectionPoint.Unadvise( eventSinkHelper.m_dwCookie );
 								if( count > 1 ) {
 									break;
@@ -281,8 +281,8 @@ namespace EvleDex {
 								this.m_aEventSinkHelpers = (ArrayList)null;
 								break;
 							}
-							++num;
-						} while( num < count );
+							++index;
+						} while( index < count );
 					}
 				}
 			}
@@ -297,8 +297,8 @@ namespace EvleDex {
 		/// <summary>
 		/// The container is held weakly, and the argument must implement IConnectionPointContainer.
 		/// </summary>
-		public _IObjectTrackerEvents_EventProvider( object A_1 ) : base() {
-			this.m_wkConnectionPointContainer = new WeakReference( (object)(IConnectionPointContainer)A_1, false );
+		public _IObjectTrackerEvents_EventProvider( object connectionPointContainer ) : base() {
+			this.m_wkConnectionPointContainer = new WeakReference( (object)(IConnectionPointContainer)connectionPointContainer, false );
 		}
 		/// <summary>
 		/// Runs the finalizer logic now and stops the runtime from running it again.

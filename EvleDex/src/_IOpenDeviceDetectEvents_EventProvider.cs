@@ -261,9 +261,9 @@ namespace EvleDex
 		/// <summary>
 		/// The cast fails at construction if the source does not expose connection points.
 		/// </summary>
-		public _IOpenDeviceDetectEvents_EventProvider(object A_1)
+		public _IOpenDeviceDetectEvents_EventProvider(object connectionPointContainer)
 		{
-			this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1, false);
+			this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer, false);
 		}
 
 		public void Dispose()

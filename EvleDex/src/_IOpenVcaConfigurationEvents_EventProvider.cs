@@ -190,9 +190,9 @@ namespace EvleDex
 		/// The weak reference avoids keeping the native source alive through its own event
 		/// provider.
 		/// </summary>
-		public _IOpenVcaConfigurationEvents_EventProvider(object A_1)
+		public _IOpenVcaConfigurationEvents_EventProvider(object connectionPointContainer)
 		{
-			this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1, false);
+			this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer, false);
 		}
 
 		public void Dispose()

@@ -23,7 +23,7 @@ namespace EvleDex
 		/// </summary>
 		private void Init()
 		{
-			IConnectionPoint A_0 = null;
+			IConnectionPoint connectionPoint = null;
 			Guid refiid = new Guid(new byte[16]
 			{
 				240,
@@ -43,8 +43,8 @@ namespace EvleDex
 				123,
 				178
 			});
-			((IConnectionPointContainer) this.m_wkConnectionPointContainer.Target).FindConnectionPoint(ref refiid, out A_0);
-			this.m_ConnectionPoint = (IConnectionPoint) A_0;
+			((IConnectionPointContainer) this.m_wkConnectionPointContainer.Target).FindConnectionPoint(ref refiid, out connectionPoint);
+			this.m_ConnectionPoint = (IConnectionPoint) connectionPoint;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 
@@ -88,15 +88,15 @@ namespace EvleDex
 				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if (0 >= count)
 						return;
 					do
 					{
-						_IVcaConfigEvents_SinkHelper eventSinkHelper = (_IVcaConfigEvents_SinkHelper) this.m_aEventSinkHelpers[num];
+						_IVcaConfigEvents_SinkHelper eventSinkHelper = (_IVcaConfigEvents_SinkHelper) this.m_aEventSinkHelpers[index];
 						if (eventSinkHelper.m_StateChangedDelegate != null && eventSinkHelper.m_StateChangedDelegate.Equals((object) value))
 						{
-							this.m_aEventSinkHelpers.RemoveAt(num);
+							this.m_aEventSinkHelpers.RemoveAt(index);
 							this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                             // count was taken before RemoveAt, so a value of 1 means the last sink
                             // was just removed. The connection point is then released and the next
@@ -109,9 +109,9 @@ namespace EvleDex
                             }
 							break;
 						}
-						++num;
+						++index;
 					}
-					while (num < count);
+					while (index < count);
 				}
 			}
 			finally
@@ -122,9 +122,9 @@ namespace EvleDex
 		}
 		}
 
-		public _IVcaConfigEvents_EventProvider(object A_1) : base()
+		public _IVcaConfigEvents_EventProvider(object connectionPointContainer) : base()
 		{
-			this.m_wkConnectionPointContainer = new WeakReference((object) (IConnectionPointContainer) A_1, false);
+			this.m_wkConnectionPointContainer = new WeakReference((object) (IConnectionPointContainer) connectionPointContainer, false);
 		}
 
 		public void Dispose()

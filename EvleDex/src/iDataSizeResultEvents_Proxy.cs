@@ -44,9 +44,9 @@ namespace EvleDex
 		/// Keeps a weak reference only; the cast throws if the argument is not a connection point
 		/// container.
 		/// </summary>
-		public _IDataSizeResultEvents_EventProvider(object A_1)
+		public _IDataSizeResultEvents_EventProvider(object connectionPointContainer)
 		{
-			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1);
+			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer);
 		}
 
 		/// <summary>

@@ -134,11 +134,11 @@ namespace EvleDex
 				{
 					return;
 				}
-				_IMediaDatabaseEvents_SinkHelper obj;
+				_IMediaDatabaseEvents_SinkHelper sinkHelper;
 				while (true)
 				{
-					obj = (_IMediaDatabaseEvents_SinkHelper)m_aEventSinkHelpers[index];
-					if (obj.m_ProgressDelegate != null && obj.m_ProgressDelegate.Equals(value))
+					sinkHelper = (_IMediaDatabaseEvents_SinkHelper)m_aEventSinkHelpers[index];
+					if (sinkHelper.m_ProgressDelegate != null && sinkHelper.m_ProgressDelegate.Equals(value))
 					{
 						break;
 					}
@@ -151,7 +151,7 @@ namespace EvleDex
 				// Removed from the list before Unadvise, so a throwing Unadvise still leaves the
 				// list without this sink.
 				m_aEventSinkHelpers.RemoveAt(index);
-				m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+				m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 				// count is the size before removal, so 1 means the list is now empty; the
 				// connection point is then released and Init will rebuild it on the next add.
 				if (count <= 1)
@@ -222,11 +222,11 @@ namespace EvleDex
 				{
 					return;
 				}
-				_IMediaDatabaseEvents_SinkHelper obj;
+				_IMediaDatabaseEvents_SinkHelper sinkHelper;
 				while (true)
 				{
-					obj = (_IMediaDatabaseEvents_SinkHelper)m_aEventSinkHelpers[index];
-					if (obj.m_InfoDelegate != null && obj.m_InfoDelegate.Equals(value))
+					sinkHelper = (_IMediaDatabaseEvents_SinkHelper)m_aEventSinkHelpers[index];
+					if (sinkHelper.m_InfoDelegate != null && sinkHelper.m_InfoDelegate.Equals(value))
 					{
 						break;
 					}
@@ -237,7 +237,7 @@ namespace EvleDex
 					}
 				}
 				m_aEventSinkHelpers.RemoveAt(index);
-				m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+				m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 				if (count <= 1)
 				{
 					Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -255,9 +255,9 @@ namespace EvleDex
 		}
 		}
 
-		public _IMediaDatabaseEvents_EventProvider(object A_1)
+		public _IMediaDatabaseEvents_EventProvider(object connectionPointContainer)
 		{
-			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1);
+			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer);
 		}
 
 		/// <summary>

@@ -44,9 +44,9 @@ namespace EvleDex
 		/// <summary>
 		/// The container is held weakly and cast once, so a non-container argument throws here.
 		/// </summary>
-		public _IMediaSessionEvents_EventProvider(object A_1)
+		public _IMediaSessionEvents_EventProvider(object connectionPointContainer)
 		{
-			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1);
+			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer);
 		}
 
 		/// <summary>

@@ -126,11 +126,11 @@ namespace EvleDex
 				{
 					return;
 				}
-				_IPlaybackControllerEvents_SinkHelper obj;
+				_IPlaybackControllerEvents_SinkHelper sinkHelper;
 				while (true)
 				{
-					obj = (_IPlaybackControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
-					if (obj.m_PlaybackTimeDelegate != null && obj.m_PlaybackTimeDelegate.Equals(value))
+					sinkHelper = (_IPlaybackControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
+					if (sinkHelper.m_PlaybackTimeDelegate != null && sinkHelper.m_PlaybackTimeDelegate.Equals(value))
 					{
 						break;
 					}
@@ -141,7 +141,7 @@ namespace EvleDex
 					}
 				}
 				m_aEventSinkHelpers.RemoveAt(index);
-				m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+				m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 				// count was read before RemoveAt; a value of 1 means the last sink is gone, so the
 				// connection point is released and both fields reset.
 				if (count <= 1)
@@ -211,11 +211,11 @@ namespace EvleDex
 				{
 					return;
 				}
-				_IPlaybackControllerEvents_SinkHelper obj;
+				_IPlaybackControllerEvents_SinkHelper sinkHelper;
 				while (true)
 				{
-					obj = (_IPlaybackControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
-					if (obj.m_PlaybackSpeedDelegate != null && obj.m_PlaybackSpeedDelegate.Equals(value))
+					sinkHelper = (_IPlaybackControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
+					if (sinkHelper.m_PlaybackSpeedDelegate != null && sinkHelper.m_PlaybackSpeedDelegate.Equals(value))
 					{
 						break;
 					}
@@ -226,7 +226,7 @@ namespace EvleDex
 					}
 				}
 				m_aEventSinkHelpers.RemoveAt(index);
-				m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+				m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 				if (count <= 1)
 				{
 					Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -244,9 +244,9 @@ namespace EvleDex
 		}
 		}
 
-		public _IPlaybackControllerEvents_EventProvider(object A_1)
+		public _IPlaybackControllerEvents_EventProvider(object connectionPointContainer)
 		{
-			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1);
+			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer);
 		}
 
 		/// <summary>

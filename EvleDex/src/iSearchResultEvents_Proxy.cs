@@ -43,9 +43,9 @@ namespace EvleDex
 		/// <summary>
 		/// The weak reference lets the container be collected while this provider remains.
 		/// </summary>
-		public _ISearchResultEvents_EventProvider(object A_1)
+		public _ISearchResultEvents_EventProvider(object connectionPointContainer)
 		{
-			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1);
+			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer);
 		}
 
 		/// <summary>

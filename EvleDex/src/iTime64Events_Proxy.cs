@@ -43,9 +43,9 @@ namespace EvleDex
 		/// <summary>
 		/// The weak reference avoids keeping the native container alive through this provider.
 		/// </summary>
-		public _ITime64Events_EventProvider(object A_1)
+		public _ITime64Events_EventProvider(object connectionPointContainer)
 		{
-			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1);
+			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer);
 		}
 
 		/// <summary>

@@ -43,9 +43,9 @@ namespace EvleDex
 		/// <summary>
 		/// Stores the container weakly, so this provider does not keep the native object alive.
 		/// </summary>
-		public _ITimelineRowInfoEvents_EventProvider(object A_1)
+		public _ITimelineRowInfoEvents_EventProvider(object connectionPointContainer)
 		{
-			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)A_1);
+			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer);
 		}
 
 		/// <summary>
