@@ -174,8 +174,8 @@ namespace EvleDex
         }
 
         /// <summary>
-        /// Removes only the first helper whose delegate equals A_1, using delegate equality (same
-        /// method and target). A handler that was never added, or a null A_1, matches nothing and
+        /// Removes only the first helper whose delegate equals value, using delegate equality (same
+        /// method and target). A handler that was never added, or a null value, matches nothing and
         /// the call does nothing.
         /// </summary>
         remove

@@ -80,7 +80,7 @@ namespace EvleDex
         }
 
         /// <summary>
-        /// Removes only the first helper whose delegate equals A_1, and unadvises it. An unknown
+        /// Removes only the first helper whose delegate equals value, and unadvises it. An unknown
         /// handler, or one removed after the list was cleared, does nothing.
         /// </summary>
         remove

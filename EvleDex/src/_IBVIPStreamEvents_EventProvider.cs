@@ -114,10 +114,8 @@ namespace EvleDex
 					// list's size before removal.
 					int count = m_aEventSinkHelpers.Count;
 					int index = 0;
-					// This is simply a test for an empty list. An unsigned comparison with zero
-					// holds only when count is 0, which keeps the indexing below away from an
-					// empty list.
-					if (0uL >= (ulong)count)
+					// An empty list has nothing to remove, and the indexing below needs an entry.
+					if (count == 0)
 					{
 						return;
 					}
@@ -201,7 +199,7 @@ namespace EvleDex
 					}
 					int count = m_aEventSinkHelpers.Count;
 					int index = 0;
-					if (0uL >= (ulong)count)
+					if (count == 0)
 					{
 						return;
 					}
@@ -263,7 +261,7 @@ namespace EvleDex
 					}
 					int count = m_aEventSinkHelpers.Count;
 					int index = 0;
-					if (0uL >= (ulong)count)
+					if (count == 0)
 					{
 						return;
 					}
@@ -325,7 +323,7 @@ namespace EvleDex
 					}
 					int count = m_aEventSinkHelpers.Count;
 					int index = 0;
-					if (0uL >= (ulong)count)
+					if (count == 0)
 					{
 						return;
 					}
@@ -387,7 +385,7 @@ namespace EvleDex
 					}
 					int count = m_aEventSinkHelpers.Count;
 					int index = 0;
-					if (0uL >= (ulong)count)
+					if (count == 0)
 					{
 						return;
 					}
@@ -449,7 +447,7 @@ namespace EvleDex
 					}
 					int count = m_aEventSinkHelpers.Count;
 					int index = 0;
-					if (0uL >= (ulong)count)
+					if (count == 0)
 					{
 						return;
 					}
@@ -511,7 +509,7 @@ namespace EvleDex
 					}
 					int count = m_aEventSinkHelpers.Count;
 					int index = 0;
-					if (0uL >= (ulong)count)
+					if (count == 0)
 					{
 						return;
 					}
@@ -573,7 +571,7 @@ namespace EvleDex
 					}
 					int count = m_aEventSinkHelpers.Count;
 					int index = 0;
-					if (0uL >= (ulong)count)
+					if (count == 0)
 					{
 						return;
 					}
@@ -635,7 +633,7 @@ namespace EvleDex
 					}
 					int count = m_aEventSinkHelpers.Count;
 					int index = 0;
-					if (0uL >= (ulong)count)
+					if (count == 0)
 					{
 						return;
 					}
@@ -697,7 +695,7 @@ namespace EvleDex
 					}
 					int count = m_aEventSinkHelpers.Count;
 					int index = 0;
-					if (0uL >= (ulong)count)
+					if (count == 0)
 					{
 						return;
 					}
@@ -759,7 +757,7 @@ namespace EvleDex
 					}
 					int count = m_aEventSinkHelpers.Count;
 					int index = 0;
-					if (0uL >= (ulong)count)
+					if (count == 0)
 					{
 						return;
 					}
@@ -821,7 +819,7 @@ namespace EvleDex
 					}
 					int count = m_aEventSinkHelpers.Count;
 					int index = 0;
-					if (0uL >= (ulong)count)
+					if (count == 0)
 					{
 						return;
 					}
@@ -883,7 +881,7 @@ namespace EvleDex
 					}
 					int count = m_aEventSinkHelpers.Count;
 					int index = 0;
-					if (0uL >= (ulong)count)
+					if (count == 0)
 					{
 						return;
 					}
@@ -945,7 +943,7 @@ namespace EvleDex
 					}
 					int count = m_aEventSinkHelpers.Count;
 					int index = 0;
-					if (0uL >= (ulong)count)
+					if (count == 0)
 					{
 						return;
 					}
@@ -1007,7 +1005,7 @@ namespace EvleDex
 					}
 					int count = m_aEventSinkHelpers.Count;
 					int index = 0;
-					if (0uL >= (ulong)count)
+					if (count == 0)
 					{
 						return;
 					}
@@ -1069,7 +1067,7 @@ namespace EvleDex
 					}
 					int count = m_aEventSinkHelpers.Count;
 					int index = 0;
-					if (0uL >= (ulong)count)
+					if (count == 0)
 					{
 						return;
 					}

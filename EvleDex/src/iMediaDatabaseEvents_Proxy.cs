@@ -261,7 +261,7 @@ namespace EvleDex
 		}
 
 		/// <summary>
-		/// Finalize is defined in the partial class part not shown here; SuppressFinalize
+		/// Finalize is the finalizer below; SuppressFinalize
 		/// afterwards stops it from running a second time.
 		/// </summary>
 		public void Dispose()
