@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using System.Threading;
@@ -40,10 +39,10 @@ namespace EvleDex
 				}
 				_ISearchSessionEvents_SinkHelper sinkHelper = new _ISearchSessionEvents_SinkHelper();
 				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(sinkHelper), out pdwCookie);
+				m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
 				sinkHelper.m_dwCookie = pdwCookie;
 				sinkHelper.m_ProgressDelegate = value;
-				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(sinkHelper));
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 			finally
 			{
@@ -70,7 +69,7 @@ namespace EvleDex
 							{
 								break;
 							}
-							Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(m_ConnectionPoint));
+							Marshal.ReleaseComObject(m_ConnectionPoint);
 							m_ConnectionPoint = null;
 							m_aEventSinkHelpers = null;
 							break;
@@ -98,10 +97,10 @@ namespace EvleDex
 				}
 				_ISearchSessionEvents_SinkHelper sinkHelper = new _ISearchSessionEvents_SinkHelper();
 				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(sinkHelper), out pdwCookie);
+				m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
 				sinkHelper.m_dwCookie = pdwCookie;
 				sinkHelper.m_ResultAvailableDelegate = value;
-				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(sinkHelper));
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 			finally
 			{
@@ -128,7 +127,7 @@ namespace EvleDex
 							{
 								break;
 							}
-							Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(m_ConnectionPoint));
+							Marshal.ReleaseComObject(m_ConnectionPoint);
 							m_ConnectionPoint = null;
 							m_aEventSinkHelpers = null;
 							break;
@@ -156,10 +155,10 @@ namespace EvleDex
 				}
 				_ISearchSessionEvents_SinkHelper sinkHelper = new _ISearchSessionEvents_SinkHelper();
 				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(sinkHelper), out pdwCookie);
+				m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
 				sinkHelper.m_dwCookie = pdwCookie;
 				sinkHelper.m_TimelineAvailableDelegate = value;
-				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(sinkHelper));
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 			finally
 			{
@@ -186,7 +185,7 @@ namespace EvleDex
 							{
 								break;
 							}
-							Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(m_ConnectionPoint));
+							Marshal.ReleaseComObject(m_ConnectionPoint);
 							m_ConnectionPoint = null;
 							m_aEventSinkHelpers = null;
 							break;
@@ -214,10 +213,10 @@ namespace EvleDex
 				}
 				_ISearchSessionEvents_SinkHelper sinkHelper = new _ISearchSessionEvents_SinkHelper();
 				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(sinkHelper), out pdwCookie);
+				m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
 				sinkHelper.m_dwCookie = pdwCookie;
 				sinkHelper.m_TrackAvailableDelegate = value;
-				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(sinkHelper));
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 			finally
 			{
@@ -244,7 +243,7 @@ namespace EvleDex
 							{
 								break;
 							}
-							Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(m_ConnectionPoint));
+							Marshal.ReleaseComObject(m_ConnectionPoint);
 							m_ConnectionPoint = null;
 							m_aEventSinkHelpers = null;
 							break;
@@ -272,10 +271,10 @@ namespace EvleDex
 				}
 				_ISearchSessionEvents_SinkHelper sinkHelper = new _ISearchSessionEvents_SinkHelper();
 				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(sinkHelper), out pdwCookie);
+				m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
 				sinkHelper.m_dwCookie = pdwCookie;
 				sinkHelper.m_VcaConfigResultAvailableDelegate = value;
-				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(sinkHelper));
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 			finally
 			{
@@ -302,7 +301,7 @@ namespace EvleDex
 							{
 								break;
 							}
-							Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(m_ConnectionPoint));
+							Marshal.ReleaseComObject(m_ConnectionPoint);
 							m_ConnectionPoint = null;
 							m_aEventSinkHelpers = null;
 							break;
@@ -330,10 +329,10 @@ namespace EvleDex
 				}
 				_ISearchSessionEvents_SinkHelper sinkHelper = new _ISearchSessionEvents_SinkHelper();
 				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(sinkHelper), out pdwCookie);
+				m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
 				sinkHelper.m_dwCookie = pdwCookie;
 				sinkHelper.m_DataSizeResultAvailableDelegate = value;
-				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(sinkHelper));
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 			finally
 			{
@@ -360,7 +359,7 @@ namespace EvleDex
 							{
 								break;
 							}
-							Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(m_ConnectionPoint));
+							Marshal.ReleaseComObject(m_ConnectionPoint);
 							m_ConnectionPoint = null;
 							m_aEventSinkHelpers = null;
 							break;
@@ -379,7 +378,7 @@ namespace EvleDex
 		{
 			checked
 			{
-				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(connectionPointContainer));
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer);
 			}
 		}
 
@@ -455,7 +454,7 @@ namespace EvleDex
 		{
 			checked
 			{
-				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(connectionPointContainer));
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer);
 			}
 		}
 
@@ -551,10 +550,10 @@ namespace EvleDex
 				}
 				_IAlarmInputEvents_SinkHelper sinkHelper = new _IAlarmInputEvents_SinkHelper();
 				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(RuntimeHelpers.GetObjectValue(sinkHelper), out pdwCookie);
+				m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
 				sinkHelper.m_dwCookie = pdwCookie;
 				sinkHelper.m_StateChangedDelegate = value;
-				m_aEventSinkHelpers.Add(RuntimeHelpers.GetObjectValue(sinkHelper));
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 			finally
 			{
@@ -581,7 +580,7 @@ namespace EvleDex
 							{
 								break;
 							}
-							Marshal.ReleaseComObject(RuntimeHelpers.GetObjectValue(m_ConnectionPoint));
+							Marshal.ReleaseComObject(m_ConnectionPoint);
 							m_ConnectionPoint = null;
 							m_aEventSinkHelpers = null;
 							break;
@@ -600,7 +599,7 @@ namespace EvleDex
 		{
 			checked
 			{
-				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(connectionPointContainer));
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer);
 			}
 		}
 
@@ -676,7 +675,7 @@ namespace EvleDex
 		{
 			checked
 			{
-				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(connectionPointContainer));
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer);
 			}
 		}
 
@@ -752,7 +751,7 @@ namespace EvleDex
 		{
 			checked
 			{
-				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(connectionPointContainer));
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer);
 			}
 		}
 
@@ -828,7 +827,7 @@ namespace EvleDex
 		{
 			checked
 			{
-				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(connectionPointContainer));
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer);
 			}
 		}
 
@@ -904,7 +903,7 @@ namespace EvleDex
 		{
 			checked
 			{
-				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)RuntimeHelpers.GetObjectValue(connectionPointContainer));
+				m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer);
 			}
 		}
 
