@@ -51,11 +51,11 @@ namespace EvleDex
 		/// </summary>
 		private void Init()
 		{
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint t_ConnectionPoint = null;
-			System.Guid t_ConnectionPointGuid = new Guid
+			System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+			System.Guid connectionPointGuid = new Guid
 			(unchecked((int)0x7DDA9060), unchecked((short)0x054F), unchecked((short)0x4DC4), (byte)0xAB, (byte)0x30, (byte)0xC5, (byte)0xA3, (byte)0x63, (byte)0x07, (byte)0x23, (byte)0xD5);
-			((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref t_ConnectionPointGuid, out t_ConnectionPoint);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)t_ConnectionPoint;
+			((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref connectionPointGuid, out connectionPoint);
+			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)connectionPoint;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
@@ -75,16 +75,16 @@ namespace EvleDex
 				if (m_ConnectionPoint == null)
 					Init();
 
-				_IOpenLiveStreamEvents_SinkHelper t_EventSinkHelper = new _IOpenLiveStreamEvents_SinkHelper();
-				int t_Cookie;
+				_IOpenLiveStreamEvents_SinkHelper sinkHelper = new _IOpenLiveStreamEvents_SinkHelper();
+				int cookie;
 				// Advise comes before the delegate is stored. An event raised in that gap reaches
 				// a helper with a null delegate and is dropped by its null check.
-				m_ConnectionPoint.Advise(t_EventSinkHelper, out t_Cookie);
+				m_ConnectionPoint.Advise(sinkHelper, out cookie);
 				// The cookie is kept on the helper because Unadvise needs exactly this value to
 				// cut this one connection.
-				t_EventSinkHelper.m_dwCookie = t_Cookie;
-				t_EventSinkHelper.m_NewItemsArrivedDelegate = value;
-				m_aEventSinkHelpers.Add(t_EventSinkHelper);
+				sinkHelper.m_dwCookie = cookie;
+				sinkHelper.m_NewItemsArrivedDelegate = value;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 			finally {
 				System.Threading.Monitor.Exit(this);
@@ -101,29 +101,29 @@ namespace EvleDex
 				if (m_aEventSinkHelpers != null) {
 					// The count is read before RemoveAt, so a count of 1 here means the list is
 					// now empty.
-					int t_Count = m_aEventSinkHelpers.Count;
-					int t_Index = 0;
-					if (0 < t_Count) {
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
+					if (0 < count) {
 						do {
-							_IOpenLiveStreamEvents_SinkHelper t_EventSinkHelper = (_IOpenLiveStreamEvents_SinkHelper)m_aEventSinkHelpers[t_Index];
+							_IOpenLiveStreamEvents_SinkHelper sinkHelper = (_IOpenLiveStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
 							// Delegate Equals matches by target and method, so an equal handler
 							// built anew still matches. Only the first match is removed.
-							if (t_EventSinkHelper.m_NewItemsArrivedDelegate != null && t_EventSinkHelper.m_NewItemsArrivedDelegate.Equals(value)) {
+							if (sinkHelper.m_NewItemsArrivedDelegate != null && sinkHelper.m_NewItemsArrivedDelegate.Equals(value)) {
 								// The helper comes out of the list before Unadvise, so a later
 								// remove cannot find it again even if Unadvise throws.
-								m_aEventSinkHelpers.RemoveAt(t_Index);
-								m_ConnectionPoint.Unadvise(t_EventSinkHelper.m_dwCookie);
+								m_aEventSinkHelpers.RemoveAt(index);
+								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 								// With the last helper gone, the connection point is released and
 								// both fields are nulled, so the next add calls Init again.
-								if (t_Count <= 1) {
+								if (count <= 1) {
 									System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
 									m_ConnectionPoint = null;
 									m_aEventSinkHelpers = null;
 								}
 								break;
 							}
-							++t_Index;
-						} while (t_Index < t_Count);
+							++index;
+						} while (index < count);
 					}
 				}
 			}
@@ -206,11 +206,11 @@ namespace EvleDex
 		private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 		private void Init()
 		{
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint t_ConnectionPoint = null;
-			System.Guid t_ConnectionPointGuid = new Guid
+			System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+			System.Guid connectionPointGuid = new Guid
 			(unchecked((int)0x67AD0FD8), unchecked((short)0x9C32), unchecked((short)0x4DF9), (byte)0xB6, (byte)0x77, (byte)0x74, (byte)0xD6, (byte)0x49, (byte)0x26, (byte)0x20, (byte)0x82);
-			((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref t_ConnectionPointGuid, out t_ConnectionPoint);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)t_ConnectionPoint;
+			((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref connectionPointGuid, out connectionPoint);
+			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)connectionPoint;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
@@ -223,12 +223,12 @@ namespace EvleDex
 				if (m_ConnectionPoint == null)
 					Init();
 
-				_IOpenLiveStreamEvents2_SinkHelper t_EventSinkHelper = new _IOpenLiveStreamEvents2_SinkHelper();
-				int t_Cookie;
-				m_ConnectionPoint.Advise(t_EventSinkHelper, out t_Cookie);
-				t_EventSinkHelper.m_dwCookie = t_Cookie;
-				t_EventSinkHelper.m_NewStreamItemsArrivedDelegate = value;
-				m_aEventSinkHelpers.Add(t_EventSinkHelper);
+				_IOpenLiveStreamEvents2_SinkHelper sinkHelper = new _IOpenLiveStreamEvents2_SinkHelper();
+				int cookie;
+				m_ConnectionPoint.Advise(sinkHelper, out cookie);
+				sinkHelper.m_dwCookie = cookie;
+				sinkHelper.m_NewStreamItemsArrivedDelegate = value;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 			finally {
 				System.Threading.Monitor.Exit(this);
@@ -239,23 +239,23 @@ namespace EvleDex
 			try {
 				System.Threading.Monitor.Enter(this);
 				if (m_aEventSinkHelpers != null) {
-					int t_Count = m_aEventSinkHelpers.Count;
-					int t_Index = 0;
-					if (0 < t_Count) {
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
+					if (0 < count) {
 						do {
-							_IOpenLiveStreamEvents2_SinkHelper t_EventSinkHelper = (_IOpenLiveStreamEvents2_SinkHelper)m_aEventSinkHelpers[t_Index];
-							if (t_EventSinkHelper.m_NewStreamItemsArrivedDelegate != null && t_EventSinkHelper.m_NewStreamItemsArrivedDelegate.Equals(value)) {
-								m_aEventSinkHelpers.RemoveAt(t_Index);
-								m_ConnectionPoint.Unadvise(t_EventSinkHelper.m_dwCookie);
-								if (t_Count <= 1) {
+							_IOpenLiveStreamEvents2_SinkHelper sinkHelper = (_IOpenLiveStreamEvents2_SinkHelper)m_aEventSinkHelpers[index];
+							if (sinkHelper.m_NewStreamItemsArrivedDelegate != null && sinkHelper.m_NewStreamItemsArrivedDelegate.Equals(value)) {
+								m_aEventSinkHelpers.RemoveAt(index);
+								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								if (count <= 1) {
 									System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
 									m_ConnectionPoint = null;
 									m_aEventSinkHelpers = null;
 								}
 								break;
 							}
-							++t_Index;
-						} while (t_Index < t_Count);
+							++index;
+						} while (index < count);
 					}
 				}
 			}
@@ -338,11 +338,11 @@ namespace EvleDex
 		private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 		private void Init()
 		{
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint t_ConnectionPoint = null;
-			System.Guid t_ConnectionPointGuid = new Guid
+			System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+			System.Guid connectionPointGuid = new Guid
 			(unchecked((int)0xD611FBD6), unchecked((short)0x440D), unchecked((short)0x47FA), (byte)0xA1, (byte)0x85, (byte)0x77, (byte)0x74, (byte)0x91, (byte)0x21, (byte)0x4A, (byte)0x8A);
-			((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref t_ConnectionPointGuid, out t_ConnectionPoint);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)t_ConnectionPoint;
+			((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref connectionPointGuid, out connectionPoint);
+			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)connectionPoint;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
@@ -355,12 +355,12 @@ namespace EvleDex
 				if (m_ConnectionPoint == null)
 					Init();
 
-				_IOpenLiveStreamEvents3_SinkHelper t_EventSinkHelper = new _IOpenLiveStreamEvents3_SinkHelper();
-				int t_Cookie;
-				m_ConnectionPoint.Advise(t_EventSinkHelper, out t_Cookie);
-				t_EventSinkHelper.m_dwCookie = t_Cookie;
-				t_EventSinkHelper.m_ExclusiveROIDelegate = value;
-				m_aEventSinkHelpers.Add(t_EventSinkHelper);
+				_IOpenLiveStreamEvents3_SinkHelper sinkHelper = new _IOpenLiveStreamEvents3_SinkHelper();
+				int cookie;
+				m_ConnectionPoint.Advise(sinkHelper, out cookie);
+				sinkHelper.m_dwCookie = cookie;
+				sinkHelper.m_ExclusiveROIDelegate = value;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 			finally {
 				System.Threading.Monitor.Exit(this);
@@ -371,23 +371,23 @@ namespace EvleDex
 			try {
 				System.Threading.Monitor.Enter(this);
 				if (m_aEventSinkHelpers != null) {
-					int t_Count = m_aEventSinkHelpers.Count;
-					int t_Index = 0;
-					if (0 < t_Count) {
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
+					if (0 < count) {
 						do {
-							_IOpenLiveStreamEvents3_SinkHelper t_EventSinkHelper = (_IOpenLiveStreamEvents3_SinkHelper)m_aEventSinkHelpers[t_Index];
-							if (t_EventSinkHelper.m_ExclusiveROIDelegate != null && t_EventSinkHelper.m_ExclusiveROIDelegate.Equals(value)) {
-								m_aEventSinkHelpers.RemoveAt(t_Index);
-								m_ConnectionPoint.Unadvise(t_EventSinkHelper.m_dwCookie);
-								if (t_Count <= 1) {
+							_IOpenLiveStreamEvents3_SinkHelper sinkHelper = (_IOpenLiveStreamEvents3_SinkHelper)m_aEventSinkHelpers[index];
+							if (sinkHelper.m_ExclusiveROIDelegate != null && sinkHelper.m_ExclusiveROIDelegate.Equals(value)) {
+								m_aEventSinkHelpers.RemoveAt(index);
+								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								if (count <= 1) {
 									System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
 									m_ConnectionPoint = null;
 									m_aEventSinkHelpers = null;
 								}
 								break;
 							}
-							++t_Index;
-						} while (t_Index < t_Count);
+							++index;
+						} while (index < count);
 					}
 				}
 			}
@@ -467,11 +467,11 @@ namespace EvleDex
 		private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 		private void Init()
 		{
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint t_ConnectionPoint = null;
-			System.Guid t_ConnectionPointGuid = new Guid
+			System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+			System.Guid connectionPointGuid = new Guid
 			(unchecked((int)0x265E630C), unchecked((short)0x6986), unchecked((short)0x4249), (byte)0x8D, (byte)0xBA, (byte)0x26, (byte)0x52, (byte)0xEE, (byte)0xAD, (byte)0x12, (byte)0x25);
-			((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref t_ConnectionPointGuid, out t_ConnectionPoint);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)t_ConnectionPoint;
+			((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref connectionPointGuid, out connectionPoint);
+			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)connectionPoint;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
@@ -484,12 +484,12 @@ namespace EvleDex
 				if (m_ConnectionPoint == null)
 					Init();
 
-				_IOpenAsyncDataStreamEvents_SinkHelper t_EventSinkHelper = new _IOpenAsyncDataStreamEvents_SinkHelper();
-				int t_Cookie;
-				m_ConnectionPoint.Advise(t_EventSinkHelper, out t_Cookie);
-				t_EventSinkHelper.m_dwCookie = t_Cookie;
-				t_EventSinkHelper.m_DataStreamAvailableDelegate = value;
-				m_aEventSinkHelpers.Add(t_EventSinkHelper);
+				_IOpenAsyncDataStreamEvents_SinkHelper sinkHelper = new _IOpenAsyncDataStreamEvents_SinkHelper();
+				int cookie;
+				m_ConnectionPoint.Advise(sinkHelper, out cookie);
+				sinkHelper.m_dwCookie = cookie;
+				sinkHelper.m_DataStreamAvailableDelegate = value;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 			finally {
 				System.Threading.Monitor.Exit(this);
@@ -500,23 +500,23 @@ namespace EvleDex
 			try {
 				System.Threading.Monitor.Enter(this);
 				if (m_aEventSinkHelpers != null) {
-					int t_Count = m_aEventSinkHelpers.Count;
-					int t_Index = 0;
-					if (0 < t_Count) {
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
+					if (0 < count) {
 						do {
-							_IOpenAsyncDataStreamEvents_SinkHelper t_EventSinkHelper = (_IOpenAsyncDataStreamEvents_SinkHelper)m_aEventSinkHelpers[t_Index];
-							if (t_EventSinkHelper.m_DataStreamAvailableDelegate != null && t_EventSinkHelper.m_DataStreamAvailableDelegate.Equals(value)) {
-								m_aEventSinkHelpers.RemoveAt(t_Index);
-								m_ConnectionPoint.Unadvise(t_EventSinkHelper.m_dwCookie);
-								if (t_Count <= 1) {
+							_IOpenAsyncDataStreamEvents_SinkHelper sinkHelper = (_IOpenAsyncDataStreamEvents_SinkHelper)m_aEventSinkHelpers[index];
+							if (sinkHelper.m_DataStreamAvailableDelegate != null && sinkHelper.m_DataStreamAvailableDelegate.Equals(value)) {
+								m_aEventSinkHelpers.RemoveAt(index);
+								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								if (count <= 1) {
 									System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
 									m_ConnectionPoint = null;
 									m_aEventSinkHelpers = null;
 								}
 								break;
 							}
-							++t_Index;
-						} while (t_Index < t_Count);
+							++index;
+						} while (index < count);
 					}
 				}
 			}
@@ -617,11 +617,11 @@ namespace EvleDex
 		private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 		private void Init()
 		{
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint t_ConnectionPoint = null;
-			System.Guid t_ConnectionPointGuid = new Guid
+			System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+			System.Guid connectionPointGuid = new Guid
 			(unchecked((int)0x414877E5), unchecked((short)0x0B6C), unchecked((short)0x4ADA), (byte)0xB0, (byte)0x5E, (byte)0x9E, (byte)0x7E, (byte)0xBD, (byte)0x25, (byte)0x8C, (byte)0x85);
-			((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref t_ConnectionPointGuid, out t_ConnectionPoint);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)t_ConnectionPoint;
+			((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref connectionPointGuid, out connectionPoint);
+			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)connectionPoint;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
@@ -638,12 +638,12 @@ namespace EvleDex
 				if (m_ConnectionPoint == null)
 					Init();
 
-				_IOpenPlaybackControllerEvents_SinkHelper t_EventSinkHelper = new _IOpenPlaybackControllerEvents_SinkHelper();
-				int t_Cookie;
-				m_ConnectionPoint.Advise(t_EventSinkHelper, out t_Cookie);
-				t_EventSinkHelper.m_dwCookie = t_Cookie;
-				t_EventSinkHelper.m_SeekTimeDelegate = value;
-				m_aEventSinkHelpers.Add(t_EventSinkHelper);
+				_IOpenPlaybackControllerEvents_SinkHelper sinkHelper = new _IOpenPlaybackControllerEvents_SinkHelper();
+				int cookie;
+				m_ConnectionPoint.Advise(sinkHelper, out cookie);
+				sinkHelper.m_dwCookie = cookie;
+				sinkHelper.m_SeekTimeDelegate = value;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 			finally {
 				System.Threading.Monitor.Exit(this);
@@ -654,25 +654,25 @@ namespace EvleDex
 			try {
 				System.Threading.Monitor.Enter(this);
 				if (m_aEventSinkHelpers != null) {
-					int t_Count = m_aEventSinkHelpers.Count;
-					int t_Index = 0;
-					if (0 < t_Count) {
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
+					if (0 < count) {
 						do {
-							_IOpenPlaybackControllerEvents_SinkHelper t_EventSinkHelper = (_IOpenPlaybackControllerEvents_SinkHelper)m_aEventSinkHelpers[t_Index];
-							if (t_EventSinkHelper.m_SeekTimeDelegate != null && t_EventSinkHelper.m_SeekTimeDelegate.Equals(value)) {
-								m_aEventSinkHelpers.RemoveAt(t_Index);
-								m_ConnectionPoint.Unadvise(t_EventSinkHelper.m_dwCookie);
+							_IOpenPlaybackControllerEvents_SinkHelper sinkHelper = (_IOpenPlaybackControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							if (sinkHelper.m_SeekTimeDelegate != null && sinkHelper.m_SeekTimeDelegate.Equals(value)) {
+								m_aEventSinkHelpers.RemoveAt(index);
+								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 								// The count covers helpers of all three kinds, so the point is
 								// released only once no playback handler of any kind is left.
-								if (t_Count <= 1) {
+								if (count <= 1) {
 									System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
 									m_ConnectionPoint = null;
 									m_aEventSinkHelpers = null;
 								}
 								break;
 							}
-							++t_Index;
-						} while (t_Index < t_Count);
+							++index;
+						} while (index < count);
 					}
 				}
 			}
@@ -690,12 +690,12 @@ namespace EvleDex
 				if (m_ConnectionPoint == null)
 					Init();
 
-				_IOpenPlaybackControllerEvents_SinkHelper t_EventSinkHelper = new _IOpenPlaybackControllerEvents_SinkHelper();
-				int t_Cookie;
-				m_ConnectionPoint.Advise(t_EventSinkHelper, out t_Cookie);
-				t_EventSinkHelper.m_dwCookie = t_Cookie;
-				t_EventSinkHelper.m_StepCountDelegate = value;
-				m_aEventSinkHelpers.Add(t_EventSinkHelper);
+				_IOpenPlaybackControllerEvents_SinkHelper sinkHelper = new _IOpenPlaybackControllerEvents_SinkHelper();
+				int cookie;
+				m_ConnectionPoint.Advise(sinkHelper, out cookie);
+				sinkHelper.m_dwCookie = cookie;
+				sinkHelper.m_StepCountDelegate = value;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 			finally {
 				System.Threading.Monitor.Exit(this);
@@ -706,23 +706,23 @@ namespace EvleDex
 			try {
 				System.Threading.Monitor.Enter(this);
 				if (m_aEventSinkHelpers != null) {
-					int t_Count = m_aEventSinkHelpers.Count;
-					int t_Index = 0;
-					if (0 < t_Count) {
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
+					if (0 < count) {
 						do {
-							_IOpenPlaybackControllerEvents_SinkHelper t_EventSinkHelper = (_IOpenPlaybackControllerEvents_SinkHelper)m_aEventSinkHelpers[t_Index];
-							if (t_EventSinkHelper.m_StepCountDelegate != null && t_EventSinkHelper.m_StepCountDelegate.Equals(value)) {
-								m_aEventSinkHelpers.RemoveAt(t_Index);
-								m_ConnectionPoint.Unadvise(t_EventSinkHelper.m_dwCookie);
-								if (t_Count <= 1) {
+							_IOpenPlaybackControllerEvents_SinkHelper sinkHelper = (_IOpenPlaybackControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							if (sinkHelper.m_StepCountDelegate != null && sinkHelper.m_StepCountDelegate.Equals(value)) {
+								m_aEventSinkHelpers.RemoveAt(index);
+								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								if (count <= 1) {
 									System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
 									m_ConnectionPoint = null;
 									m_aEventSinkHelpers = null;
 								}
 								break;
 							}
-							++t_Index;
-						} while (t_Index < t_Count);
+							++index;
+						} while (index < count);
 					}
 				}
 			}
@@ -740,12 +740,12 @@ namespace EvleDex
 				if (m_ConnectionPoint == null)
 					Init();
 
-				_IOpenPlaybackControllerEvents_SinkHelper t_EventSinkHelper = new _IOpenPlaybackControllerEvents_SinkHelper();
-				int t_Cookie;
-				m_ConnectionPoint.Advise(t_EventSinkHelper, out t_Cookie);
-				t_EventSinkHelper.m_dwCookie = t_Cookie;
-				t_EventSinkHelper.m_PlaybackTime2Delegate = value;
-				m_aEventSinkHelpers.Add(t_EventSinkHelper);
+				_IOpenPlaybackControllerEvents_SinkHelper sinkHelper = new _IOpenPlaybackControllerEvents_SinkHelper();
+				int cookie;
+				m_ConnectionPoint.Advise(sinkHelper, out cookie);
+				sinkHelper.m_dwCookie = cookie;
+				sinkHelper.m_PlaybackTime2Delegate = value;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 			finally {
 				System.Threading.Monitor.Exit(this);
@@ -756,23 +756,23 @@ namespace EvleDex
 			try {
 				System.Threading.Monitor.Enter(this);
 				if (m_aEventSinkHelpers != null) {
-					int t_Count = m_aEventSinkHelpers.Count;
-					int t_Index = 0;
-					if (0 < t_Count) {
+					int count = m_aEventSinkHelpers.Count;
+					int index = 0;
+					if (0 < count) {
 						do {
-							_IOpenPlaybackControllerEvents_SinkHelper t_EventSinkHelper = (_IOpenPlaybackControllerEvents_SinkHelper)m_aEventSinkHelpers[t_Index];
-							if (t_EventSinkHelper.m_PlaybackTime2Delegate != null && t_EventSinkHelper.m_PlaybackTime2Delegate.Equals(value)) {
-								m_aEventSinkHelpers.RemoveAt(t_Index);
-								m_ConnectionPoint.Unadvise(t_EventSinkHelper.m_dwCookie);
-								if (t_Count <= 1) {
+							_IOpenPlaybackControllerEvents_SinkHelper sinkHelper = (_IOpenPlaybackControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
+							if (sinkHelper.m_PlaybackTime2Delegate != null && sinkHelper.m_PlaybackTime2Delegate.Equals(value)) {
+								m_aEventSinkHelpers.RemoveAt(index);
+								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+								if (count <= 1) {
 									System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
 									m_ConnectionPoint = null;
 									m_aEventSinkHelpers = null;
 								}
 								break;
 							}
-							++t_Index;
-						} while (t_Index < t_Count);
+							++index;
+						} while (index < count);
 					}
 				}
 			}

@@ -220,11 +220,11 @@ namespace EvleDex {
         /// connection point.
         /// </summary>
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmpConnectionPoint = null;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
             // The Guid byte constructor takes 16 bytes, and its first three fields are read in
             // little-endian order. The bytes must therefore match that layout and not the textual
             // form of the IID.
-            System.Guid tmpIID = new System.Guid(new byte[] {
+            System.Guid iid = new System.Guid(new byte[] {
                         203,
                         37,
                         208,
@@ -241,8 +241,8 @@ namespace EvleDex {
                         230,
                         189,
                         150});
-            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmpConnectionPoint));
+            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref iid, out connectionPoint);
+            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -253,29 +253,29 @@ namespace EvleDex {
         /// </summary>
         public event _IPFObjectEvents_WelcomeEventHandler Welcome {
         add {
-            _IPFObjectEvents_SinkHelper tmpSinkHelper;
+            _IPFObjectEvents_SinkHelper sinkHelper;
             int cookie;
-            bool __lockTaken = false;
+            bool lockTaken = false;
             try {
                 // Passing lockTaken by ref ensures the finally block exits the monitor only if it
                 // was actually entered.
-                System.Threading.Monitor.Enter(this, ref __lockTaken);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                tmpSinkHelper = new _IPFObjectEvents_SinkHelper();
+                sinkHelper = new _IPFObjectEvents_SinkHelper();
                 cookie = 0;
                 // Advise runs before the handler and the list entry are set. If Advise throws,
                 // nothing is recorded and the list stays unchanged.
-                this.m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 // The cookie must be stored on the sink, because remove finds the sink by its
                 // delegate and then unadvises it through this cookie.
-                tmpSinkHelper.m_dwCookie = cookie;
-                tmpSinkHelper.m_WelcomeDelegate = value;
-                this.m_aEventSinkHelpers.Add(tmpSinkHelper);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_WelcomeDelegate = value;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
-                if (__lockTaken)
+                if (lockTaken)
                     System.Threading.Monitor.Exit(this);
             }
         }
@@ -287,28 +287,28 @@ namespace EvleDex {
         /// everything unchanged.
         /// </summary>
         remove {
-            int tmpCount;
-            int tmpIndex;
-            _IPFObjectEvents_SinkHelper tmpSinkHelper;
-            bool __lockTaken = false;
+            int count;
+            int index;
+            _IPFObjectEvents_SinkHelper sinkHelper;
+            bool lockTaken = false;
             try {
-                System.Threading.Monitor.Enter(this, ref __lockTaken);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 // The list is null when nothing was ever added or after the last sink was removed.
                 // In that case there is nothing to unadvise.
                 if ((this.m_aEventSinkHelpers != null)) {
-                    tmpCount = this.m_aEventSinkHelpers.Count;
-                    // tmpCount is the count before removal. Every path that removes an item breaks
+                    count = this.m_aEventSinkHelpers.Count;
+                    // count is read before removal. Every path that removes an item breaks
                     // out right away, so the stale bound is never used after the list shrinks.
-                    for (tmpIndex = 0; (tmpIndex < tmpCount); tmpIndex = (tmpIndex + 1)) {
-                        tmpSinkHelper = ((_IPFObjectEvents_SinkHelper)(this.m_aEventSinkHelpers[tmpIndex]));
-                        if (((tmpSinkHelper.m_WelcomeDelegate != null) 
-                                    && tmpSinkHelper.m_WelcomeDelegate.Equals(value))) {
-                            this.m_aEventSinkHelpers.RemoveAt(tmpIndex);
-                            this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                            // tmpCount counts all sinks before this removal. With 3 sinks,
+                    for (index = 0; (index < count); index = (index + 1)) {
+                        sinkHelper = ((_IPFObjectEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_WelcomeDelegate != null) 
+                                    && sinkHelper.m_WelcomeDelegate.Equals(value))) {
+                            this.m_aEventSinkHelpers.RemoveAt(index);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            // count counts all sinks before this removal. With 3 sinks,
                             // removing one leaves 2 and keeps the connection point. Only when the
                             // count was 1 does the code go on to release it.
-                            if ((tmpCount > 1)) {
+                            if ((count > 1)) {
                                 break;
                             }
                             // The connection point is released only after its last Unadvise.
@@ -323,7 +323,7 @@ namespace EvleDex {
                 }
             }
             finally {
-                if (__lockTaken)
+                if (lockTaken)
                     System.Threading.Monitor.Exit(this);
             }
         }
@@ -378,8 +378,8 @@ namespace EvleDex {
         }
         
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmpConnectionPoint = null;
-            System.Guid tmpIID = new System.Guid(new byte[] {
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+            System.Guid iid = new System.Guid(new byte[] {
                         211,
                         26,
                         86,
@@ -396,8 +396,8 @@ namespace EvleDex {
                         89,
                         172,
                         233});
-            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmpConnectionPoint));
+            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref iid, out connectionPoint);
+            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -407,23 +407,23 @@ namespace EvleDex {
         /// </summary>
         public event _IPFControlEvents_WelcomeEventHandler Welcome {
         add {
-            _IPFControlEvents_SinkHelper tmpSinkHelper;
+            _IPFControlEvents_SinkHelper sinkHelper;
             int cookie;
-            bool __lockTaken = false;
+            bool lockTaken = false;
             try {
-                System.Threading.Monitor.Enter(this, ref __lockTaken);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                tmpSinkHelper = new _IPFControlEvents_SinkHelper();
+                sinkHelper = new _IPFControlEvents_SinkHelper();
                 cookie = 0;
-                this.m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
-                tmpSinkHelper.m_dwCookie = cookie;
-                tmpSinkHelper.m_WelcomeDelegate = value;
-                this.m_aEventSinkHelpers.Add(tmpSinkHelper);
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_WelcomeDelegate = value;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
-                if (__lockTaken)
+                if (lockTaken)
                     System.Threading.Monitor.Exit(this);
             }
         }
@@ -433,21 +433,21 @@ namespace EvleDex {
         /// was the only one left.
         /// </summary>
         remove {
-            int tmpCount;
-            int tmpIndex;
-            _IPFControlEvents_SinkHelper tmpSinkHelper;
-            bool __lockTaken = false;
+            int count;
+            int index;
+            _IPFControlEvents_SinkHelper sinkHelper;
+            bool lockTaken = false;
             try {
-                System.Threading.Monitor.Enter(this, ref __lockTaken);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((this.m_aEventSinkHelpers != null)) {
-                    tmpCount = this.m_aEventSinkHelpers.Count;
-                    for (tmpIndex = 0; (tmpIndex < tmpCount); tmpIndex = (tmpIndex + 1)) {
-                        tmpSinkHelper = ((_IPFControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmpIndex]));
-                        if (((tmpSinkHelper.m_WelcomeDelegate != null) 
-                                    && tmpSinkHelper.m_WelcomeDelegate.Equals(value))) {
-                            this.m_aEventSinkHelpers.RemoveAt(tmpIndex);
-                            this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                            if ((tmpCount > 1)) {
+                    count = this.m_aEventSinkHelpers.Count;
+                    for (index = 0; (index < count); index = (index + 1)) {
+                        sinkHelper = ((_IPFControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_WelcomeDelegate != null) 
+                                    && sinkHelper.m_WelcomeDelegate.Equals(value))) {
+                            this.m_aEventSinkHelpers.RemoveAt(index);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
                                 break;
                             }
                             System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -459,7 +459,7 @@ namespace EvleDex {
                 }
             }
             finally {
-                if (__lockTaken)
+                if (lockTaken)
                     System.Threading.Monitor.Exit(this);
             }
         }
@@ -510,8 +510,8 @@ namespace EvleDex {
         }
         
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmpConnectionPoint = null;
-            System.Guid tmpIID = new System.Guid(new byte[] {
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+            System.Guid iid = new System.Guid(new byte[] {
                         180,
                         196,
                         203,
@@ -528,8 +528,8 @@ namespace EvleDex {
                         218,
                         56,
                         202});
-            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmpConnectionPoint));
+            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref iid, out connectionPoint);
+            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -539,51 +539,51 @@ namespace EvleDex {
         /// </summary>
         public event _IDeviceProxyEvents_ConnectionStateChangedEventHandler ConnectionStateChanged {
         add {
-            _IDeviceProxyEvents_SinkHelper tmpSinkHelper;
+            _IDeviceProxyEvents_SinkHelper sinkHelper;
             int cookie;
-            bool __lockTaken = false;
+            bool lockTaken = false;
             try {
-                System.Threading.Monitor.Enter(this, ref __lockTaken);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                tmpSinkHelper = new _IDeviceProxyEvents_SinkHelper();
+                sinkHelper = new _IDeviceProxyEvents_SinkHelper();
                 cookie = 0;
-                this.m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
-                tmpSinkHelper.m_dwCookie = cookie;
-                tmpSinkHelper.m_ConnectionStateChangedDelegate = value;
-                this.m_aEventSinkHelpers.Add(tmpSinkHelper);
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_ConnectionStateChangedDelegate = value;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
-                if (__lockTaken)
+                if (lockTaken)
                     System.Threading.Monitor.Exit(this);
             }
         }
         
         /// <summary>
         /// Matching looks only at the ConnectionStateChanged slot, so sinks for the other events
-        /// are skipped. tmpCount includes those sinks as well. For example, with one
+        /// are skipped. count includes those sinks as well. For example, with one
         /// ConnectionStateChanged sink and one AlarmStateChanged sink, the count is 2 and the
         /// connection point is kept.
         /// </summary>
         remove {
-            int tmpCount;
-            int tmpIndex;
-            _IDeviceProxyEvents_SinkHelper tmpSinkHelper;
-            bool __lockTaken = false;
+            int count;
+            int index;
+            _IDeviceProxyEvents_SinkHelper sinkHelper;
+            bool lockTaken = false;
             try {
-                System.Threading.Monitor.Enter(this, ref __lockTaken);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((this.m_aEventSinkHelpers != null)) {
-                    tmpCount = this.m_aEventSinkHelpers.Count;
-                    for (tmpIndex = 0; (tmpIndex < tmpCount); tmpIndex = (tmpIndex + 1)) {
-                        tmpSinkHelper = ((_IDeviceProxyEvents_SinkHelper)(this.m_aEventSinkHelpers[tmpIndex]));
-                        if (((tmpSinkHelper.m_ConnectionStateChangedDelegate != null) 
-                                    && tmpSinkHelper.m_ConnectionStateChangedDelegate.Equals(value))) {
-                            this.m_aEventSinkHelpers.RemoveAt(tmpIndex);
-                            this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
+                    count = this.m_aEventSinkHelpers.Count;
+                    for (index = 0; (index < count); index = (index + 1)) {
+                        sinkHelper = ((_IDeviceProxyEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_ConnectionStateChangedDelegate != null) 
+                                    && sinkHelper.m_ConnectionStateChangedDelegate.Equals(value))) {
+                            this.m_aEventSinkHelpers.RemoveAt(index);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             // The connection point survives as long as a sink of any of the four
                             // events remains.
-                            if ((tmpCount > 1)) {
+                            if ((count > 1)) {
                                 break;
                             }
                             System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -595,7 +595,7 @@ namespace EvleDex {
                 }
             }
             finally {
-                if (__lockTaken)
+                if (lockTaken)
                     System.Threading.Monitor.Exit(this);
             }
         }
@@ -607,23 +607,23 @@ namespace EvleDex {
         /// </summary>
         public event _IDeviceProxyEvents_DeviceEventReceivedEventHandler DeviceEventReceived {
         add {
-            _IDeviceProxyEvents_SinkHelper tmpSinkHelper;
+            _IDeviceProxyEvents_SinkHelper sinkHelper;
             int cookie;
-            bool __lockTaken = false;
+            bool lockTaken = false;
             try {
-                System.Threading.Monitor.Enter(this, ref __lockTaken);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                tmpSinkHelper = new _IDeviceProxyEvents_SinkHelper();
+                sinkHelper = new _IDeviceProxyEvents_SinkHelper();
                 cookie = 0;
-                this.m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
-                tmpSinkHelper.m_dwCookie = cookie;
-                tmpSinkHelper.m_DeviceEventReceivedDelegate = value;
-                this.m_aEventSinkHelpers.Add(tmpSinkHelper);
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_DeviceEventReceivedDelegate = value;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
-                if (__lockTaken)
+                if (lockTaken)
                     System.Threading.Monitor.Exit(this);
             }
         }
@@ -633,21 +633,21 @@ namespace EvleDex {
         /// if this was the last sink of any kind.
         /// </summary>
         remove {
-            int tmpCount;
-            int tmpIndex;
-            _IDeviceProxyEvents_SinkHelper tmpSinkHelper;
-            bool __lockTaken = false;
+            int count;
+            int index;
+            _IDeviceProxyEvents_SinkHelper sinkHelper;
+            bool lockTaken = false;
             try {
-                System.Threading.Monitor.Enter(this, ref __lockTaken);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((this.m_aEventSinkHelpers != null)) {
-                    tmpCount = this.m_aEventSinkHelpers.Count;
-                    for (tmpIndex = 0; (tmpIndex < tmpCount); tmpIndex = (tmpIndex + 1)) {
-                        tmpSinkHelper = ((_IDeviceProxyEvents_SinkHelper)(this.m_aEventSinkHelpers[tmpIndex]));
-                        if (((tmpSinkHelper.m_DeviceEventReceivedDelegate != null) 
-                                    && tmpSinkHelper.m_DeviceEventReceivedDelegate.Equals(value))) {
-                            this.m_aEventSinkHelpers.RemoveAt(tmpIndex);
-                            this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                            if ((tmpCount > 1)) {
+                    count = this.m_aEventSinkHelpers.Count;
+                    for (index = 0; (index < count); index = (index + 1)) {
+                        sinkHelper = ((_IDeviceProxyEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_DeviceEventReceivedDelegate != null) 
+                                    && sinkHelper.m_DeviceEventReceivedDelegate.Equals(value))) {
+                            this.m_aEventSinkHelpers.RemoveAt(index);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
                                 break;
                             }
                             System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -659,7 +659,7 @@ namespace EvleDex {
                 }
             }
             finally {
-                if (__lockTaken)
+                if (lockTaken)
                     System.Threading.Monitor.Exit(this);
             }
         }
@@ -671,47 +671,47 @@ namespace EvleDex {
         /// </summary>
         public event _IDeviceProxyEvents_ConfigurationChangedEventHandler ConfigurationChanged {
         add {
-            _IDeviceProxyEvents_SinkHelper tmpSinkHelper;
+            _IDeviceProxyEvents_SinkHelper sinkHelper;
             int cookie;
-            bool __lockTaken = false;
+            bool lockTaken = false;
             try {
-                System.Threading.Monitor.Enter(this, ref __lockTaken);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                tmpSinkHelper = new _IDeviceProxyEvents_SinkHelper();
+                sinkHelper = new _IDeviceProxyEvents_SinkHelper();
                 cookie = 0;
-                this.m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
-                tmpSinkHelper.m_dwCookie = cookie;
-                tmpSinkHelper.m_ConfigurationChangedDelegate = value;
-                this.m_aEventSinkHelpers.Add(tmpSinkHelper);
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_ConfigurationChangedDelegate = value;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
-                if (__lockTaken)
+                if (lockTaken)
                     System.Threading.Monitor.Exit(this);
             }
         }
         
         /// <summary>
-        /// This matches on the ConfigurationChanged slot. tmpCount includes sinks of every event on
+        /// This matches on the ConfigurationChanged slot. count includes sinks of every event on
         /// this provider.
         /// </summary>
         remove {
-            int tmpCount;
-            int tmpIndex;
-            _IDeviceProxyEvents_SinkHelper tmpSinkHelper;
-            bool __lockTaken = false;
+            int count;
+            int index;
+            _IDeviceProxyEvents_SinkHelper sinkHelper;
+            bool lockTaken = false;
             try {
-                System.Threading.Monitor.Enter(this, ref __lockTaken);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((this.m_aEventSinkHelpers != null)) {
-                    tmpCount = this.m_aEventSinkHelpers.Count;
-                    for (tmpIndex = 0; (tmpIndex < tmpCount); tmpIndex = (tmpIndex + 1)) {
-                        tmpSinkHelper = ((_IDeviceProxyEvents_SinkHelper)(this.m_aEventSinkHelpers[tmpIndex]));
-                        if (((tmpSinkHelper.m_ConfigurationChangedDelegate != null) 
-                                    && tmpSinkHelper.m_ConfigurationChangedDelegate.Equals(value))) {
-                            this.m_aEventSinkHelpers.RemoveAt(tmpIndex);
-                            this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                            if ((tmpCount > 1)) {
+                    count = this.m_aEventSinkHelpers.Count;
+                    for (index = 0; (index < count); index = (index + 1)) {
+                        sinkHelper = ((_IDeviceProxyEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_ConfigurationChangedDelegate != null) 
+                                    && sinkHelper.m_ConfigurationChangedDelegate.Equals(value))) {
+                            this.m_aEventSinkHelpers.RemoveAt(index);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
                                 break;
                             }
                             System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -723,7 +723,7 @@ namespace EvleDex {
                 }
             }
             finally {
-                if (__lockTaken)
+                if (lockTaken)
                     System.Threading.Monitor.Exit(this);
             }
         }
@@ -735,23 +735,23 @@ namespace EvleDex {
         /// </summary>
         public event _IDeviceProxyEvents_AlarmStateChangedEventHandler AlarmStateChanged {
         add {
-            _IDeviceProxyEvents_SinkHelper tmpSinkHelper;
+            _IDeviceProxyEvents_SinkHelper sinkHelper;
             int cookie;
-            bool __lockTaken = false;
+            bool lockTaken = false;
             try {
-                System.Threading.Monitor.Enter(this, ref __lockTaken);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                tmpSinkHelper = new _IDeviceProxyEvents_SinkHelper();
+                sinkHelper = new _IDeviceProxyEvents_SinkHelper();
                 cookie = 0;
-                this.m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
-                tmpSinkHelper.m_dwCookie = cookie;
-                tmpSinkHelper.m_AlarmStateChangedDelegate = value;
-                this.m_aEventSinkHelpers.Add(tmpSinkHelper);
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_AlarmStateChangedDelegate = value;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
-                if (__lockTaken)
+                if (lockTaken)
                     System.Threading.Monitor.Exit(this);
             }
         }
@@ -761,21 +761,21 @@ namespace EvleDex {
         /// releases the connection point and clears the list.
         /// </summary>
         remove {
-            int tmpCount;
-            int tmpIndex;
-            _IDeviceProxyEvents_SinkHelper tmpSinkHelper;
-            bool __lockTaken = false;
+            int count;
+            int index;
+            _IDeviceProxyEvents_SinkHelper sinkHelper;
+            bool lockTaken = false;
             try {
-                System.Threading.Monitor.Enter(this, ref __lockTaken);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((this.m_aEventSinkHelpers != null)) {
-                    tmpCount = this.m_aEventSinkHelpers.Count;
-                    for (tmpIndex = 0; (tmpIndex < tmpCount); tmpIndex = (tmpIndex + 1)) {
-                        tmpSinkHelper = ((_IDeviceProxyEvents_SinkHelper)(this.m_aEventSinkHelpers[tmpIndex]));
-                        if (((tmpSinkHelper.m_AlarmStateChangedDelegate != null) 
-                                    && tmpSinkHelper.m_AlarmStateChangedDelegate.Equals(value))) {
-                            this.m_aEventSinkHelpers.RemoveAt(tmpIndex);
-                            this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                            if ((tmpCount > 1)) {
+                    count = this.m_aEventSinkHelpers.Count;
+                    for (index = 0; (index < count); index = (index + 1)) {
+                        sinkHelper = ((_IDeviceProxyEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_AlarmStateChangedDelegate != null) 
+                                    && sinkHelper.m_AlarmStateChangedDelegate.Equals(value))) {
+                            this.m_aEventSinkHelpers.RemoveAt(index);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
                                 break;
                             }
                             System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -787,7 +787,7 @@ namespace EvleDex {
                 }
             }
             finally {
-                if (__lockTaken)
+                if (lockTaken)
                     System.Threading.Monitor.Exit(this);
             }
         }
@@ -838,8 +838,8 @@ namespace EvleDex {
         }
         
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmpConnectionPoint = null;
-            System.Guid tmpIID = new System.Guid(new byte[] {
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+            System.Guid iid = new System.Guid(new byte[] {
                         122,
                         110,
                         254,
@@ -856,8 +856,8 @@ namespace EvleDex {
                         67,
                         196,
                         196});
-            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmpConnectionPoint));
+            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref iid, out connectionPoint);
+            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(connectionPoint));
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -867,23 +867,23 @@ namespace EvleDex {
         /// </summary>
         public event _IDeviceFinderEvents_DeviceDetectedEventHandler DeviceDetected {
         add {
-            _IDeviceFinderEvents_SinkHelper tmpSinkHelper;
+            _IDeviceFinderEvents_SinkHelper sinkHelper;
             int cookie;
-            bool __lockTaken = false;
+            bool lockTaken = false;
             try {
-                System.Threading.Monitor.Enter(this, ref __lockTaken);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                tmpSinkHelper = new _IDeviceFinderEvents_SinkHelper();
+                sinkHelper = new _IDeviceFinderEvents_SinkHelper();
                 cookie = 0;
-                this.m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
-                tmpSinkHelper.m_dwCookie = cookie;
-                tmpSinkHelper.m_DeviceDetectedDelegate = value;
-                this.m_aEventSinkHelpers.Add(tmpSinkHelper);
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_DeviceDetectedDelegate = value;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
-                if (__lockTaken)
+                if (lockTaken)
                     System.Threading.Monitor.Exit(this);
             }
         }
@@ -893,21 +893,21 @@ namespace EvleDex {
         /// the count is 2 and the connection point is kept.
         /// </summary>
         remove {
-            int tmpCount;
-            int tmpIndex;
-            _IDeviceFinderEvents_SinkHelper tmpSinkHelper;
-            bool __lockTaken = false;
+            int count;
+            int index;
+            _IDeviceFinderEvents_SinkHelper sinkHelper;
+            bool lockTaken = false;
             try {
-                System.Threading.Monitor.Enter(this, ref __lockTaken);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((this.m_aEventSinkHelpers != null)) {
-                    tmpCount = this.m_aEventSinkHelpers.Count;
-                    for (tmpIndex = 0; (tmpIndex < tmpCount); tmpIndex = (tmpIndex + 1)) {
-                        tmpSinkHelper = ((_IDeviceFinderEvents_SinkHelper)(this.m_aEventSinkHelpers[tmpIndex]));
-                        if (((tmpSinkHelper.m_DeviceDetectedDelegate != null) 
-                                    && tmpSinkHelper.m_DeviceDetectedDelegate.Equals(value))) {
-                            this.m_aEventSinkHelpers.RemoveAt(tmpIndex);
-                            this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                            if ((tmpCount > 1)) {
+                    count = this.m_aEventSinkHelpers.Count;
+                    for (index = 0; (index < count); index = (index + 1)) {
+                        sinkHelper = ((_IDeviceFinderEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_DeviceDetectedDelegate != null) 
+                                    && sinkHelper.m_DeviceDetectedDelegate.Equals(value))) {
+                            this.m_aEventSinkHelpers.RemoveAt(index);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
                                 break;
                             }
                             System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -919,7 +919,7 @@ namespace EvleDex {
                 }
             }
             finally {
-                if (__lockTaken)
+                if (lockTaken)
                     System.Threading.Monitor.Exit(this);
             }
         }
@@ -931,23 +931,23 @@ namespace EvleDex {
         /// </summary>
         public event _IDeviceFinderEvents_DeviceRemovedEventHandler DeviceRemoved {
         add {
-            _IDeviceFinderEvents_SinkHelper tmpSinkHelper;
+            _IDeviceFinderEvents_SinkHelper sinkHelper;
             int cookie;
-            bool __lockTaken = false;
+            bool lockTaken = false;
             try {
-                System.Threading.Monitor.Enter(this, ref __lockTaken);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                tmpSinkHelper = new _IDeviceFinderEvents_SinkHelper();
+                sinkHelper = new _IDeviceFinderEvents_SinkHelper();
                 cookie = 0;
-                this.m_ConnectionPoint.Advise(tmpSinkHelper, out cookie);
-                tmpSinkHelper.m_dwCookie = cookie;
-                tmpSinkHelper.m_DeviceRemovedDelegate = value;
-                this.m_aEventSinkHelpers.Add(tmpSinkHelper);
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_DeviceRemovedDelegate = value;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
-                if (__lockTaken)
+                if (lockTaken)
                     System.Threading.Monitor.Exit(this);
             }
         }
@@ -957,21 +957,21 @@ namespace EvleDex {
         /// list held exactly one sink before the removal.
         /// </summary>
         remove {
-            int tmpCount;
-            int tmpIndex;
-            _IDeviceFinderEvents_SinkHelper tmpSinkHelper;
-            bool __lockTaken = false;
+            int count;
+            int index;
+            _IDeviceFinderEvents_SinkHelper sinkHelper;
+            bool lockTaken = false;
             try {
-                System.Threading.Monitor.Enter(this, ref __lockTaken);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if ((this.m_aEventSinkHelpers != null)) {
-                    tmpCount = this.m_aEventSinkHelpers.Count;
-                    for (tmpIndex = 0; (tmpIndex < tmpCount); tmpIndex = (tmpIndex + 1)) {
-                        tmpSinkHelper = ((_IDeviceFinderEvents_SinkHelper)(this.m_aEventSinkHelpers[tmpIndex]));
-                        if (((tmpSinkHelper.m_DeviceRemovedDelegate != null) 
-                                    && tmpSinkHelper.m_DeviceRemovedDelegate.Equals(value))) {
-                            this.m_aEventSinkHelpers.RemoveAt(tmpIndex);
-                            this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                            if ((tmpCount > 1)) {
+                    count = this.m_aEventSinkHelpers.Count;
+                    for (index = 0; (index < count); index = (index + 1)) {
+                        sinkHelper = ((_IDeviceFinderEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                        if (((sinkHelper.m_DeviceRemovedDelegate != null) 
+                                    && sinkHelper.m_DeviceRemovedDelegate.Equals(value))) {
+                            this.m_aEventSinkHelpers.RemoveAt(index);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if ((count > 1)) {
                                 break;
                             }
                             System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -983,7 +983,7 @@ namespace EvleDex {
                 }
             }
             finally {
-                if (__lockTaken)
+                if (lockTaken)
                     System.Threading.Monitor.Exit(this);
             }
         }

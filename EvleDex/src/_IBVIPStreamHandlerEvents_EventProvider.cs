@@ -80,8 +80,8 @@ namespace EvleDex {
                 // handler that was never added.
                 if (m_aEventSinkHelpers != null)
                 {
-                    int cnt = m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < cnt; i++)
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
                         // Only helpers created for this event carry this delegate; helpers for
@@ -96,10 +96,10 @@ namespace EvleDex {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 
-                            // cnt was read before RemoveAt, so cnt == 1 means the removed helper
+                            // count was read before RemoveAt, so count == 1 means the removed helper
                             // was the last one. The connection point is released only when no sink
                             // remains advised on it.
-                            if (cnt == 1)
+                            if (count == 1)
                             {
                                 // Releasing the connection point and clearing both fields returns
                                 // the provider to its starting state. The next add then runs Init
@@ -110,7 +110,7 @@ namespace EvleDex {
                             }
 
                             // Stopping after the first match keeps the loop bound valid, because
-                            // cnt is stale once RemoveAt has run. It also means a handler added
+                            // count is stale once RemoveAt has run. It also means a handler added
                             // twice must be removed twice, since each add made its own sink.
                             break;
                         }
@@ -149,8 +149,8 @@ namespace EvleDex {
             {
                 if (m_aEventSinkHelpers != null)
                 {
-                    int cnt = m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < cnt; i++)
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
                         if ((helper.m_SessionIdChanged2Delegate != null) && (helper.m_SessionIdChanged2Delegate.Equals(value) == true))
@@ -160,7 +160,7 @@ namespace EvleDex {
 
                             // As with every event, release happens only when this helper was the
                             // last in the list, whatever event kinds the others were for.
-                            if (cnt == 1)
+                            if (count == 1)
                             {
                                 Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -202,8 +202,8 @@ namespace EvleDex {
             {
                 if (m_aEventSinkHelpers != null)
                 {
-                    int cnt = m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < cnt; i++)
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
                         if ((helper.m_PlaybackTimeChanged2Delegate != null) && (helper.m_PlaybackTimeChanged2Delegate.Equals(value) == true))
@@ -214,7 +214,7 @@ namespace EvleDex {
                             // The count covers helpers for all events, so removing the last
                             // playback handler keeps the connection point alive while other
                             // handlers remain.
-                            if (cnt == 1)
+                            if (count == 1)
                             {
                                 Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -254,8 +254,8 @@ namespace EvleDex {
             {
                 if (m_aEventSinkHelpers != null)
                 {
-                    int cnt = m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < cnt; i++)
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
                         if ((helper.m_StreamRecordingStopped2Delegate != null) && (helper.m_StreamRecordingStopped2Delegate.Equals(value) == true))
@@ -265,7 +265,7 @@ namespace EvleDex {
 
                             // Reaching one helper releases the shared connection point for every
                             // event kind at once.
-                            if (cnt == 1)
+                            if (count == 1)
                             {
                                 Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -305,8 +305,8 @@ namespace EvleDex {
             {
                 if (m_aEventSinkHelpers != null)
                 {
-                    int cnt = m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < cnt; i++)
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
                         if ((helper.m_StreamRecordingProgressChanged2Delegate != null) && (helper.m_StreamRecordingProgressChanged2Delegate.Equals(value) == true))
@@ -316,7 +316,7 @@ namespace EvleDex {
 
                             // The same last-helper rule applies here. The list and the connection
                             // point are always cleared together.
-                            if (cnt == 1)
+                            if (count == 1)
                             {
                                 Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -356,8 +356,8 @@ namespace EvleDex {
             {
                 if (m_aEventSinkHelpers != null)
                 {
-                    int cnt = m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < cnt; i++)
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
                         if ((helper.m_NewMediaFileCreated2Delegate != null) && (helper.m_NewMediaFileCreated2Delegate.Equals(value) == true))
@@ -367,7 +367,7 @@ namespace EvleDex {
 
                             // This releases the shared connection point only when no subscription
                             // of any kind is left.
-                            if (cnt == 1)
+                            if (count == 1)
                             {
                                 Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -407,8 +407,8 @@ namespace EvleDex {
             {
                 if (m_aEventSinkHelpers != null)
                 {
-                    int cnt = m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < cnt; i++)
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
                         if ((helper.m_SliceEndReached2Delegate != null) && (helper.m_SliceEndReached2Delegate.Equals(value) == true))
@@ -416,9 +416,9 @@ namespace EvleDex {
                             m_aEventSinkHelpers.RemoveAt(i);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 
-                            // When cnt was 1, the list is now empty, so the connection point is
+                            // When count was 1, the list is now empty, so the connection point is
                             // released and both fields are nulled.
-                            if (cnt == 1)
+                            if (count == 1)
                             {
                                 Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -458,8 +458,8 @@ namespace EvleDex {
             {
                 if (m_aEventSinkHelpers != null)
                 {
-                    int cnt = m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < cnt; i++)
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
                         if ((helper.m_SearchResultAvailable2Delegate != null) && (helper.m_SearchResultAvailable2Delegate.Equals(value) == true))
@@ -469,7 +469,7 @@ namespace EvleDex {
 
                             // The same last-helper rule applies here, and the next add of any
                             // event will run Init again.
-                            if (cnt == 1)
+                            if (count == 1)
                             {
                                 Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -509,8 +509,8 @@ namespace EvleDex {
             {
                 if (m_aEventSinkHelpers != null)
                 {
-                    int cnt = m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < cnt; i++)
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
                         if ((helper.m_SearchProgressChanged2Delegate != null) && (helper.m_SearchProgressChanged2Delegate.Equals(value) == true))
@@ -520,7 +520,7 @@ namespace EvleDex {
 
                             // The connection point is released only if this search progress helper
                             // was the sole remaining subscription.
-                            if (cnt == 1)
+                            if (count == 1)
                             {
                                 Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -560,8 +560,8 @@ namespace EvleDex {
             {
                 if (m_aEventSinkHelpers != null)
                 {
-                    int cnt = m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < cnt; i++)
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
                         if ((helper.m_VcaConfigStateChanged2Delegate != null) && (helper.m_VcaConfigStateChanged2Delegate.Equals(value) == true))
@@ -571,7 +571,7 @@ namespace EvleDex {
 
                             // Here too, release happens only when the removed helper was the last
                             // in the shared list.
-                            if (cnt == 1)
+                            if (count == 1)
                             {
                                 Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -611,8 +611,8 @@ namespace EvleDex {
             {
                 if (m_aEventSinkHelpers != null)
                 {
-                    int cnt = m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < cnt; i++)
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
                         if ((helper.m_VideoFrameSEITimeChanged2Delegate != null) && (helper.m_VideoFrameSEITimeChanged2Delegate.Equals(value) == true))
@@ -622,7 +622,7 @@ namespace EvleDex {
 
                             // The shared connection point is released only when this helper leaves
                             // the list empty.
-                            if (cnt == 1)
+                            if (count == 1)
                             {
                                 Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -662,8 +662,8 @@ namespace EvleDex {
             {
                 if (m_aEventSinkHelpers != null)
                 {
-                    int cnt = m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < cnt; i++)
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
                         if ((helper.m_ViewTypeChanged2Delegate != null) && (helper.m_ViewTypeChanged2Delegate.Equals(value) == true))
@@ -673,7 +673,7 @@ namespace EvleDex {
 
                             // The last removal of any event kind tears down the shared connection
                             // point.
-                            if (cnt == 1)
+                            if (count == 1)
                             {
                                 Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -713,8 +713,8 @@ namespace EvleDex {
             {
                 if (m_aEventSinkHelpers != null)
                 {
-                    int cnt = m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < cnt; i++)
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
                         if ((helper.m_FirstFrameReceived2Delegate != null) && (helper.m_FirstFrameReceived2Delegate.Equals(value) == true))
@@ -724,7 +724,7 @@ namespace EvleDex {
 
                             // This follows the same rule: the count read before removal decides
                             // whether to release.
-                            if (cnt == 1)
+                            if (count == 1)
                             {
                                 Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -764,8 +764,8 @@ namespace EvleDex {
             {
                 if (m_aEventSinkHelpers != null)
                 {
-                    int cnt = m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < cnt; i++)
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
                         if ((helper.m_MouseAction2Delegate != null) && (helper.m_MouseAction2Delegate.Equals(value) == true))
@@ -775,7 +775,7 @@ namespace EvleDex {
 
                             // Only the removal of the final remaining helper releases the
                             // connection point and clears the list.
-                            if (cnt == 1)
+                            if (count == 1)
                             {
                                 Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -815,8 +815,8 @@ namespace EvleDex {
             {
                 if (m_aEventSinkHelpers != null)
                 {
-                    int cnt = m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < cnt; i++)
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
                         if ((helper.m_VideoStatusChanged2Delegate != null) && (helper.m_VideoStatusChanged2Delegate.Equals(value) == true))
@@ -826,7 +826,7 @@ namespace EvleDex {
 
                             // As elsewhere, release depends on the total count of helpers, not on
                             // the count for this event.
-                            if (cnt == 1)
+                            if (count == 1)
                             {
                                 Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
@@ -866,8 +866,8 @@ namespace EvleDex {
             {
                 if (m_aEventSinkHelpers != null)
                 {
-                    int cnt = m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < cnt; i++)
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         _IBVIPStreamHandlerEvents_SinkHelper helper = (_IBVIPStreamHandlerEvents_SinkHelper) m_aEventSinkHelpers[i];
                         if ((helper.m_FileNameChanged2Delegate != null) && (helper.m_FileNameChanged2Delegate.Equals(value) == true))
@@ -877,7 +877,7 @@ namespace EvleDex {
 
                             // When this helper was the last in the list, the provider returns to
                             // its starting state.
-                            if (cnt == 1)
+                            if (count == 1)
                             {
                                 Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
