@@ -91,6 +91,34 @@ namespace Britetec.Tests
         }
 
         /// <summary>
+        /// A tile's entry, read and saved again, or reset when it fails to parse, stays the tile's own.
+        /// </summary>
+        [Fact]
+        public void TileEntryIsSavedAndResetInItsOwnPlace()
+        {
+            const string tile = "monitors/monitor2/connection/layoutTile0";
+            Assert.True(Config.Init());
+            try
+            {
+                Config.SetString(tile, "2;0;0;0;0;;rtsp://cam;0;0;0;0;0;0;3;;;", false);
+                CfgTileInfo info = new CfgTileInfo(2, 1);
+                info.LoadFromConfig();
+                info.Preset = 4;
+                info.SaveToConfig();
+                Assert.Contains(";4;", Config.GetString(tile));
+
+                Config.SetString(tile, "2;0;0;0;0;;rtsp://cam;0;0;0;0;0;0;3;#;;", false); // no Base64
+                new CfgTileInfo(2, 1).LoadFromConfig();
+                Assert.Equal("", Config.GetString(tile, null));
+            }
+            finally
+            {
+                Config.RemoveElement(tile, false);
+                Config.RemoveElement("monitors/monitor0", false);
+            }
+        }
+
+        /// <summary>
         /// With sealing on, changing a value that counts for the seal breaks it; writing the same
         /// value again, or a value that does not count, leaves it intact.
         /// </summary>

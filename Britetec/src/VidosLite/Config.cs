@@ -910,9 +910,7 @@ namespace Britetec.VidosLite
 
 		bool FromStr(string str)
 		{
-			// Reset values
-			CoderId = 0;
-			LineId = 0;
+			// Reset values; LineId and CoderId name the entry and stay
 			EncoderId = 0;
 			EncoderLineId = 0;
 			Flags = 0;
