@@ -64,6 +64,9 @@ namespace Britetec.Tests
                     pty.Clear();
                     pty.Send("[K+69]"); // lock key
                     pty.WaitForText("[Led-Al][Led+69]");
+                    handler.UpdateKeyboardTimeout(); // a new timeout keeps it locked: the PIN unlocks it
+                    pty.Send("[K+34][K+35][K+36][K+44][K+66]");
+                    pty.WaitForText("[Led+13]");
                 }
                 finally
                 {

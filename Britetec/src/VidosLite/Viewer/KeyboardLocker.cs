@@ -85,8 +85,11 @@ namespace Britetec.VidosLite.Viewer
 
             if (m_timeoutMinutes > 0)
             {
+                // A locked keyboard stays locked, its timer off until Unlock.
+                bool locked = IsLocked();
                 m_lockCounter = new LockCounter(Convert.ToInt32(60000.0 * m_timeoutMinutes / c_timerPeriodMs), 1);
-                m_timer.Start();
+                if (locked) m_lockCounter.Ground();
+                else m_timer.Start();
             }
             else
             {
