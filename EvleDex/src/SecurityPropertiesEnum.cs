@@ -5,7 +5,7 @@ namespace EvleDex
 	/// </summary>
 	public enum SecurityPropertiesEnum
 	{
-		speAllowUnencryptedConnections = 3,
+		speAllowUnencryptedConnections = 1,
 		speAllowUnencryptedMediaNetwork = 2,
 		speAllowUnencryptedMediaExports = 4,
 		speAllowNoForwardSecrecy = 16,
