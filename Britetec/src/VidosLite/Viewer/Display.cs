@@ -426,7 +426,7 @@ namespace Britetec.VidosLite.Viewer
                             {
                                 if (monitorKey == null)
                                     continue;
-                                monitorDriver = (monitorKey.GetValue("Driver") as string).ToLower();
+                                monitorDriver = (monitorKey.GetValue("Driver") as string)?.ToLower();
                             }
                             if (monitorDriver != matchDeviceDriver)
                                 continue;
@@ -750,6 +750,7 @@ namespace Britetec.VidosLite.Viewer
             {
                 Devmode dm = new Devmode();
                 dm = new Devmode();
+                dm.dmSize = (ushort)Marshal.SizeOf(typeof(Devmode));
                 EnumDisplaySettings(monitorInfo.DeviceName, (int)DevmodeSettings.ENUM_CURRENT_SETTINGS, ref dm);
                 monitorInfo.RefreshRateHz = (int)dm.dmDisplayFrequency;
                 Logger.Log(Logger.LogType.Info, "{0} monitor refresh rate is {1} Hz", monitorInfo.DeviceName, monitorInfo.RefreshRateHz);
