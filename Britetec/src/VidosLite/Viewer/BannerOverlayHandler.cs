@@ -451,9 +451,9 @@ namespace Britetec.VidosLite.Viewer
                                     if (System.IO.File.Exists(bannerFileName))
                                     {
                                         System.IO.StreamReader sr = new System.IO.StreamReader(bannerFileName);
-                                        // The bitmap is read through a stream that is closed right
+                                        // The bitmap is copied from a stream that is closed right
                                         // away, so the JPEG file is not kept locked.
-                                        image = new Bitmap(sr.BaseStream);
+                                        using (Bitmap loaded = new Bitmap(sr.BaseStream)) image = new Bitmap(loaded);
                                         sr.Close();
                                         imageIsGif = false;
                                     }
