@@ -114,7 +114,6 @@ namespace Britetec.Tests
             finally
             {
                 Config.RemoveElement(tile, false);
-                Config.RemoveElement("monitors/monitor0", false);
             }
         }
 
